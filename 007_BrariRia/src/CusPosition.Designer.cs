@@ -1,0 +1,6 @@
+namespace BrariRia
+{
+    public partial class CusPosition
+    {
+    }
+}
