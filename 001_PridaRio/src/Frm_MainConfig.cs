@@ -70,7 +70,7 @@ namespace PridaRio
             #region 初始化合约参数
             // The file is ConfigPath\PlugInName.xml. If it is missing, defaults are written so
             // that later loads find a file.
-            if (System.IO.File.Exists(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml"))
+            if (System.IO.File.Exists(Properties.Resources.ConfigPath + "/" + Properties.Resources.PlugInName + ".xml"))
             {
                 tradeParam = LorsaTra.XmlHelper.XmlDeserializeFromFile<LorsaTra.Module.Config.TradeParam>(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml");
             }
@@ -447,7 +447,7 @@ namespace PridaRio
             #region 初始化合约参数
             // The file is read again when the form loads, so the panels show the saved values and
             // not the state of any earlier instance.
-            if (System.IO.File.Exists(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml"))
+            if (System.IO.File.Exists(Properties.Resources.ConfigPath + "/" + Properties.Resources.PlugInName + ".xml"))
             {
                 tradeParam = LorsaTra.XmlHelper.XmlDeserializeFromFile<LorsaTra.Module.Config.TradeParam>(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml");
             }

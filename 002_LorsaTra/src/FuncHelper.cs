@@ -20,7 +20,7 @@ namespace LorsaTra
     /// <summary>
     /// 常用功能(common)函数助手：针对项目的常用函数与功能
     /// </summary>
-    public class FuncHelper
+    public static class FuncHelper
     {
         // -> 获取离指定虚拟键的Ascii 码
         [DllImport("user32.dll")]
@@ -222,7 +222,7 @@ namespace LorsaTra
         /// </summary>
         /// <param name="buyOrSell"></param>
         /// <returns></returns>
-        public static string get_BuyOrSell(string buyOrSell)
+        public static string get_BuyOrSell(this string buyOrSell)
         {
             switch (buyOrSell)
             {
@@ -327,7 +327,7 @@ namespace LorsaTra
         /// </summary>
         /// <param name="hedgeFlag"></param>
         /// <returns></returns>
-        public static string get_HedgeFlag(string hedgeFlag)
+        public static string get_HedgeFlag(this string hedgeFlag)
         {
             switch (hedgeFlag)
             {
@@ -344,6 +344,11 @@ namespace LorsaTra
                     return Properties.Resources.Arbitrage;
             }
         }
+
+        // 下单板（008）使用的名称，同 get_BuyOrSell / get_CombOffsetFlag / get_HedgeFlag
+        public static string BuyOrSell(string buyOrSell) { return get_BuyOrSell(buyOrSell); }
+        public static string CombOffsetFlag(string combOffsetFlag) { return get_CombOffsetFlag(combOffsetFlag); }
+        public static string HedgeFlag(string hedgeFlag) { return get_HedgeFlag(hedgeFlag); }
 
         /// <summary>
         /// 组装预埋单状态

@@ -91,7 +91,7 @@ namespace LorsaTra
             return lis;
         }
 
-        public static string RepalceStr(string source, Dictionary<string, string> repalceParam, char[] ysf)
+        public static string RepalceStr(string source, Dictionary<string, string> repalceParam, params char[] ysf)
         {
             string str = "";
             string tempstr = "";
@@ -136,7 +136,7 @@ namespace LorsaTra
         /// <summary>
         /// 替换包含的参数
         /// </summary>
-        public static string RepToValueParam(string source, Dictionary<string, string> list, char[] ysf)
+        public static string RepToValueParam(string source, Dictionary<string, string> list, params char[] ysf)
         {
             foreach (string s in FindParam(source))
             {

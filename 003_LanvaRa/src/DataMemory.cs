@@ -8,6 +8,7 @@ using LorsaTra.Module.Config;
 using BralezaIPlugIn;
 using PlugInManages = BralezaPlugInManages.PlugInManages;
 using LorsaTra.Module.Grid;
+using KN_Common.Kn_EntityClass;
 
 namespace LanvaRa
 {

@@ -10,6 +10,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using LorsaTra;
 using LorsaTra.Trade;
+using KN_Common.Kn_EntityClass;
+using GridCheckMarksSelection = KN_Common.Kn_GridCheckBox;
 using BralezaIPlugIn.IFactory;
 using System;
 using System.Collections.Generic;
@@ -289,7 +291,7 @@ namespace ZalviLia
 
                         for (int itemDetail = 0; itemDetail < right.timeRightDetailCount; itemDetail++)
                         {
-                            KNSubTimeRightDetailField rightDetail = right.timeRightDetail[itemDetail];
+                            Kn_SubTimeRightDetailDefine rightDetail = right.timeRightDetail[itemDetail];
                             // Each detail's preFundRiskParamID must be a key of _FundRiskParams.
                             // ID 0 is the "no precondition" entry added in Load.
                             string indicatorId = _FundRiskParams[rightDetail.preFundRiskParamID.ToString()].fundRiskParamName;

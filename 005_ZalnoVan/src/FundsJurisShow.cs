@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using BralezaIPlugIn.IFactory;
 
 using LorsaTra.Trade;
+using KN_Common.Kn_EntityClass;
 
 using LorsaTra;
 

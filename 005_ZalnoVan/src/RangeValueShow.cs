@@ -7,7 +7,7 @@ using BralezaIPlugIn.IFactory;
 using LorsaTra.UserControls;
 using BralezaIPlugIn;
 using LorsaTra.Trade;
-using LorsaTra.Utils;
+using KN_Common.Kn_EntityClass;
 
 namespace ZalnoVan
 {

@@ -1097,7 +1097,7 @@ namespace IxveVan
                         {
                             // If the file is missing, the current groups are kept, but the
                             // buttons, rows and subscription below are still rebuilt.
-                            if (System.IO.File.Exists(Properties.Resources.ConfigInstrumentGroup + "\\" + Properties.Resources.ConfigInstrumentGroupFile + ".xml"))
+                            if (System.IO.File.Exists(Properties.Resources.ConfigInstrumentGroup + "/" + Properties.Resources.ConfigInstrumentGroupFile + ".xml"))
                             {
                                 lock (this.IGroups)
                                 {
@@ -1467,7 +1467,7 @@ namespace IxveVan
                 {
                     this.CreateHandle();
                 }
-                if (System.IO.File.Exists(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml"))
+                if (System.IO.File.Exists(Properties.Resources.ConfigPath + "/" + Properties.Resources.PlugInName + ".xml"))
                 {
                     PlugInConfig = XmlHelper.XmlDeserializeFromFile<PlugInConfig>(Properties.Resources.ConfigPath +
                                                                                   "\\" + Properties.Resources.PlugInName + ".xml");
@@ -1488,7 +1488,7 @@ namespace IxveVan
                     XmlHelper.XmlSerializeToFile(PlugInConfig, Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml");
                 }
 
-                if (System.IO.File.Exists(Properties.Resources.ConfigInstrumentGroup + "\\" + Properties.Resources.ConfigInstrumentGroupFile + ".xml"))
+                if (System.IO.File.Exists(Properties.Resources.ConfigInstrumentGroup + "/" + Properties.Resources.ConfigInstrumentGroupFile + ".xml"))
                 {
                     this.IGroups = XmlHelper.XmlDeserializeFromFile<InstrumentGroups>(Properties.Resources.ConfigInstrumentGroup + "\\" + Properties.Resources.ConfigInstrumentGroupFile + ".xml");
                     // Reversed as in enCFUNCPUpdateInstrumentGroup. With file order G1, G2, G3 the
@@ -1496,14 +1496,14 @@ namespace IxveVan
                     this.IGroups.IGs.Reverse();
                 }
 
-                if (System.IO.File.Exists(Properties.Resources.ConfigInstrumentGroup + "\\" + Properties.Resources.ConfigTradeParamFile + ".xml"))
+                if (System.IO.File.Exists(Properties.Resources.ConfigInstrumentGroup + "/" + Properties.Resources.ConfigTradeParamFile + ".xml"))
                 {
                     tradeParam = XmlHelper.XmlDeserializeFromFile<TradeParam>(Properties.Resources.ConfigInstrumentGroup + "\\" + Properties.Resources.ConfigTradeParamFile + ".xml");
                 }
 
                 #region 自定
 
-                if (System.IO.File.Exists(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + "_assist.xml"))
+                if (System.IO.File.Exists(Properties.Resources.ConfigPath + "/" + Properties.Resources.PlugInName + "_assist.xml"))
                 {
                     MarkDataColor = XmlHelper.XmlDeserializeFromFile<MarketDataConfig>(Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + "_assist.xml");
 

@@ -68,7 +68,7 @@ namespace IxveVan
                         // stored under the DisplayName key. A null entry is stored when the file
                         // is absent, so the combo box lookup always finds a key and only the null
                         // test decides.
-                        if (File.Exists(Resources.DefaultConfigPath + "\\" + Style.SubGridView.Name + "_Assist.xml"))
+                        if (File.Exists(Resources.DefaultConfigPath + "/" + Style.SubGridView.Name + "_Assist.xml"))
                         {
                             var marketConfig = XmlHelper.XmlDeserializeFromFile<MarketDataConfig>(Resources.DefaultConfigPath + "\\" + Style.SubGridView.Name + "_Assist.xml");
                             defaultMarketConfigs.Add(Style.SubGridView.DisplayName, marketConfig);

@@ -112,7 +112,7 @@ namespace BrariRia
                 }
             }
             //默认手数
-            if (File.Exists(Resources.Config + "\\" + Resources.PorductDefaultVolum + ".xml"))
+            if (File.Exists(Resources.Config + "/" + Resources.PorductDefaultVolum + ".xml"))
             {
                 // The default volumes are read from the config file again on every use when the
                 // file exists, so edits to it take effect without a restart.

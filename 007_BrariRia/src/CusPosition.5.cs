@@ -147,7 +147,7 @@ namespace BrariRia
                                     // has seen the earlier value.
                                     this.Invoke(new Action(() =>
                                     {
-                                        if (positionsDoingHandler != null) positionsDoingHandler(position.UserID, position.InstrumentID, curVolume, position.Direction.ToString(), combHedgeFlag, IsStart);
+                                        if (evt_PositionsDoingg != null) evt_PositionsDoingg(position.UserID, position.InstrumentID, curVolume, position.Direction.ToString(), combHedgeFlag, IsStart);
                                     }));
                                     IsStart = true;
                                 }
@@ -545,7 +545,7 @@ namespace BrariRia
                         {
                             // If the config file is missing, the current _ProfitParams are kept
                             // unchanged.
-                            if (!File.Exists(Properties.Resources.Config + "\\" + Properties.Resources.ProfitParams_Path + ".xml"))
+                            if (!File.Exists(Properties.Resources.Config + "/" + Properties.Resources.ProfitParams_Path + ".xml"))
                             { return; }
                             _ProfitParams = XmlHelper.XmlDeserializeFromFile<ProfitConfig>(Properties.Resources.Config + "\\" + Properties.Resources.ProfitParams_Path + ".xml");
 
@@ -558,7 +558,7 @@ namespace BrariRia
                             // old conditions.
                             _NearLossMsg.Clear();
                             _NearProfitMsg.Clear();
-                            if (!File.Exists(Properties.Resources.Config + "\\" + Properties.Resources.ProfitLoss_Path + ".xml"))
+                            if (!File.Exists(Properties.Resources.Config + "/" + Properties.Resources.ProfitLoss_Path + ".xml"))
                             { return; }
                             ProfitLossconfig = XmlHelper.XmlDeserializeFromFile<ProfitConditions>(Properties.Resources.Config + "\\" + Properties.Resources.ProfitLoss_Path + ".xml");
 
@@ -601,7 +601,7 @@ namespace BrariRia
                                 this.Invoke(new Action(() =>
                                 {
                                     Double topprice = DepthMarketMessage.marketField.LastPrice;
-                                    if (marketDoingHandler != null) marketDoingHandler(topprice);
+                                    if (evt_MarketDoing != null) evt_MarketDoing(topprice);
                                 }));
                             }
                             // Ticks for instruments with no definition are skipped, because

@@ -306,7 +306,7 @@ namespace BrariRia
                 {
                     this.CreateHandle();
                 }
-                if (File.Exists(Resources.ConfigPath + @"\" + Resources.PlugInName + ".xml"))
+                if (File.Exists(Resources.ConfigPath + "/" + Resources.PlugInName + ".xml"))
                 {
                     // The saved config is loaded, its columns are reordered, and it is written
                     // back at once, so the file always holds the sorted order.
@@ -326,7 +326,7 @@ namespace BrariRia
                     CopyDefaultStyle();
                     XmlHelper.XmlSerializeToFile(this.PlugInConfig, Resources.ConfigPath + @"\" + Resources.PlugInName + ".xml");
                 }
-                if (File.Exists(Resources.Config + @"\" + Resources.ProfitParams_Path + ".xml"))
+                if (File.Exists(Resources.Config + "/" + Resources.ProfitParams_Path + ".xml"))
                 {
                     this._ProfitParams = XmlHelper.XmlDeserializeFromFile<ProfitConfig>(Resources.Config + @"\" + Resources.ProfitParams_Path + ".xml");
                 }
@@ -359,7 +359,7 @@ namespace BrariRia
                     }
                 }
       
-                if (File.Exists(Resources.Config + @"\" + Resources.ConfigTradeParamFile + ".xml"))
+                if (File.Exists(Resources.Config + "/" + Resources.ConfigTradeParamFile + ".xml"))
                 {
                     tradeParam = XmlHelper.XmlDeserializeFromFile<TradeParam>(Resources.Config + @"\" + Resources.ConfigTradeParamFile + ".xml");
                 }

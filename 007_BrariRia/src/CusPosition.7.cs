@@ -15,11 +15,7 @@ using DevExpress.XtraGrid.Columns;
 using LorsaTra.Trade.KNMessage;
 using LorsaTra.Window;
 using DevExpress.XtraGrid.Views.Grid;
-using LorsaTra.Trade.Struct;
-using LorsaTra.Sqlite;
 using DevExpress.Data;
-using LorsaTra.Trade.Struct.RealTime;
-using LorsaTra.Module.Enum;
 using System.Data.Common;
 using DevExpress.XtraBars.Docking;
 

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using LorsaTra;
-using LorsaTra.Gen;
 using LorsaTra.Module.Config;
 using LorsaTra.Module.Grid;
 using LorsaTra.Trade;
@@ -47,7 +46,7 @@ namespace BrariRia
 
             // The default-volume file is read again from disk on every click. If the file is
             // absent, the copy already in memory is used.
-            if (File.Exists(Resources.Config + "\\" + Resources.PorductDefaultVolum + ".xml"))
+            if (File.Exists(Resources.Config + "/" + Resources.PorductDefaultVolum + ".xml"))
             {
                 lock (productDefaultVolum)
                 {

@@ -20,9 +20,9 @@ using LorsaTra.Module.Grid;
 using LorsaTra.Trade;
 using BralezaIPlugIn;
 using BralezaIPlugIn.IModule;
+using IFactory = BralezaIPlugIn.IFactory;
 using DevExpress.XtraGrid.Views.Layout;
 using Threading = System.Threading;
-using ListBoxEx = BralezaIPlugIn.ListBoxEx;
 
 namespace BrariRia
 {
@@ -54,7 +54,7 @@ namespace BrariRia
         /// 策略是否开启的标签
         /// </summary>
         public bool IsStart = true;
-        private DockPanel dp;
+        private DockPanel dockPanel;
         public int nudVolum;
         private GridColumn CheckedColumn;
         private IContainer components;

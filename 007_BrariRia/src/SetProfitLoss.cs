@@ -306,7 +306,7 @@ namespace BrariRia
                         // permanent. Without the file the default is today only. The two strings
                         // must match the combo box items exactly, because validity is stored as
                         // text.
-                        if (File.Exists(Properties.Resources.Config + @"\" + Properties.Resources.PluglnName_SetProfitLoss + ".xml"))
+                        if (File.Exists(Properties.Resources.Config + "/" + Properties.Resources.PluglnName_SetProfitLoss + ".xml"))
                         {
                             _ProfitConfig = XmlHelper.XmlDeserializeFromFile<ProfitConfig>(Properties.Resources.Config + @"\" + Properties.Resources.PluglnName_SetProfitLoss + ".xml");
                             int value = _ProfitConfig.DefaultValidFlag;
@@ -586,7 +586,7 @@ namespace BrariRia
             myItemComboBox.Items.Add("永久有效");
             // Column 5 is the validity column, by the designer's column order.
             gridView1.Columns[5].ColumnEdit = myItemComboBox;
-            if (File.Exists(Properties.Resources.Config + @"\" + Properties.Resources.PluglnName_SetProfitLoss + ".xml"))
+            if (File.Exists(Properties.Resources.Config + "/" + Properties.Resources.PluglnName_SetProfitLoss + ".xml"))
             {
                 _ProfitConfig = XmlHelper.XmlDeserializeFromFile<ProfitConfig>(Properties.Resources.Config + @"\" + Properties.Resources.PluglnName_SetProfitLoss + ".xml");
                 int value = _ProfitConfig.DefaultValidFlag;

@@ -9,12 +9,12 @@ using MeldaNex.Properties;
 using LorsaTra;
 using XmlHelper = LorsaTra.XmlHelper;
 using LorsaTra.Trade;
+using LorsaTra.Trade.KNMessage;
 using LorsaTra.Module.Config;
 using BralezaIPlugIn;
 using DevExpress.XtraBars.Docking;
 using DevExpress.Utils;
 using DevExpress.XtraTab;
-using MeldaNex.Controls;
 using System.Media;
 using System.IO;
 
@@ -244,7 +244,7 @@ namespace MeldaNex
                         break;
                     case KNApiEnumMsgType.Cus_QuestOrderDefaultVolum: //订单下单手数
                         // If the file is missing, the previously loaded volumes stay in use.
-                        if (File.Exists(Resources.ConfigPath + "\\" + Resources.PorductDefaultVolum + ".xml"))
+                        if (File.Exists(Resources.ConfigPath + "/" + Resources.PorductDefaultVolum + ".xml"))
                         {
                             lock (productDefaultVolum)
                             {
@@ -273,7 +273,7 @@ namespace MeldaNex
                     case KNApiEnumMsgType.Cus_ProductSetting: //订单下单设置
                         break;
                     case KNApiEnumMsgType.Cus_ProductKey: //订单下单快捷键
-                        if (File.Exists(Resources.ConfigPath + "\\" + Resources.PorductKey + ".xml"))
+                        if (File.Exists(Resources.ConfigPath + "/" + Resources.PorductKey + ".xml"))
                         {
                             lock (productKey)
                             {
@@ -282,7 +282,7 @@ namespace MeldaNex
                         }
                         break;
                     case KNApiEnumMsgType.Cus_OverPriceSetting: //超价设置
-                        if (File.Exists(Resources.ConfigPath + "\\" + Resources.OverPriceConfig + ".xml"))
+                        if (File.Exists(Resources.ConfigPath + "/" + Resources.OverPriceConfig + ".xml"))
                         {
                             overPriceConfig = XmlHelper.XmlDeserializeFromFile<OverPriceConfig>(Resources.ConfigPath + "\\" + Resources.OverPriceConfig + ".xml");
                         }

@@ -6,7 +6,6 @@ namespace MeldaNex
 	using LorsaTra.Trade.KNMessage;
 	using LorsaTra.Window;
 	using BralezaIPlugIn;
-	using BralezaIPlugIn.Attribute;
 	using MeldaNex.Properties;
 	using System;
 	using System.Data;

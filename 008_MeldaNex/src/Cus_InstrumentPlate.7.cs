@@ -6,6 +6,7 @@ using BralezaIPlugIn;
 using LorsaTra;
 using System.Runtime.InteropServices;
 using LorsaTra.Trade;
+using KNMessage = LorsaTra.Trade.KNMessage;
 using LorsaTra.Module.Config;
 using LorsaTra.Window;
 using System.Security.Cryptography;

@@ -305,30 +305,30 @@ namespace MeldaNex
             CallBack = callback as IOrderPlateBack;
             // Each settings file is read only if present. A missing file keeps the defaults
             // created in the field initialisers.
-            if (File.Exists(Resources.ConfigPath + @"\" + Resources.TradeParmaConfig + ".xml"))
+            if (File.Exists(Resources.ConfigPath + "/" + Resources.TradeParmaConfig + ".xml"))
             {
                 tradeParam = XmlHelper.XmlDeserializeFromFile<TradeParam>(Resources.ConfigPath + @"\" + Resources.TradeParmaConfig + ".xml");
             }
-            if (File.Exists(Resources.ConfigPath + @"\" + Resources.PorductDefaultVolum + ".xml"))
+            if (File.Exists(Resources.ConfigPath + "/" + Resources.PorductDefaultVolum + ".xml"))
             {
                 productDefaultVolum = XmlHelper.XmlDeserializeFromFile<ProductDefaultVolum>(Resources.ConfigPath + @"\" + Resources.PorductDefaultVolum + ".xml");
             }
-            if (File.Exists(Resources.ConfigPath + @"\" + Resources.PorductKey + ".xml"))
+            if (File.Exists(Resources.ConfigPath + "/" + Resources.PorductKey + ".xml"))
             {
                 productKey = XmlHelper.XmlDeserializeFromFile<ProductKey>(Resources.ConfigPath + @"\" + Resources.PorductKey + ".xml");
             }
-            if (File.Exists(Resources.ConfigPath + @"\" + Resources.OverPriceConfig + ".xml"))
+            if (File.Exists(Resources.ConfigPath + "/" + Resources.OverPriceConfig + ".xml"))
             {
                 overPriceConfig = XmlHelper.XmlDeserializeFromFile<OverPriceConfig>(Resources.ConfigPath + @"\" + Resources.OverPriceConfig + ".xml");
             }
             // Unlike the others, this path gets no ".xml" suffix. It is the same path UnInitialize
             // writes back to.
-            if (File.Exists(Resources.ConfigPath + @"\" + Resources.ApplictionConfig))
+            if (File.Exists(Resources.ConfigPath + "/" + Resources.ApplictionConfig))
             {
                 appConfig = XmlHelper.XmlDeserializeFromFile<Application>(Resources.ConfigPath + @"\" + Resources.ApplictionConfig);
             }
             // Parked orders come from the plugin config folder, not from ConfigPath.
-            if (File.Exists(Resources.PluginConfig + @"\" + Resources.ParkedOrderConfig + ".xml"))
+            if (File.Exists(Resources.PluginConfig + "/" + Resources.ParkedOrderConfig + ".xml"))
             {
                 pos = XmlHelper.XmlDeserializeFromFile<ParkedOrders>(Resources.PluginConfig + @"\" + Resources.ParkedOrderConfig + ".xml");
                 foreach (var item in pos.poList)

@@ -277,7 +277,7 @@ namespace KN_Common
         /// <param name="isStrikeout"></param>
         /// <param name="isUnderline"></param>
         /// <returns></returns>
-        public static Font GetFont(string name, float size, bool isBold, bool isItalic, bool isStrikeout, bool isUnderline)
+        public static Font GetFont(string name, float size, bool isBold = false, bool isItalic = false, bool isStrikeout = false, bool isUnderline = false)
         {
             try
             {

@@ -2,9 +2,9 @@ using System.Windows.Forms;
 
 namespace KN_Common
 {
-    public enum KN_Language { Chinese, English };//语言包
+    public enum KN_Language { Chinese, English, CHINESE = Chinese, Simple_Chinese = Chinese, UI_Chinese = Chinese, ENGLISH = English, UI_English = English };//语言包
 
-    public enum SqlExModule { SELECT, EXECUTION };//判断SqlEx执行何种策略
+    public enum SqlExModule { SELECT, EXECUTION, Select = SELECT, GRID = SELECT, QUERY = SELECT, DataSet = SELECT, Business = SELECT, DataBase = SELECT, GetData = SELECT, MODULE_GET = SELECT, Insert = EXECUTION, DELETE = EXECUTION, ADD = EXECUTION, MODIYF = EXECUTION, NonResult = EXECUTION, Document = EXECUTION, File = EXECUTION, InsertData = EXECUTION, MODULE_UPDATE = EXECUTION };//判断SqlEx执行何种策略
 
     public enum KN_SettlementStatus
     {

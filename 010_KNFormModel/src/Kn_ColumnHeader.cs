@@ -18,9 +18,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using KN_Common;
 using KN_ActionQueue;
-using KN_ActionQueue.Kn_CommonDataAction;
 using KN_ObjectController;
-using KN_ObjectController.Kn_DataFormDefAction;
 
 namespace KN_FormModel
 {

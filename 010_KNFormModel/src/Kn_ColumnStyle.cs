@@ -110,7 +110,7 @@ namespace KN_FormModel
             if (Kn_DataMemory._Config.Language == KN_Language.Chinese)
             {
                 _Resource = new System.ComponentModel.ComponentResourceManager(typeof(KN_FormModel.Properties.Resource_Chinese));
-                DevExpressLocalizerHelper.SetSimpleChinese();
+                LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();
             }
             else if (Kn_DataMemory._Config.Language == KN_Language.English)
             {

@@ -620,7 +620,7 @@ namespace KN_FormModel
                 // _Resource is only set for Chinese or English. The percent labels read a font
                 // name from it, so this method must run before a percent ID is selected.
                 _Resource = new ComponentResourceManager(typeof(Properties.Resource_Chinese));
-                DevExpressLocalizerHelper.SetSimpleChinese();
+                LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();
             }
             else if (Kn_DataMemory._Config.Language == KN_Language.English)
             {

@@ -1525,7 +1525,7 @@ namespace KN_FormModel
             if (Kn_DataMemory._Config.Language == KN_Language.Chinese)
             {
                 _Resource = new ComponentResourceManager(typeof(Resource_Chinese));
-                DevExpressLocalizerHelper.SetSimpleChinese();
+                LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();
             }
             else if (Kn_DataMemory._Config.Language == KN_Language.English)
             {

@@ -142,7 +142,7 @@ namespace KN_FormModel
             {
                 case KN_Language.Simple_Chinese:
                     this._Resource = new System.ComponentModel.ComponentResourceManager(typeof(Properties.Resource_Chinese));
-                    DevExpressLocalizerHelper.SetSimpleChinese();
+                    LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();
                     break;
                 case KN_Language.English:
                     this._Resource = new System.ComponentModel.ComponentResourceManager(typeof(Properties.Resource_English));

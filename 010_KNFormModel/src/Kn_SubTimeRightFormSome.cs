@@ -579,7 +579,7 @@ namespace KN_FormModel
             if (Kn_DataMemory._Config.Language == KN_Language.Chinese)
             {
                 this._Resource = new ComponentResourceManager(typeof(KN_FormModel.Properties.Resource_Chinese));
-                DevExpressLocalizerHelper.SetSimpleChinese();//汉化成简体
+                LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();//汉化成简体
             }
             else if (Kn_DataMemory._Config.Language == KN_Language.English)
             {

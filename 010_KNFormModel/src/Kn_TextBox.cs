@@ -279,7 +279,7 @@ namespace KN_FormModel
             if (Kn_DataMemory._Config.Language == KN_Language.UI_Chinese)
             {
                 _Resource = new ComponentResourceManager(typeof(global::KN_FormModel.Properties.Resource_Chinese));
-                DevExpressLocalizerHelper.SetSimpleChinese();
+                LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();
             }
             else if (Kn_DataMemory._Config.Language == KN_Language.UI_English)
             {

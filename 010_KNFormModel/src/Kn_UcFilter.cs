@@ -88,7 +88,7 @@ namespace KN_FormModel
             if (Kn_DataMemory._Config.Language == KN_Language.Chinese)
             {
                 _Resource = new System.ComponentModel.ComponentResourceManager(typeof(KN_FormModel.Properties.Resource_Chinese));
-                KN_Common.DevExpressLocalizerHelper.SetSimpleChinese();
+                LorsaTra.DevExpressLocalizerHelper.SetSimpleChinese();
             }
             else if (Kn_DataMemory._Config.Language == KN_Language.English)
             {

@@ -126,8 +126,9 @@ namespace LorsaTra.UserControls
                     pb.Cursor = Cursors.Hand;
                     pb.BackgroundImageLayout = ImageLayout.Stretch;
                     // The relative path resolves against the process working directory.
-                    // Image.FromFile throws if the file is absent.
-                    pb.BackgroundImage = Image.FromFile(@".\oem\track.png");
+                    // Image.FromFile throws if the file is absent. The path is joined with the
+                    // platform separator: GDI+ under Mono reads it natively, without MONO_IOMAP.
+                    pb.BackgroundImage = Image.FromFile(System.IO.Path.Combine(".", "oem", "track.png"));
                     pb.Size = new Size(8, 15);
                     // The 8 pixel handle is centred on the band boundary.
                     pb.Location = new Point(this.Width / trackCount * (i + 1) - 4, -1);

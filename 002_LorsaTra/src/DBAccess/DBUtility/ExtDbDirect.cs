@@ -3,7 +3,6 @@ using System.Data.Common;
 using DevNet.DBAccess.DataBase;
 using System.Data.OleDb;
 using DevNet.DBAccess.MySqlDBAccess;
-using DevNet.DBAccess.ODBCDBAccess;
 
 
 namespace LorsaTra.DBAccess.DBUtility

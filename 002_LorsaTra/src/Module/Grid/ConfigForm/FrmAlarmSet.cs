@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using LorsaTra.Module.SSDevGrid.ConfigForm;
 using LorsaTra.Trade;
 
 namespace LorsaTra.Module.Grid.ConfigForm
 {
+    using FontStyle = System.Drawing.FontStyle; // Module.Grid.FontStyle (the config class) would hide it here
     /// <summary>
     /// Dialog for adding an alarm (no column given) or editing one column's alarms for the users in
     /// ALUsers. Each alarm holds four value bands and two on/off flags, all kept as strings on the

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using LorsaTra.Module.Grid.ConfigForm;
 using LorsaTra.Trade;
+using GridCheckMarksSelection = KN_Common.Kn_GridCheckBox;
 using DevExpress.XtraGrid.Columns;
 
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;

@@ -17,6 +17,7 @@ using System.Windows.Forms;
 
 namespace LorsaTra.Module.Grid.ConfigForm
 {
+    using FontStyle = System.Drawing.FontStyle; // Module.Grid.FontStyle (the config class) would hide it here
     public class FrmParam : Form
     {
         public char[] ysf = new char[2] { '[', ']' };
@@ -265,7 +266,7 @@ namespace LorsaTra.Module.Grid.ConfigForm
                 {
                     // A reference is searched for as the column name in square brackets, e.g.
                     // "[Fee]" for a column named Fee.
-                    if (LorsaTra.Module.Grid.ConfigForm.StrOperation.RepToValueParam(maps[map], maps, "[" + delColName + "]"))
+                    if (StrOperation.RepToValueParam(maps[map], maps, "[" + delColName + "]"))
                     {
                         noCompute = false;
                         if (itemNames != "(")
@@ -343,7 +344,7 @@ namespace LorsaTra.Module.Grid.ConfigForm
                     select i).ToDictionary<Column, string, string>((Column i) => i.Name, (Column i) => i.ColumnValue.ComputeField);
                 foreach (string map in maps.Keys)
                 {
-                    if (LorsaTra.Module.Grid.ConfigForm.StrOperation.RepToValueParam(maps[map], maps, "[" + delColName + "]"))
+                    if (StrOperation.RepToValueParam(maps[map], maps, "[" + delColName + "]"))
                     {
                         noCompute = false;
                         if (itemNames != "(")

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using BralezaIPlugIn;
+using DevExpress.XtraBars.Docking;
+using LorsaTra.Trade.KNMessage;
+using PlugInManages = BralezaPlugInManages.PlugInManages;
+
+namespace LanvaRa
+{
+    /// <summary>
+    /// 终端主窗体：菜单和停靠面板。创建插件，按 PlugInName 注册，停靠其控件并把各自的停靠面板直接推给它，
+    /// 调用 Initialize，加入菜单项；把按键转给插件的按键消息；关闭时调用 UnInitialize。
+    /// </summary>
+    public class FrmTerminal : Form, IMessageFilter
+    {
+        const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_SYSKEYDOWN = 0x104, WM_SYSKEYUP = 0x105;
+
+        readonly CallBack callBack;
+        readonly MenuStrip menu = new MenuStrip();
+        readonly List<IPlugIn> plugIns = new List<IPlugIn>();
+
+        public FrmTerminal(CallBack callBack)
+        {
+            this.callBack = callBack;
+            Text = "期货交易终端";
+            Width = 1280;
+            Height = 800;
+            MainMenuStrip = menu;
+            Controls.Add(menu);
+            callBack.OpenInstrumentGroup = () => new FrmInstrumentGroup().ShowDialog(this);
+            LoadPlugIns();
+            Application.AddMessageFilter(this);
+        }
+
+        /// <summary>
+        /// 插件：实例、停靠位置（非停靠的窗体插件为 null）、交给它停靠面板的消息。
+        /// </summary>
+        void LoadPlugIns()
+        {
+            var plugIns = new List<Tuple<IPlugIn, DockStyle?, KNApiEnumMsgType?>>
+            {
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new IxveVan.CusMarketDatas(), DockStyle.Fill, KNApiEnumMsgType.enCFUNCPWindow),
+            };
+            foreach (var p in plugIns)
+            {
+                Register(p.Item1);
+            }
+            foreach (var p in plugIns.Where(x => x.Item2 != null).Reverse())
+            {
+                DockPanel panel = new DockPanel();
+                panel.Text = p.Item1.Description;
+                panel.Dock = p.Item2.Value;
+                Control control = (Control)p.Item1.MainControl;
+                control.Dock = DockStyle.Fill;
+                panel.Controls.Add(control);
+                Controls.Add(panel);
+                panel.BringToFront();
+                p.Item1.Initialize(callBack);
+                if (p.Item3 != null)
+                {
+                    DataMemory.PushDataToPlugin(p.Item3.Value, panel, p.Item1.PlugInName);
+                }
+            }
+            foreach (var p in plugIns.Where(x => x.Item2 == null))
+            {
+                p.Item1.Initialize(callBack);
+            }
+            foreach (IMenuStrip m in plugIns.Select(x => x.Item1).OfType<IMenuStrip>().OrderBy(x => x.toolStripMenuIndex))
+            {
+                menu.Items.Add(m.toolStripMenuItem);
+            }
+        }
+
+        void Register(IPlugIn plugIn)
+        {
+            lock (PlugInManages.PluginManager.Plugins)
+            {
+                PlugInManages.PluginManager.Plugins.Add(plugIn);
+            }
+            plugIns.Add(plugIn);
+        }
+
+        /// <summary>程序内所有窗体（含插件的模态对话框）的按键都转给插件。</summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
+            {
+                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPKeyDown, (Keys)(int)m.WParam);
+            }
+            else if (m.Msg == WM_KEYUP || m.Msg == WM_SYSKEYUP)
+            {
+                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPKeyUp, (Keys)(int)m.WParam);
+            }
+            return false;
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            Application.RemoveMessageFilter(this);
+            foreach (IPlugIn p in plugIns)
+            {
+                p.UnInitialize();
+            }
+            base.OnFormClosing(e);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+// Stand-in for user32.dll (managed half): the focus and capture lookups that the native stand-in libuser32stub.so asks WinForms for.
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace User32Stub
+{
+    public static class User32Callbacks
+    {
+        private delegate IntPtr FocusLookup();
+        private delegate int CaptureRelease();
+
+        [DllImport("libuser32stub.so")]
+        private static extern void User32RegisterCallbacks(FocusLookup focus, CaptureRelease capture);
+
+        // Kept here so the collector never frees what native code calls.
+        private static readonly FocusLookup focusLookup = FocusedHandle;
+        private static readonly CaptureRelease captureRelease = ReleaseCapture;
+
+        /// <summary>
+        /// Hands the lookups to the native library; called once at the program's start.
+        /// </summary>
+        public static void Register()
+        {
+            User32RegisterCallbacks(focusLookup, captureRelease);
+        }
+
+        private static IntPtr FocusedHandle()
+        {
+            Control focused = Find(c => c.Focused, c => c.ContainsFocus);
+            return focused != null ? focused.Handle : IntPtr.Zero;
+        }
+
+        private static int ReleaseCapture()
+        {
+            Control captured = Find(c => c.Capture, c => true);
+            if (captured != null)
+                captured.Capture = false;
+            return 1;
+        }
+
+        // Searches the open forms' control trees, descending only where 'descend' holds.
+        private static Control Find(Func<Control, bool> match, Func<Control, bool> descend)
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                Control found = Find(form, match, descend);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static Control Find(Control control, Func<Control, bool> match, Func<Control, bool> descend)
+        {
+            if (match(control))
+                return control;
+            if (!descend(control))
+                return null;
+            foreach (Control child in control.Controls)
+            {
+                Control found = Find(child, match, descend);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+    }
+}
