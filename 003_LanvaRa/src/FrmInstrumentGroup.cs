@@ -15,7 +15,7 @@ namespace LanvaRa
     public class FrmInstrumentGroup : Form
     {
         /// <summary>行情插件读取的合约组文件。</summary>
-        public const string GroupFile = "Config\\InstrumentGroup.xml";
+        public const string GroupFile = "Config/InstrumentGroup.xml";
 
         readonly DataGridView grid = new DataGridView();
 

@@ -42,6 +42,9 @@ namespace LanvaRa
             var plugIns = new List<Tuple<IPlugIn, DockStyle?, KNApiEnumMsgType?>>
             {
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new IxveVan.CusMarketDatas(), DockStyle.Fill, KNApiEnumMsgType.enCFUNCPWindow),
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new PridaRio.Frm_MainConfig(), null, null),
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new ZalnoVan.FrmMain(), null, null),
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new ZalviLia.CusFunds(), null, null),
             };
             foreach (var p in plugIns)
             {
@@ -67,9 +70,19 @@ namespace LanvaRa
             {
                 p.Item1.Initialize(callBack);
             }
+            // 各插件的顶层菜单项同名时并为一项（如“设置”），子项按 toolStripMenuIndex 排列。
             foreach (IMenuStrip m in plugIns.Select(x => x.Item1).OfType<IMenuStrip>().OrderBy(x => x.toolStripMenuIndex))
             {
-                menu.Items.Add(m.toolStripMenuItem);
+                ToolStripMenuItem item = m.toolStripMenuItem;
+                ToolStripMenuItem same = menu.Items.OfType<ToolStripMenuItem>().FirstOrDefault(x => x.Text == item.Text);
+                if (same == null)
+                {
+                    menu.Items.Add(item);
+                }
+                else
+                {
+                    same.DropDownItems.AddRange(item.DropDownItems.Cast<ToolStripItem>().ToArray());
+                }
             }
         }
 

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using BralezaIPlugIn;
 using BralezaIPlugIn.IModule;
 using LorsaTra.Trade.KNMessage;
-using LorsaTra.DataModel;
-using LorsaTra.Trade.KNStruct;
 using LorsaTra;
 using MeldaNex.Properties;
 

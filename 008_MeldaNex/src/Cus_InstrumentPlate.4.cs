@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 using LorsaTra.Trade;
 using BralezaIPlugIn;
 using LorsaTra.Module.Config;
-using LorsaTra.Control;
 using System.Threading;
 using System.Runtime.InteropServices;
 using BralezaIPlugIn.IModule;
@@ -661,6 +660,7 @@ namespace MeldaNex
                     Cus_GrahpOrderControl.OrderItem model1 = new Cus_GrahpOrderControl.OrderItem();
                     model1.Item = model;
                     model1.Account = account;
+                    model1.Owner = this;
                     if (CallBack.GetAccountStatus(account) == -100)
                     {
                         this.BeginInvoke(new Action(() => { MessageBox.Show("下单失败，可能是网络问题或其他原因，请检查！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error); }));

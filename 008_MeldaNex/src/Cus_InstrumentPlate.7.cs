@@ -34,7 +34,7 @@ namespace MeldaNex
 
             lock (tradeParam)
             {
-                sBusinessDirection = tradeParam.MarketDoubleClickOpenOrderBusinessDirection;
+                sBusinessDirection = Convert.ToInt32(tradeParam.MarketDoubleClickOpenOrderBusinessDirection);
                 sDefaultOpenOrderOffsetFlag = tradeParam.MarketDoubleClickOpenOrderOffsetDirection;
                 sBankAffirm = tradeParam.MarketDoubleClickOpenOrderAffirm;
                 sDefaultOpenOrder = tradeParam.DefaultOpenOrder;
@@ -232,7 +232,7 @@ namespace MeldaNex
 
             lock (tradeParam)
             {
-                sBusinessDirection = tradeParam.MarketDoubleClickOpenOrderBusinessDirection;
+                sBusinessDirection = Convert.ToInt32(tradeParam.MarketDoubleClickOpenOrderBusinessDirection);
                 sDefaultOpenOrderOffsetFlag = tradeParam.MarketDoubleClickOpenOrderOffsetDirection;
                 sBankAffirm = tradeParam.MarketDoubleClickOpenOrderAffirm;
                 sDefaultOpenOrder = tradeParam.DefaultOpenOrder;
@@ -870,12 +870,12 @@ namespace MeldaNex
             if (btnLock.Tag.ToString() == "0")
             {
                 btnLock.Tag = "1"; //标识为锁定状态
-                btnLock.BackgroundImage = Image.FromFile(Application.StartupPath + @"\Oem\lock1.png");
+                btnLock.BackgroundImage = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "Oem", "lock1.png"));
             }
             else if (btnLock.Tag.ToString() == "1")
             {
                 btnLock.Tag = "0";
-                btnLock.BackgroundImage = Image.FromFile(Application.StartupPath + @"\Oem\lock2.png");
+                btnLock.BackgroundImage = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "Oem", "lock2.png"));
             }
         }
 

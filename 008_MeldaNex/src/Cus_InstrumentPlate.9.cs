@@ -7,10 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 using LorsaTra;
 using LorsaTra.Module.Config;
-using LorsaTra.Module.File;
 using LorsaTra.Trade;
 using System.Xml.Serialization;
-using LorsaTra.Hq;
 using BralezaIPlugIn;
 using BralezaIPlugIn.IModule;
 using BralezaIPlugIn.IFactory;
@@ -120,8 +118,9 @@ namespace MeldaNex
             // The two tab panels trade one pixel of height, so the active tab sits one pixel
             // taller.
             this.pnlG.Size = new Size(this.pnlG.Size.Width, this.pnlG.Height - 1);
-            // The path is relative, so it resolves against the process's current directory.
-            this.pnlSix.BackgroundImage = Image.FromFile(".\\oem\\tab.png");
+            // The path is relative, so it resolves against the process's current directory. It is
+            // joined with the platform separator, which GDI+ under Mono reads as well.
+            this.pnlSix.BackgroundImage = Image.FromFile(System.IO.Path.Combine(".", "oem", "tab.png"));
             this.pnlSix.Size = new Size(this.pnlSix.Size.Width, this.pnlSix.Height + 1);
             // The chosen layout is stored as the default (0 = six-price, 1 = general).
             this.appConfig.DefaultPalet = this.curPlateType;
@@ -136,7 +135,7 @@ namespace MeldaNex
             this.curPlateType = 1;
             this.lblG.ForeColor = Color.White;
             this.lblSix.ForeColor = Color.Black;
-            this.pnlG.BackgroundImage = Image.FromFile(".\\oem\\tab.png");
+            this.pnlG.BackgroundImage = Image.FromFile(System.IO.Path.Combine(".", "oem", "tab.png"));
             this.pnlG.Size = new Size(this.pnlG.Size.Width, this.pnlG.Height + 1);
             this.pnlSix.BackgroundImage = null;
             this.pnlSix.Size = new Size(this.pnlSix.Size.Width, this.pnlSix.Height - 1);

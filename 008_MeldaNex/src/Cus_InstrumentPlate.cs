@@ -12,7 +12,6 @@ using LorsaTra;
 using LorsaTra.Module.Config;
 using LorsaTra.Trade;
 using LorsaTra.Trade.KNMessage;
-using LorsaTra.Utility;
 using BralezaIPlugIn;
 using BralezaIPlugIn.IFactory;
 using MeldaNex.Properties;
@@ -495,6 +494,10 @@ namespace MeldaNex
         {
             var result = new List<KNApiEnumMsgType>()
             {
+                // The host broadcasts settings changes and key-ups to subscribers only, and
+                // PushData handles both.
+                KNApiEnumMsgType.Cus_Settinginfochange,
+                KNApiEnumMsgType.Cus_KeyUp,
                 KNApiEnumMsgType.RspInstrument,
                 KNApiEnumMsgType.RspQryLastKnownAccount,
                 KNApiEnumMsgType.RspInvestor,

@@ -24,8 +24,8 @@ namespace MathParser
                 return false;
             }
             // NCalc reads ^ as bitwise xor and names in [ ] as parameters; here ^ is the power
-            // operator and no parameters exist.
-            Expression e = new Expression(formula.Replace("^", "**"));
+            // operator and no parameters exist: [ ] group like ( ) (007 substitutes "[TotalVolume]*2" as "[(5)]*2").
+            Expression e = new Expression(formula.Replace("^", "**").Replace('[', '(').Replace(']', ')'));
             e.EvaluateFunction += EvaluateFunction;
             if (e.HasErrors())
             {

@@ -130,12 +130,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void OnAttached()
         {
+            styleApplied = false;
             OnDataSourceChanged();
         }
 
         internal void OnDetached()
         {
             Unhook();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Unhook();
+            base.Dispose(disposing);
         }
 
         private void Unhook()
@@ -267,7 +274,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             if (columnsDirty) SyncColumns();
-            ApplyStyle();
+            if (!styleApplied) ApplyStyle();
             syncing = true;
             try
             {
@@ -284,6 +291,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 shownRowCount = list.Count;
                 if (!first) RowCountChanged?.Invoke(this, EventArgs.Empty);
             }
+            FitColumns();
             p.Invalidate();
             GridControl.Footer.Invalidate();
         }
@@ -865,6 +873,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 GridColumn c = dc.Tag as GridColumn;
                 if (c != null) c.SetWidthFromView(dc.Width);
             }
+            FitColumns();
             GridControl.Footer.Invalidate();
         }
 
@@ -908,8 +917,58 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void OnColumnWidthSet(GridColumn column)
         {
-            OnColumnChanged(column);
+            DataGridViewColumn dc = PanelColumn(column);
+            if (dc != null && !dc.DataGridView.InvokeRequired) ApplyWidth(column, dc);
             if (GridControl != null) GridControl.Footer.Invalidate();
+        }
+
+        /// <summary>The column's Width; with ColumnAutoWidth the shown columns share the view's width instead.</summary>
+        private void ApplyWidth(GridColumn c, DataGridViewColumn dc)
+        {
+            if (OptionsView.ColumnAutoWidth)
+            {
+                FitColumns();
+                return;
+            }
+            bool was = syncing;
+            syncing = true;
+            try
+            {
+                if (dc.Width != c.Width) dc.Width = c.Width;
+            }
+            finally
+            {
+                syncing = was;
+            }
+        }
+
+        /// <summary>With ColumnAutoWidth: gives each shown column a share of the view's width in proportion to its Width.</summary>
+        internal void FitColumns()
+        {
+            GridPanel p = Panel;
+            if (p == null || !OptionsView.ColumnAutoWidth || p.ColumnCount == 0) return;
+            int total = p.ClientSize.Width - (p.RowHeadersVisible ? p.RowHeadersWidth : 0) - (p.VerticalScrollVisible ? SystemInformation.VerticalScrollBarWidth : 0) - 2;
+            List<DataGridViewColumn> shown = p.Columns.Cast<DataGridViewColumn>().Where(dc => dc.Visible && dc.Tag is GridColumn).ToList();
+            double sum = shown.Sum(dc => (double)((GridColumn)dc.Tag).Width);
+            if (total <= 0 || sum <= 0) return;
+            bool was = syncing;
+            syncing = true;
+            try
+            {
+                int left = total;
+                for (int i = 0; i < shown.Count; i++)
+                {
+                    int w = i == shown.Count - 1 ? left : (int)(total * ((GridColumn)shown[i].Tag).Width / sum);
+                    w = Math.Max(shown[i].MinimumWidth, w);
+                    left -= w;
+                    if (shown[i].Width != w) shown[i].Width = w;
+                }
+            }
+            finally
+            {
+                syncing = was;
+            }
+            GridControl.Footer.Invalidate();
         }
 
         internal override void OnSummaryChanged()
@@ -948,6 +1007,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     dc.SortMode = DataGridViewColumnSortMode.Programmatic;
                     p.Columns.Add(dc);
                     ApplyColumn(c, dc);
+                    ApplyWidth(c, dc);
                 }
                 SyncRowCount(p, EnsureRows().Count);
                 if (sortColumn != null)
@@ -972,7 +1032,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 dc.HeaderText = c.OptionsColumn.ShowCaption ? c.HeaderText : "";
-                if (dc.Width != c.Width) dc.Width = c.Width;
                 dc.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly;
                 dc.Frozen = c.Fixed == FixedStyle.Left;
                 DataGridViewContentAlignment? a = ToAlignment(c.AppearanceCell.TextOptions.HAlignment);
@@ -1016,9 +1075,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GridColumn c = dc.Tag as GridColumn;
             if (c == null) return;
-            c.SetWidthFromView(dc.Width);
             GridControl.Footer.Invalidate();
-            if (!syncing && Control.MouseButtons != MouseButtons.None) ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
+            // The shares FitColumns hands out leave Width as set; a width the user drags is kept.
+            if (syncing) return;
+            c.SetWidthFromView(dc.Width);
+            if (Control.MouseButtons != MouseButtons.None) ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
+            if (OptionsView.ColumnAutoWidth && dc.DataGridView.IsHandleCreated) dc.DataGridView.BeginInvoke(new Action(FitColumns));
         }
 
         /// <summary>The user dragged a header: takes the new order once the grid has settled.</summary>
@@ -1070,25 +1132,33 @@ namespace DevExpress.XtraGrid.Views.Grid
             p.Invalidate();
         }
 
+        /// <summary>Sets an inner grid property only when it differs (the grid lays itself out again on each set).</summary>
+        private static void Set<T>(T current, T value, Action<T> set)
+        {
+            if (!Equals(current, value)) set(value);
+        }
+
+        private bool styleApplied;
+
         private void ApplyStyle()
         {
+            styleApplied = true;
             GridPanel p = Panel;
             if (p == null) return;
             bool was = syncing;
             syncing = true;
             try
             {
-                p.RowHeadersVisible = OptionsView.ShowIndicator;
-                p.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-                p.ReadOnly = !OptionsBehavior.Editable;
+                Set(p.RowHeadersVisible, OptionsView.ShowIndicator, v => p.RowHeadersVisible = v);
+                Set(p.ReadOnly, !OptionsBehavior.Editable, v => p.ReadOnly = v);
                 DataGridViewEditMode mode = OptionsBehavior.EditorShowMode == EditorShowMode.Click ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
                 if (p.EditMode != mode && !p.IsCurrentCellInEditMode) p.EditMode = mode;
-                p.MultiSelect = OptionsSelection.MultiSelect;
+                Set(p.MultiSelect, OptionsSelection.MultiSelect, v => p.MultiSelect = v);
                 DataGridViewSelectionMode sel = OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect
                     ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
                 if (p.SelectionMode != sel) p.SelectionMode = sel;
-                p.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
-                p.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
+                Set(p.AllowUserToOrderColumns, OptionsCustomization.AllowColumnMoving, v => p.AllowUserToOrderColumns = v);
+                Set(p.AllowUserToResizeColumns, OptionsCustomization.AllowColumnResizing, v => p.AllowUserToResizeColumns = v);
 
                 DataGridViewCellStyle s = p.DefaultCellStyle;
                 s.BackColor = SystemColors.Window;
@@ -1097,17 +1167,19 @@ namespace DevExpress.XtraGrid.Views.Grid
                 AppearanceObject focused = Appearance.FocusedRow;
                 s.SelectionBackColor = focused.Options.UseBackColor && focused.BackColor.A == 255 ? focused.BackColor : SystemColors.Highlight;
                 s.SelectionForeColor = focused.Options.UseForeColor && focused.ForeColor.A == 255 ? focused.ForeColor : SystemColors.HighlightText;
-                p.BackgroundColor = Appearance.Empty.Options.UseBackColor && Appearance.Empty.BackColor.A == 255 ? Appearance.Empty.BackColor : SystemColors.Window;
+                Set(p.BackgroundColor, Appearance.Empty.Options.UseBackColor && Appearance.Empty.BackColor.A == 255 ? Appearance.Empty.BackColor : SystemColors.Window, v => p.BackgroundColor = v);
 
                 AppearanceObject header = Appearance.HeaderPanel;
-                p.EnableHeadersVisualStyles = !(header.Options.UseBackColor || header.Options.UseForeColor);
+                Set(p.EnableHeadersVisualStyles, !(header.Options.UseBackColor || header.Options.UseForeColor), v => p.EnableHeadersVisualStyles = v);
                 ApplyAppearance(header, p.ColumnHeadersDefaultCellStyle, true);
+                Font headerFont = p.ColumnHeadersDefaultCellStyle.Font ?? p.Font;
+                Set(p.ColumnHeadersHeight, Math.Max(24, headerFont.Height + 8), v => p.ColumnHeadersHeight = v);
 
                 bool h = OptionsView.ShowHorizontalLines != DefaultBoolean.False, v = OptionsView.ShowVerticalLines != DefaultBoolean.False;
-                p.CellBorderStyle = h && v ? DataGridViewCellBorderStyle.Single : h ? DataGridViewCellBorderStyle.SingleHorizontal
-                    : v ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
+                Set(p.CellBorderStyle, h && v ? DataGridViewCellBorderStyle.Single : h ? DataGridViewCellBorderStyle.SingleHorizontal
+                    : v ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None, b => p.CellBorderStyle = b);
                 AppearanceObject line = Appearance.HorzLine.Options.UseBackColor ? Appearance.HorzLine : Appearance.VertLine;
-                p.GridColor = line.Options.UseBackColor && line.BackColor.A == 255 ? line.BackColor : SystemColors.ControlDark;
+                Set(p.GridColor, line.Options.UseBackColor && line.BackColor.A == 255 ? line.BackColor : SystemColors.ControlDark, v => p.GridColor = v);
 
                 int height = rowHeight > 0 ? rowHeight : Math.Max(20, s.Font == null ? 20 : s.Font.Height + 6);
                 if (height != appliedRowHeight)
@@ -1129,6 +1201,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 syncing = was;
             }
+            FitColumns();
         }
 
         #endregion
