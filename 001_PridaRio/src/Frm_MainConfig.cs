@@ -532,6 +532,10 @@ namespace PridaRio
 
         private void lblGeneral_Leave(object sender, EventArgs e)
         {
+            // Mono recreates the label's window when its border changes and raises a Leave
+            // while the mouse is still over it; skipping that Leave ends the Enter/Leave loop.
+            if (lblGeneral.ClientRectangle.Contains(lblGeneral.PointToClient(Control.MousePosition))) return;
+
             lblGeneral.BorderStyle = BorderStyle.None;
 
             // curPanel holds the active tab label, so leaving it with the mouse keeps its
@@ -551,6 +555,8 @@ namespace PridaRio
 
         private void lblQuick_Leave(object sender, EventArgs e)
         {
+            if (lblQuick.ClientRectangle.Contains(lblQuick.PointToClient(Control.MousePosition))) return;
+
             lblQuick.BorderStyle = BorderStyle.None;
 
             if (lblQuick != curPanel)
@@ -568,6 +574,8 @@ namespace PridaRio
 
         private void lblExpert_Leave(object sender, EventArgs e)
         {
+            if (lblExpert.ClientRectangle.Contains(lblExpert.PointToClient(Control.MousePosition))) return;
+
             lblExpert.BorderStyle = BorderStyle.None;
 
             if (lblExpert != curPanel)

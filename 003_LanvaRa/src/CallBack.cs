@@ -79,7 +79,7 @@ namespace LanvaRa
             else if (record is KNSubRangeValueRightField)
             {
                 KNSubRangeValueRightField f = (KNSubRangeValueRightField)record;
-                StoreOrRemove(DataMemory.KnSubRangeValueRights, f.account + f.fundRiskParamID, f, f.action, KNApiEnumMsgType.KNRangeValueRight_Res);
+                StoreOrRemove(DataMemory.KnSubRangeValueRights, f.account + f.begin_value + "~" + f.end_value + f.fundRiskParamID, f, f.action, KNApiEnumMsgType.KNRangeValueRight_Res);
             }
             else if (record is KNSubTimeRightField)
             {

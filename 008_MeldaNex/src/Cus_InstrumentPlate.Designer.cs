@@ -246,6 +246,7 @@ namespace MeldaNex
             this.btnPopup.Font = new System.Drawing.Font("微软雅黑", 7.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.btnPopup.Location = new System.Drawing.Point(322, 2);
             this.btnPopup.Name = "btnPopup";
+            this.btnPopup.Padding = new System.Windows.Forms.Padding(0);
             this.btnPopup.Size = new System.Drawing.Size(22, 21);
             this.btnPopup.Text = "弹";
             this.btnPopup.UseVisualStyleBackColor = true;
@@ -1165,9 +1166,9 @@ namespace MeldaNex
             // 
             // btnPO
             // 
-            this.btnPO.Location = new System.Drawing.Point(276, 3);
+            this.btnPO.Location = new System.Drawing.Point(276, 2);
             this.btnPO.Name = "btnPO";
-            this.btnPO.Size = new System.Drawing.Size(66, 24);
+            this.btnPO.Size = new System.Drawing.Size(66, 27);
             this.btnPO.Text = "预埋单";
             this.btnPO.UseVisualStyleBackColor = true;
             this.btnPO.Click += new System.EventHandler(this.btnPO_Click);

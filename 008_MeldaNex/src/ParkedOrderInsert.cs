@@ -56,7 +56,7 @@ namespace MeldaNex
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
-            this.ClientSize = new Size(300, 440);
+            this.ClientSize = new Size(360, 440);
 
             int y = 12;
             AddRow("账号", new Label { Text = investorID, AutoSize = true }, ref y);
@@ -80,7 +80,7 @@ namespace MeldaNex
             btnOK = new Button();
             btnOK.Name = "btnOK";
             btnOK.Text = "确定";
-            btnOK.Location = new Point(122, y + 8);
+            btnOK.Location = new Point(182, y + 8);
             btnOK.Size = new Size(80, 28);
             btnOK.Click += new EventHandler(btnOK_Click);
 
@@ -88,14 +88,14 @@ namespace MeldaNex
             btnCancel.Name = "btnCancel";
             btnCancel.Text = "取消";
             btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(208, y + 8);
+            btnCancel.Location = new Point(268, y + 8);
             btnCancel.Size = new Size(80, 28);
 
             this.Controls.Add(btnOK);
             this.Controls.Add(btnCancel);
             this.AcceptButton = btnOK;
             this.CancelButton = btnCancel;
-            this.ClientSize = new Size(300, y + 48);
+            this.ClientSize = new Size(360, y + 48);
         }
 
         private void AddRow(string caption, Control control, ref int y)
@@ -104,7 +104,7 @@ namespace MeldaNex
             control.Location = new Point(88, y);
             if (!(control is Label))
             {
-                control.Size = new Size(200, 23);
+                control.Size = new Size(260, 23);
             }
             this.Controls.Add(label);
             this.Controls.Add(control);

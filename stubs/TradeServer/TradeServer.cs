@@ -151,6 +151,10 @@ namespace TradeServer
                 quotes[t[0]] = q;
             }
             RtnQuote?.Invoke(q);
+            // Open positions of the instrument are sent again at the new price (last price, position profit).
+            List<Position> held;
+            lock (sync) held = positions.Values.Where(p => p.InstrumentID == t[0] && p.Volume > 0).ToList();
+            foreach (Position p in held) RtnPosition?.Invoke(PositionKey(p.Account, p.InstrumentID, p.Direction), PositionRecord(p));
             List<string> working;
             lock (sync) working = orders.Where(o => o.Value.OrderField.InstrumentID == t[0] && IsWorking(o.Value)).Select(o => o.Key).ToList();
             foreach (string sysID in working) TryFill(sysID);

@@ -119,8 +119,13 @@ namespace Tests.KNForms
 
         private static void SetWindow(Form form, int fromHour, int fromMinute, int toHour, int toMinute)
         {
-            Ui.Find<DateTimePicker>(form, "dataTimeArrive").Value = DateTime.Today.AddHours(fromHour).AddMinutes(fromMinute);
-            Ui.Find<DateTimePicker>(form, "dataTimeOpen").Value = DateTime.Today.AddHours(toHour).AddMinutes(toMinute);
+            // The pickers treat a step from minute 40-59 to 0-20 as a wrap to the next hour (and back), so each
+            // value is reached through minute 30, whatever the time of day the form started with.
+            foreach (var picker in new[] { Tuple.Create("dataTimeArrive", fromHour, fromMinute), Tuple.Create("dataTimeOpen", toHour, toMinute) })
+            {
+                Ui.Find<DateTimePicker>(form, picker.Item1).Value = DateTime.Today.AddHours(picker.Item2).AddMinutes(30);
+                Ui.Find<DateTimePicker>(form, picker.Item1).Value = DateTime.Today.AddHours(picker.Item2).AddMinutes(picker.Item3);
+            }
         }
 
         private static void AddCondition(Form form, int fundRiskParamID, string begin, string end, string adjust, string paramValue)

@@ -1181,7 +1181,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 AppearanceObject line = Appearance.HorzLine.Options.UseBackColor ? Appearance.HorzLine : Appearance.VertLine;
                 Set(p.GridColor, line.Options.UseBackColor && line.BackColor.A == 255 ? line.BackColor : SystemColors.ControlDark, v => p.GridColor = v);
 
-                int height = rowHeight > 0 ? rowHeight : Math.Max(20, s.Font == null ? 20 : s.Font.Height + 6);
+                int height = rowHeight > 0 ? rowHeight : Math.Max(20, s.Font == null ? 20 : s.Font.Height + 8); // under Mono a CJK text taller than the cell is not drawn
                 if (height != appliedRowHeight)
                 {
                     appliedRowHeight = height;
@@ -1356,6 +1356,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void PanelMouseDown(MouseEventArgs e)
         {
             RaiseMouseDown(e);
+            // A row handler may open a modal dialog (double-click edits); Mono would keep the mouse captured by the grid.
+            Panel.Capture = false;
             GridHitInfo hit = CalcHitInfo(e.Location);
             if (hit.InRowCell && RowCellClick != null)
                 RowCellClick(this, new RowCellClickEventArgs(e, hit.RowHandle, hit.Column, GetRowCellValue(hit.RowHandle, hit.Column)));
