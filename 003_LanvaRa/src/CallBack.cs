@@ -425,7 +425,7 @@ namespace LanvaRa
         public int ReqSetRangeValueRight(string account, int fundRiskParamID, double beginValue, double endValue, char resultParam, double value, char action)
         {
             KNSubRangeValueRightField f = new KNSubRangeValueRightField { account = account, fundRiskParamID = fundRiskParamID, begin_value = beginValue, end_value = endValue, right_tiem = resultParam, item_value = value, action = action };
-            return SetRight("range" + account + fundRiskParamID, f, action);
+            return SetRight("range" + account + beginValue + "~" + endValue + fundRiskParamID, f, action);
         }
 
         /// <summary>时间调仓规则：details 指向 detailCount 个连续排列的明细结构。</summary>

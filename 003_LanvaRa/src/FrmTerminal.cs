@@ -42,6 +42,8 @@ namespace LanvaRa
             var plugIns = new List<Tuple<IPlugIn, DockStyle?, KNApiEnumMsgType?>>
             {
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new IxveVan.CusMarketDatas(), DockStyle.Fill, KNApiEnumMsgType.enCFUNCPWindow),
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new MeldaNex.Cus_InstrumentPlate(), DockStyle.Left, KNApiEnumMsgType.Cus_TabSelect),
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new BrariRia.CusPosition(), DockStyle.Bottom, KNApiEnumMsgType.KNApiEnumMsgType_PositonColumnSet_Push),
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new PridaRio.Frm_MainConfig(), null, null),
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new ZalnoVan.FrmMain(), null, null),
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new ZalviLia.CusFunds(), null, null),
@@ -56,6 +58,7 @@ namespace LanvaRa
                 panel.Text = p.Item1.Description;
                 panel.Dock = p.Item2.Value;
                 Control control = (Control)p.Item1.MainControl;
+                panel.Size = control.Size;
                 control.Dock = DockStyle.Fill;
                 panel.Controls.Add(control);
                 Controls.Add(panel);

@@ -18,7 +18,7 @@ namespace LanvaRa
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             User32Stub.User32Callbacks.Register();
-            BralezaTraceListener log = new BralezaTraceListener();
+            BralezaTraceListener log = new BralezaTraceListener(Path.Combine(Application.StartupPath, "Log", "system" + DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
             Trace.Listeners.Add(log);
 
             TradeServer.TradeServer server = new TradeServer.TradeServer(Path.Combine(Application.StartupPath, "TradeServer"));

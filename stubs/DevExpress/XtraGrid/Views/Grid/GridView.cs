@@ -1352,9 +1352,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row >= 0 && row < EnsureRows().Count) SetFocusedRow(row, false);
         }
 
+        private int lastPress;
+
         /// <summary>A press in the grid: the view's MouseDown, then RowCellClick and RowClick over a row.</summary>
         internal void PanelMouseDown(MouseEventArgs e)
         {
+            // Mono resets its click count only on the button-up, which a dialog opened by a double-click takes;
+            // a press long after the last one is a single click.
+            if (e.Clicks > 1 && Environment.TickCount - lastPress > SystemInformation.DoubleClickTime) e = new MouseEventArgs(e.Button, 1, e.X, e.Y, e.Delta);
+            lastPress = Environment.TickCount;
             RaiseMouseDown(e);
             // A row handler may open a modal dialog (double-click edits); Mono would keep the mouse captured by the grid.
             Panel.Capture = false;
