@@ -369,6 +369,8 @@ namespace BrariRia
                 set_Grid(gridControl, gridView, PlugInConfig);
                 reg_DataTable();
                 set_GridColumn();
+                CallBack.RequestSubscriptionData(KNApiEnumMsgType.KNApiEnumMsgType_QueryInstrument_Rsp, this);//合约（乘数、最小变动价位）
+                CallBack.RequestSubscriptionData(KNApiEnumMsgType.KNApiEnumMsgType_QueryLogin_Rsp, this);//登录信息（止损止盈单的报单引用）
                 CallBack.RequestSubscriptionData(KNApiEnumMsgType.InstrumentPositionUpdate, this);//持仓更新
                 CallBack.RequestSubscriptionData(KNApiEnumMsgType.Rtn_KN_ParkPutOnfile, this);
                 CallBack.RequestSubscriptionData(KNApiEnumMsgType.InvestorNetValueUpdate, this);//净值更新

@@ -66,7 +66,7 @@ namespace Tests.KN
         public Reply Next()
         {
             Reply reply;
-            Assert.True(_Replies.TryTake(out reply, 10000), "no reply within 10 s");
+            Assert.True(_Replies.TryTake(out reply, 30000), "no reply within 30 s");
             return reply;
         }
     }

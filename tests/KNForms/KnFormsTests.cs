@@ -38,6 +38,7 @@ namespace Tests.KNForms
                 DataTable details = WaitForDetails("S003", "1300", "1330", 2);
                 Assert.Equal(new[] { "1 50 80 2 0 0.3", "1 81 100 1 0 0" }, details.Rows.Cast<DataRow>()
                     .Select(r => string.Join(" ", r["PreFundRiskParamID"], r["BeginValue"], r["EndValue"], r["AdjustPosition"], r["ResultParam"], r["ParamValue"])).ToArray());
+                Drain();
             }
         }
 
@@ -68,6 +69,7 @@ namespace Tests.KNForms
                     DataTable details = WaitForDetails(subAccount, "0900", "0915", 1);
                     Assert.Equal("2 1000 5000 1", string.Join(" ", details.Rows[0]["PreFundRiskParamID"], details.Rows[0]["BeginValue"], details.Rows[0]["EndValue"], details.Rows[0]["AdjustPosition"]));
                 }
+                Drain();
             }
         }
 
@@ -85,6 +87,7 @@ namespace Tests.KNForms
                 SetWindow(form, 15, 0, 14, 0);
                 Assert.Equal(new[] { "开始时间不能大于结束时间!" }, Ui.Messages(() => Ui.Find<Button>(form, "btn_OK").PerformClick()));
                 Assert.True(form.Enabled);
+                Drain();
             }
         }
 
@@ -98,6 +101,7 @@ namespace Tests.KNForms
                 // preset 4: grey and light orange rows, no grid lines
                 Ui.Find<ComboBox>(form, "cbStyle").SelectedIndex = 3;
                 Assert.Equal(new[] { "保存成功!" }, Ui.Messages(() => Ui.Find<Button>(form, "btnSave").PerformClick()));
+                Drain();
             }
             Kn_HeadStyle saved = Kn_DataConstant._OperStyle.GetStyle("styletest", "BRALEZAADMIN").HeadStyle;
             Assert.Equal(new[] { -986896, -8000 }, new[] { saved.OddColor.ToArgb(), saved.EvenColor.ToArgb() });
@@ -169,6 +173,24 @@ namespace Tests.KNForms
                 return details.Rows.Count == count;
             });
             return details;
+        }
+
+        private class Sentinel : Kn_IDataSync
+        {
+            public volatile bool Done;
+            public void ReceiveData(string errorMsg, object data, SqlExModule module, int requestID) { Done = true; }
+            public bool IsDestroyed() { return false; }
+        }
+
+        /// <summary>
+        /// Lets the queue deliver every reply still owed to the open form (its receivers Invoke on this
+        /// thread), so that no later test finds the queue's one worker waiting on a closed form.
+        /// </summary>
+        private static void Drain()
+        {
+            Sentinel sentinel = new Sentinel();
+            KN_ActionQueue.Kn_QueueCore.EnqueueSingle("Kn_SubTimeRight.SelectExchange", null, null, sentinel, SqlExModule.SELECT);
+            WaitFor(() => sentinel.Done);
         }
 
         private static void WaitFor(Func<bool> condition)

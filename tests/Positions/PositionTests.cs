@@ -44,9 +44,6 @@ namespace Tests.Positions
                 form.Controls.Add(Plate);
                 form.Show();
                 Plate.Initialize(callBack);
-                // After Initialize the terminal replays the instruments and logins the plate keeps.
-                DataMemory.RequestSubscriptionData(KNApiEnumMsgType.QryInstrument_Res, Plate);
-                DataMemory.RequestSubscriptionData(KNApiEnumMsgType.UserLogInfo_Res, Plate);
                 for (int i = 0; i < 4; i++) Server.Tick();
             }
 
