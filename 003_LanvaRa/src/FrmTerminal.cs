@@ -63,6 +63,8 @@ namespace LanvaRa
                 panel.Controls.Add(control);
                 Controls.Add(panel);
                 panel.BringToFront();
+                // 推送里的 Invoke 需要句柄：在 Initialize 的重放之前创建。
+                IntPtr handle = control.Handle;
                 p.Item1.Initialize(callBack);
                 if (p.Item3 != null)
                 {

@@ -172,7 +172,7 @@ namespace TradeServer
 
         static bool IsWorking(CThostFtdcOrderDetailField o)
         {
-            return o.OrderField.OrderStatus == TThostFtdcOrderStatusType.THOST_FTDC_OST_NoTradeQueueing;
+            return o.OrderField.OrderStatus == TThostFtdcOrderStatusType.COMBlank;
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace TradeServer
                 o.OrderField.CombOffsetFlag = offsetFlag;
                 o.OrderField.LimitPrice = priceType == '1' ? 0 : price;
                 o.OrderField.VolumeTotal = volume;
-                o.OrderField.OrderStatus = TThostFtdcOrderStatusType.THOST_FTDC_OST_NoTradeQueueing;
+                o.OrderField.OrderStatus = TThostFtdcOrderStatusType.COMBlank;
                 orders[o.OrderField.OrderSysID] = o;
             }
             RtnOrder?.Invoke(o);

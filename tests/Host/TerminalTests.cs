@@ -50,7 +50,7 @@ namespace Tests.Host
 
             // A buy limit below the ask waits, and a cancel takes it off.
             int working = callBack.ReqNormalOrderInsert("8001", "m2705", '0', "0", 1, bid - 10, "1", '0', 0);
-            Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_NoTradeQueueing, Order(working).OrderField.OrderStatus);
+            Assert.Equal(TThostFtdcOrderStatusType.COMBlank, Order(working).OrderField.OrderStatus);
             callBack.ReqCancelOrderAction("8001", Order(working).OrderField.OrderSysID, "DCE");
             Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_Canceled, Order(working).OrderField.OrderStatus);
 

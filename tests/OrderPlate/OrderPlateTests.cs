@@ -145,9 +145,6 @@ namespace Tests.OrderPlate
             int working = callBack.ReqNormalOrderInsert("8001", "rb2705", '0', "0", 1, bid - 20, "1", '0', 0);
             CThostFtdcOrderDetailField order;
             lock (DataMemory.OrderInfos) order = DataMemory.OrderInfos.Values.Single(o => o.OrderField.OrderRef == working.ToString());
-            // The plate lists an order as pending only in COMBlank/CSstore/CSmulti/Cache; the stand-in reports
-            // a working order as THOST_FTDC_OST_NoTradeQueueing, so the report is handed on in a pending state.
-            order.OrderField.OrderStatus = TThostFtdcOrderStatusType.Cache;
             plate.PushData(KNApiEnumMsgType.Cus_OrderQueryInfo, order);
 
             Answer<CCancelOrderConfirm>(() => Ui.Click(Find<Panel>("panel14")), w => Press(w, "撤单"));

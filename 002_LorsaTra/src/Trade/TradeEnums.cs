@@ -33,7 +33,6 @@ namespace LorsaTra.Trade
     public enum TThostFtdcOrderStatusType
     {
         THOST_FTDC_OST_AllTraded = '0',
-        THOST_FTDC_OST_NoTradeQueueing = '3',
         THOST_FTDC_OST_Canceled = '5',
         COMBlank = 'e',
         CSstore = 'f',
