@@ -31,6 +31,7 @@ namespace LanvaRa
                 {
                     DataMemory.MainAccountInfos.MainAccount = pair[0];
                     DataMemory.MainAccountInfos.MainPassword = pair[1];
+                    DataMemory.MainAccountInfos.LoginProduct = int.Parse(ConfigurationManager.AppSettings["LoginProduct"] ?? "0");
                 }
                 if (server.Login(pair[0], pair[1]) != 0) log.WriteLine("登录失败: " + pair[0]);
             }
