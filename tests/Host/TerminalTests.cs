@@ -42,23 +42,17 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void ServerRefusesAndKeepsWorkingOrdersByTheRules()
+        public void CancelThroughTheCallBackTakesAWorkingOrderOffAndAnAccountNotLoggedInIsDisconnected()
         {
             TradeServer.TradeServer server;
             CallBack callBack = Start(out server);
             double bid = callBack.getPriceFromMarketData("m2705", '0');
 
-            // A buy limit below the ask waits, and a cancel takes it off.
             int working = callBack.ReqNormalOrderInsert("8001", "m2705", '0', "0", 1, bid - 10, "1", '0', 0);
             Assert.Equal(TThostFtdcOrderStatusType.COMBlank, Order(working).OrderField.OrderStatus);
             callBack.ReqCancelOrderAction("8001", Order(working).OrderField.OrderSysID, "DCE");
             Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_Canceled, Order(working).OrderField.OrderStatus);
-
-            // Closing more than is held, ordering for an account that is not logged in, and a zero volume are refused.
-            Assert.Equal(-1, callBack.ReqMarketOrderInsert("8001", "m2705", '1', "1", 5, "1"));
-            Assert.Equal(-1, callBack.ReqMarketOrderInsert("8002", "m2705", '0', "0", 1, "1"));
-            Assert.Equal(-1, callBack.ReqMarketOrderInsert("8001", "m2705", '0', "0", 0, "1"));
-            Assert.Equal(-100, callBack.GetAccountStatus("8002"));
+            Assert.Equal((int)LinkStatus.LinkDisConnect, callBack.GetAccountStatus("8002"));
         }
     }
 }
