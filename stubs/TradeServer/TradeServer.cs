@@ -160,16 +160,6 @@ namespace TradeServer
             foreach (string sysID in working) TryFill(sysID);
         }
 
-        /// <summary>The last quote of an instrument, or null before its first tick.</summary>
-        public sMarketField? Quote(string instrumentID)
-        {
-            lock (sync)
-            {
-                sMarketField q;
-                return quotes.TryGetValue(instrumentID, out q) ? q : (sMarketField?)null;
-            }
-        }
-
         static bool IsWorking(CThostFtdcOrderDetailField o)
         {
             return o.OrderField.OrderStatus == TThostFtdcOrderStatusType.COMBlank;

@@ -161,7 +161,7 @@ namespace Tests.Positions
                     for (int i = 0; i < 40 && t.Server.PositionVolume("8001", "rb2705", '0', out today) > 0; i++) t.Server.Tick();
                     // rb2705 ticks 3600, 3601...: the stop fires on the 3601 tick and sells at the bid.
                     Assert.Equal(0, t.Server.PositionVolume("8001", "rb2705", '0', out today));
-                    Assert.Equal(3601, t.Server.Quote("rb2705").Value.marketField.LastPrice);
+                    lock (DataMemory.MarketList) Assert.Equal(3601, DataMemory.MarketList["rb2705"].marketField.LastPrice);
                 }
             }
             finally
