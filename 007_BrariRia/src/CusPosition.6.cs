@@ -414,7 +414,8 @@ namespace BrariRia
                   LorsaTra.Trade.KNMessage.KNApiEnumMsgType.Rtn_KN_MixTradeParkedOrder,//套利委托单信息推送（组合转让）
                   LorsaTra.Trade.KNMessage.KNApiEnumMsgType.InstrumentSwap,//汇率调整
                   LorsaTra.Trade.KNMessage.KNApiEnumMsgType.Exchange,//添加交易所
-                  LorsaTra.Trade.KNMessage.KNApiEnumMsgType.Rtn_KN_QuotInfolasPrice//推送行情
+                  LorsaTra.Trade.KNMessage.KNApiEnumMsgType.Rtn_KN_QuotInfolasPrice,//推送行情
+                  LorsaTra.Trade.KNMessage.KNApiEnumMsgType.KNApiEnumMsgType_ShortCutKey_Push//交易参数变更
             };
         }
 
