@@ -41,16 +41,7 @@ namespace ZalnoVan
 
         private void AddsBuySellJurisShow_Load(object sender, EventArgs e)
         {
-            // The shared investor map is copied under its lock, so the list never reads it
-            // directly.
-            lock (Investors)
-            {
-                foreach (string key in Investors.Keys)
-                {
-                    clbSubAccount.Items.Add(new CustomCombox { Display = key + " " + Investors[key].InvestorName, Value = key });
-                }
-            }
-            clbSubAccount.DisplayMember = "Display";
+            SubAccountList.Fill(clbSubAccount, Investors);
             rbAllow.Checked = true;
             dtpBegin.Value = DateTime.Today;
             dtpEnd.Value = DateTime.Today.AddHours(23).AddMinutes(59);
@@ -58,22 +49,14 @@ namespace ZalnoVan
 
         private void cbSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < clbSubAccount.Items.Count; i++)
-            {
-                clbSubAccount.SetItemChecked(i, cbSelectAll.Checked);
-            }
+            SubAccountList.CheckAll(clbSubAccount, cbSelectAll.Checked);
         }
 
         private void btnConfirm_Click(object sender, EventArgs e)
         {
-            List<string> accounts = new List<string>();
-            foreach (CustomCombox item in clbSubAccount.CheckedItems)
-            {
-                accounts.Add(item.Value.ToString());
-            }
+            List<string> accounts = SubAccountList.Checked(clbSubAccount);
             if (accounts.Count == 0)
             {
-                MessageBox.Show("请设置分账户！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (dtpBegin.Value.TimeOfDay >= dtpEnd.Value.TimeOfDay)
@@ -82,20 +65,13 @@ namespace ZalnoVan
                 return;
             }
             string tradeTime = dtpBegin.Value.ToString("HH:mm") + "-" + dtpEnd.Value.ToString("HH:mm");
-            string failed = string.Empty;
-            foreach (string account in accounts)
-            {
-                int result = CallBack.ReqSetSubTradeRight(account, rbForbid.Checked ? '1' : '0', tradeTime, '0');
-                CallBack.KNLogsWrite(LogEnum.系统记录, CallBack.GetExchangeTime(), account, "设置基础交易权限:<开仓权限=" + (rbForbid.Checked ? "禁止" : "允许") + "><允许交易时段=" + tradeTime + "><返回值=" + result + ">");
-                if (result != 0)
+            if (!SubAccountList.SendToEach(accounts, account =>
                 {
-                    failed += account + (result == -100 ? "(已断开)" : "") + " ";
-                }
-            }
-            // The dialog stays open when any account failed, naming those accounts.
-            if (failed != string.Empty)
+                    int result = CallBack.ReqSetSubTradeRight(account, rbForbid.Checked ? '1' : '0', tradeTime, '0');
+                    CallBack.KNLogsWrite(LogEnum.系统记录, CallBack.GetExchangeTime(), account, "设置基础交易权限:<开仓权限=" + (rbForbid.Checked ? "禁止" : "允许") + "><允许交易时段=" + tradeTime + "><返回值=" + result + ">");
+                    return result;
+                }, "基础交易权限"))
             {
-                MessageBox.Show("设置基础交易权限失败：" + failed, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             this.DialogResult = DialogResult.OK;

@@ -48,14 +48,7 @@ namespace ZalnoVan
 
         private void AddsFundsJurisShow_Load(object sender, EventArgs e)
         {
-            lock (Investors)
-            {
-                foreach (string key in Investors.Keys)
-                {
-                    clbSubAccount.Items.Add(new CustomCombox { Display = key + " " + Investors[key].InvestorName, Value = key });
-                }
-            }
-            clbSubAccount.DisplayMember = "Display";
+            SubAccountList.Fill(clbSubAccount, Investors);
 
             List<CustomCombox> ls_param = new List<CustomCombox>();
             foreach (var item in CallBack.RequestQryFundRiskParam().Values)
@@ -79,22 +72,14 @@ namespace ZalnoVan
 
         private void cbSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < clbSubAccount.Items.Count; i++)
-            {
-                clbSubAccount.SetItemChecked(i, cbSelectAll.Checked);
-            }
+            SubAccountList.CheckAll(clbSubAccount, cbSelectAll.Checked);
         }
 
         private void btnConfirm_Click(object sender, EventArgs e)
         {
-            List<string> accounts = new List<string>();
-            foreach (CustomCombox item in clbSubAccount.CheckedItems)
-            {
-                accounts.Add(item.Value.ToString());
-            }
+            List<string> accounts = SubAccountList.Checked(clbSubAccount);
             if (accounts.Count == 0)
             {
-                MessageBox.Show("请设置分账户！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (cbFundParam.SelectedValue == null || cbFundParam.SelectedValue.ToString() == "")
@@ -124,21 +109,15 @@ namespace ZalnoVan
                 // Percent input is sent as a fraction, e.g. 5 becomes 0.05.
                 txtVale = txtVale / 100;
             }
-            string failed = string.Empty;
-            foreach (string account in accounts)
-            {
-                int result = CallBack.ReqSetFundRight(account, Convert.ToInt32(cbFundParam.SelectedValue),
-                    cbBj.SelectedValue.ToString()[0], txtVale, rbForbid.Checked ? '1' : '0', rbClearPosition.Checked ? '1' : '0', '0');
-                CallBack.KNLogsWrite(LogEnum.系统记录, CallBack.GetExchangeTime(), account, "设置资金操作权限:<资金参数=" + cbFundParam.Text + "><比较符=" + cbBj.Text
-                    + "><参数值=" + txtValue.Text + (bDispayPercent ? "%" : "") + "><禁止开仓=" + (rbForbid.Checked ? "禁止" : "允许") + "><是否清仓=" + (rbClearPosition.Checked ? "是" : "否") + "><返回值=" + result + ">");
-                if (result != 0)
+            if (!SubAccountList.SendToEach(accounts, account =>
                 {
-                    failed += account + (result == -100 ? "(已断开)" : "") + " ";
-                }
-            }
-            if (failed != string.Empty)
+                    int result = CallBack.ReqSetFundRight(account, Convert.ToInt32(cbFundParam.SelectedValue),
+                        cbBj.SelectedValue.ToString()[0], txtVale, rbForbid.Checked ? '1' : '0', rbClearPosition.Checked ? '1' : '0', '0');
+                    CallBack.KNLogsWrite(LogEnum.系统记录, CallBack.GetExchangeTime(), account, "设置资金操作权限:<资金参数=" + cbFundParam.Text + "><比较符=" + cbBj.Text
+                        + "><参数值=" + txtValue.Text + (bDispayPercent ? "%" : "") + "><禁止开仓=" + (rbForbid.Checked ? "禁止" : "允许") + "><是否清仓=" + (rbClearPosition.Checked ? "是" : "否") + "><返回值=" + result + ">");
+                    return result;
+                }, "资金操作权限"))
             {
-                MessageBox.Show("设置资金操作权限失败：" + failed, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             this.DialogResult = DialogResult.OK;

@@ -52,14 +52,7 @@ namespace ZalnoVan
 
         private void AddsRangeValueShow_Load(object sender, EventArgs e)
         {
-            lock (Investors)
-            {
-                foreach (string k in Investors.Keys)
-                {
-                    clbSubAccount.Items.Add(new CustomCombox { Display = k + " " + Investors[k].InvestorName, Value = k });
-                }
-            }
-            clbSubAccount.DisplayMember = "Display";
+            SubAccountList.Fill(clbSubAccount, Investors);
 
             List<CustomCombox> _fundRiskSource = new List<CustomCombox>();
             // Value 0 is the "no precondition" entry; only parameters with canForRange '1'
@@ -92,22 +85,14 @@ namespace ZalnoVan
 
         private void cbSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < clbSubAccount.Items.Count; i++)
-            {
-                clbSubAccount.SetItemChecked(i, cbSelectAll.Checked);
-            }
+            SubAccountList.CheckAll(clbSubAccount, cbSelectAll.Checked);
         }
 
         private void btnConfirm_Click(object sender, EventArgs e)
         {
-            List<string> accounts = new List<string>();
-            foreach (CustomCombox item in clbSubAccount.CheckedItems)
-            {
-                accounts.Add(item.Value.ToString());
-            }
+            List<string> accounts = SubAccountList.Checked(clbSubAccount);
             if (accounts.Count == 0)
             {
-                MessageBox.Show("请设置分账户！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
             if (cbParams.SelectedValue == null || cbParams.SelectedValue.ToString() == "")
@@ -167,21 +152,15 @@ namespace ZalnoVan
             // Percent entries go back as fractions, e.g. 12.5 becomes 0.125.
             if (begFlag) { begin_val = begin_val / 100; end_val = end_val / 100; }
             if (resFlag) { riskValue = riskValue / 100; }
-            string failed = string.Empty;
-            foreach (string account in accounts)
-            {
-                int result = CallBack.ReqSetRangeValueRight(account, Convert.ToInt32(cbParams.SelectedValue.ToString()),
-                    begin_val, end_val, Convert.ToChar(cmbRiskItem.SelectedValue.ToString().Substring(0, 1)), riskValue, '0');
-                CallBack.KNLogsWrite(LogEnum.OPRT, CallBack.GetExchangeTime(), account, string.Format("设置预先条件权限:<预先参数={0}><起始范围值={1}{2}><结束范围值={3}{4}><控制参数={5}><控制参数值={6}{7}><返回值={8}>",
-                    cbParams.Text, begin_val, begFlag ? "%" : "", end_val, begFlag ? "%" : "", cmbRiskItem.Text, txtRiskValue.Text.Trim(), resFlag ? "%" : "", result));
-                if (result != 0)
+            if (!SubAccountList.SendToEach(accounts, account =>
                 {
-                    failed += account + (result == -100 ? "(已断开)" : "") + " ";
-                }
-            }
-            if (failed != string.Empty)
+                    int result = CallBack.ReqSetRangeValueRight(account, Convert.ToInt32(cbParams.SelectedValue.ToString()),
+                        begin_val, end_val, Convert.ToChar(cmbRiskItem.SelectedValue.ToString().Substring(0, 1)), riskValue, '0');
+                    CallBack.KNLogsWrite(LogEnum.OPRT, CallBack.GetExchangeTime(), account, string.Format("设置预先条件权限:<预先参数={0}><起始范围值={1}{2}><结束范围值={3}{4}><控制参数={5}><控制参数值={6}{7}><返回值={8}>",
+                        cbParams.Text, begin_val, begFlag ? "%" : "", end_val, begFlag ? "%" : "", cmbRiskItem.Text, txtRiskValue.Text.Trim(), resFlag ? "%" : "", result));
+                    return result;
+                }, "预先条件权限"))
             {
-                MessageBox.Show("设置预先条件权限失败：" + failed, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             this.DialogResult = DialogResult.OK;

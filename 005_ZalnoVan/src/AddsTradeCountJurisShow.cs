@@ -50,14 +50,7 @@ namespace ZalnoVan
 
         private void AddsTradeCountJurisShow_Load(object sender, EventArgs e)
         {
-            lock (Investors)
-            {
-                foreach (string key in Investors.Keys)
-                {
-                    clbSubAccount.Items.Add(new CustomCombox { Display = key + " " + Investors[key].InvestorName, Value = key });
-                }
-            }
-            clbSubAccount.DisplayMember = "Display";
+            SubAccountList.Fill(clbSubAccount, Investors);
             Dictionary<string, string> fund = new Dictionary<string, string>();
             lock (Instruments)
             {
@@ -81,10 +74,7 @@ namespace ZalnoVan
 
         private void cbSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < clbSubAccount.Items.Count; i++)
-            {
-                clbSubAccount.SetItemChecked(i, cbSelectAll.Checked);
-            }
+            SubAccountList.CheckAll(clbSubAccount, cbSelectAll.Checked);
         }
 
         /// <summary>
@@ -107,14 +97,9 @@ namespace ZalnoVan
 
         private void btnConfirm_Click(object sender, EventArgs e)
         {
-            List<string> accounts = new List<string>();
-            foreach (CustomCombox item in clbSubAccount.CheckedItems)
-            {
-                accounts.Add(item.Value.ToString());
-            }
+            List<string> accounts = SubAccountList.Checked(clbSubAccount);
             if (accounts.Count == 0)
             {
-                MessageBox.Show("请设置分账户！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             string product = cfcVarieties.Value;
@@ -132,19 +117,13 @@ namespace ZalnoVan
             {
                 return;
             }
-            string failed = string.Empty;
-            foreach (string account in accounts)
-            {
-                int ret = CallBack.ReqSetVolumeRight(account, product, iorderOpenVolume, icancelCount, ipositionNetVolume, ipositionTotalVolume, ionceOpenVolume, '0');
-                CallBack.KNLogsWrite(LogEnum.Record, CallBack.GetExchangeTime(), account, "设置品种交易数量权限:<品种代码=" + product + "><开仓手数=" + iorderOpenVolume + "><撤单笔数=" + icancelCount + "><净持仓手数=" + ipositionNetVolume + "><总持仓手数=" + ipositionTotalVolume + "><单笔开仓最大手数=" + ionceOpenVolume + "><返回值=" + ret + ">");
-                if (ret != 0)
+            if (!SubAccountList.SendToEach(accounts, account =>
                 {
-                    failed += account + (ret == -100 ? "(已断开)" : "") + " ";
-                }
-            }
-            if (failed != string.Empty)
+                    int ret = CallBack.ReqSetVolumeRight(account, product, iorderOpenVolume, icancelCount, ipositionNetVolume, ipositionTotalVolume, ionceOpenVolume, '0');
+                    CallBack.KNLogsWrite(LogEnum.Record, CallBack.GetExchangeTime(), account, "设置品种交易数量权限:<品种代码=" + product + "><开仓手数=" + iorderOpenVolume + "><撤单笔数=" + icancelCount + "><净持仓手数=" + ipositionNetVolume + "><总持仓手数=" + ipositionTotalVolume + "><单笔开仓最大手数=" + ionceOpenVolume + "><返回值=" + ret + ">");
+                    return ret;
+                }, "品种交易数量权限"))
             {
-                MessageBox.Show("设置品种交易数量权限失败：" + failed, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             DialogResult = DialogResult.OK;

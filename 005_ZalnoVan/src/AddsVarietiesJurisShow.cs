@@ -44,14 +44,7 @@ namespace ZalnoVan
 
         private void AddsVarietiesJurisShow_Load(object sender, EventArgs e)
         {
-            lock (Investors)
-            {
-                foreach (string key in Investors.Keys)
-                {
-                    clbSubAccount.Items.Add(new CustomCombox { Display = key + " " + Investors[key].InvestorName, Value = key });
-                }
-            }
-            clbSubAccount.DisplayMember = "Display";
+            SubAccountList.Fill(clbSubAccount, Investors);
             Dictionary<string, string> products = new Dictionary<string, string>();
             lock (Instruments)
             {
@@ -68,22 +61,14 @@ namespace ZalnoVan
 
         private void cbSelectAll_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < clbSubAccount.Items.Count; i++)
-            {
-                clbSubAccount.SetItemChecked(i, cbSelectAll.Checked);
-            }
+            SubAccountList.CheckAll(clbSubAccount, cbSelectAll.Checked);
         }
 
         private void btnConfirm_Click(object sender, EventArgs e)
         {
-            List<string> accounts = new List<string>();
-            foreach (CustomCombox item in clbSubAccount.CheckedItems)
-            {
-                accounts.Add(item.Value.ToString());
-            }
+            List<string> accounts = SubAccountList.Checked(clbSubAccount);
             if (accounts.Count == 0)
             {
-                MessageBox.Show("请设置分账户！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
             string product = cfcVarieties.Value;
@@ -94,19 +79,13 @@ namespace ZalnoVan
             }
             // '1' is the main contract only, '0' all contracts, as VarietiesJurisShow sends.
             char chr = rbZl.Checked ? '1' : '0';
-            string failed = string.Empty;
-            foreach (string account in accounts)
-            {
-                int err = CallBack.ReqSetSubProductRight(account, product, chr, '0');
-                CallBack.KNLogsWrite(LogEnum.OPERATION, CallBack.GetExchangeTime(), account, "设置品种权限:<品种代码=" + product + "><主力合约=" + (rbZl.Checked ? "是" : "否") + "><返回值=" + err + ">");
-                if (err != 0)
+            if (!SubAccountList.SendToEach(accounts, account =>
                 {
-                    failed += account + (err == -100 ? "(已断开)" : "") + " ";
-                }
-            }
-            if (failed != string.Empty)
+                    int err = CallBack.ReqSetSubProductRight(account, product, chr, '0');
+                    CallBack.KNLogsWrite(LogEnum.OPERATION, CallBack.GetExchangeTime(), account, "设置品种权限:<品种代码=" + product + "><主力合约=" + (rbZl.Checked ? "是" : "否") + "><返回值=" + err + ">");
+                    return err;
+                }, "品种权限"))
             {
-                MessageBox.Show("设置品种权限失败：" + failed, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             this.DialogResult = DialogResult.OK;
