@@ -51,11 +51,11 @@ namespace ZalviLia
         private ComboBox cbAdjustPosition;
         private ComboBox cbResultParam;
         private TextBox txtParamValue;
-        private Button btnAddDetail;
-        private Button btnDeleteDetail;
+        private DevExpress.XtraEditors.SimpleButton btnAddDetail;
+        private DevExpress.XtraEditors.SimpleButton btnDeleteDetail;
         private RichTextBox rtbIndicator;
-        private Button btnConfirm;
-        private Button btnCancel;
+        private DevExpress.XtraEditors.SimpleButton btnConfirm;
+        private DevExpress.XtraEditors.SimpleButton btnCancel;
 
         /// <summary>
         /// 添加
@@ -483,11 +483,11 @@ namespace ZalviLia
             this.cbAdjustPosition = new System.Windows.Forms.ComboBox();
             this.cbResultParam = new System.Windows.Forms.ComboBox();
             this.txtParamValue = new System.Windows.Forms.TextBox();
-            this.btnAddDetail = new System.Windows.Forms.Button();
-            this.btnDeleteDetail = new System.Windows.Forms.Button();
+            this.btnAddDetail = new DevExpress.XtraEditors.SimpleButton();
+            this.btnDeleteDetail = new DevExpress.XtraEditors.SimpleButton();
             this.rtbIndicator = new System.Windows.Forms.RichTextBox();
-            this.btnConfirm = new System.Windows.Forms.Button();
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnConfirm = new DevExpress.XtraEditors.SimpleButton();
+            this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
             this.gbDetail.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -22,7 +22,10 @@ namespace MeldaNex
         protected override void OnClick(EventArgs e)
         {
             this.Checked = true;
+            // 关闭 AutoCheck 时 Mono 的 RadioButton.OnClick 会反转选中状态；打开时它只选中，不会取消
+            this.AutoCheck = true;
             base.OnClick(e);
+            this.AutoCheck = false;
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

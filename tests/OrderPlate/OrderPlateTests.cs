@@ -195,18 +195,47 @@ namespace Tests.OrderPlate
             Assert.True(Find<NumericUpDown>("nudVolum").ContainsFocus);
         }
 
-        [Fact]
-        public void PickerListsAProductsInstrumentsAndEnterPicksOne()
+        /// <summary>
+        /// A left click as the message loop hands it on: the press (through the message filters) moves the
+        /// focus before the release raises Click.
+        /// </summary>
+        static void MouseClick(Control control)
         {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            IntPtr middle = (IntPtr)((control.Height / 2 << 16) | control.Width / 2);
+            foreach (Message m in new[] { Message.Create(control.Handle, 0x201, (IntPtr)1, middle), Message.Create(control.Handle, 0x202, IntPtr.Zero, middle) })
+            {
+                Message message = m;
+                if (!Application.FilterMessage(ref message)) wndProc.Invoke(control, new object[] { message });
+            }
+        }
+
+        [Fact]
+        public void PickerListsAClickedProductsInstrumentsAndEnterPicksOne()
+        {
+            User32Stub.User32Callbacks.Register();
             TextBox box = Find<TextBox>("txtInstrument");
+            box.Focus();
             Ui.Click(box);
-            Assert.NotNull(plate.orderPlate);
+            // Down in the box moves the focus to the picker's first product, and the picker stays.
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Down) });
+            Assert.True(plate.orderPlate.ContainsFocus);
+            box.Focus();
             Button product = plate.orderPlate.Controls.Find("pnlProductContent", true).Single().Controls.OfType<Button>().Single(b => (string)b.Tag == "cu");
-            product.PerformClick();
+            MouseClick(product);
             plate.orderPlate.KeyDown_Wb(Keys.Down);
             plate.orderPlate.KeyDown_Wb(Keys.Enter);
             Assert.Equal("cu2702", box.Text);
             Assert.Null(plate.orderPlate);
+        }
+
+        [Fact]
+        public void ClickedSellStaysChecked()
+        {
+            Ui.Click(Find<Label>("lblG"));
+            MouseClick(Find<RadioButton>("rbSell"));
+            Assert.True(Find<RadioButton>("rbSell").Checked);
+            Assert.False(Find<RadioButton>("rbBuy").Checked);
         }
 
         [Fact]

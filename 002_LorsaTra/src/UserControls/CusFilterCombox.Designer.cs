@@ -44,6 +44,8 @@ namespace LorsaTra.UserControls
             this.tvSoruce.Size = new System.Drawing.Size(214, 1);
             this.tvSoruce.TabIndex = 100;
             this.tvSoruce.ShowRootLines = false;
+            this.tvSoruce.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
+            this.tvSoruce.DrawNode += new System.Windows.Forms.DrawTreeNodeEventHandler(this.tvSoruce_DrawNode);
             this.tvSoruce.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvSoruce_NodeMouseClick);
             this.tvSoruce.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvSoruce_AfterSelect);
             this.tvSoruce.Leave += new System.EventHandler(this.tvSoruce_Leave);

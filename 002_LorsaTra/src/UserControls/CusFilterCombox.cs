@@ -330,6 +330,20 @@ namespace LorsaTra.UserControls
             }
         }
 
+        private void tvSoruce_DrawNode(object sender, DrawTreeNodeEventArgs e)
+        {
+            // Mono paints no node background in a tree without the focus (the typing stays in
+            // cbBox), so the marked node's blue is painted here and its text drawn as usual.
+            if (!e.Node.BackColor.IsEmpty)
+            {
+                using (SolidBrush brush = new SolidBrush(e.Node.BackColor))
+                {
+                    e.Graphics.FillRectangle(brush, e.Bounds);
+                }
+            }
+            e.DrawDefault = true;
+        }
+
         private void tvSoruce_Leave(object sender, EventArgs e)
         {
             if (!this.Focused && !this.cbBox.Focused && !tvSoruce.Focused)

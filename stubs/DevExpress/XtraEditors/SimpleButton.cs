@@ -19,6 +19,15 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; private set; }
 
+        /// <summary>Keeps the designed height when a form scales to a smaller font than it was designed
+        /// with: Mono draws no caption that doesn't fit the button.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            int height = Height;
+            base.ScaleControl(factor, specified);
+            if (Height < height) Height = height;
+        }
+
         /// <summary>Flat kinds draw a flat button; NoBorder a flat one without frame.</summary>
         public BorderStyles ButtonStyle
         {

@@ -27,7 +27,8 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            Grid = new GridPanel(this);
+            // The inner grid holds the focus that the real control holds itself; named, as a designer names that one.
+            Grid = new GridPanel(this) { Name = "Grid" };
             Grid.Dock = DockStyle.Fill;
             Footer = new FooterPanel(this);
             Footer.Dock = DockStyle.Bottom;
