@@ -186,7 +186,7 @@ namespace LanvaRa
             CThostFtdcInstrumentField instrument;
             lock (DataMemory.FundInfos) DataMemory.FundInfos.TryGetValue(account, out fund);
             lock (DataMemory.InstrumentsList) DataMemory.InstrumentsList.TryGetValue(instrumentID, out instrument);
-            double perLot = price * instrument.VolumeMultiple;
+            double perLot = price * instrument.VolumeMultiple * (direction == '0' ? instrument.LongMarginRatio : instrument.ShortMarginRatio);
             openVolume = perLot > 0 ? (int)(fund.TradingAccountField.Available / perLot) : 0;
             int today;
             int held = server.PositionVolume(account, instrumentID, direction == '0' ? '1' : '0', out today);

@@ -838,6 +838,12 @@ namespace LanvaRa
                     {
                         break;
                     }
+                // A parked order from the order plate goes only to the plug-in it names ("ParkedOrder").
+                case KNApiEnumMsgType.ParkedOrderLostTimer:
+                    {
+                        PushDataToPlugin(KNApiEnumMsgType.ParkedOrderLostTimer, data, plugInName);
+                        break;
+                    }
                 case KNApiEnumMsgType.KNPushAccountRisk_Res:
                     {
                         if (PlugInManages.PluginManager.Plugins.AllPlugins.ContainsKey(plugInName))

@@ -11,6 +11,7 @@ namespace LanvaRa
 {
     /// <summary>
     /// 合约组编辑：每行一个组（组号、组名、以分号分隔的合约），确定后保存合约组 XML 并通知插件重新读取。
+    /// 行情插件以整数组号为键，组号须为不重复的整数，否则提示并留在窗口。
     /// </summary>
     public class FrmInstrumentGroup : Form
     {
@@ -30,8 +31,8 @@ namespace LanvaRa
             grid.Columns.Add("GroupName", "组名");
             grid.Columns.Add("Instruments", "合约（以分号分隔）");
             grid.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            Button ok = new Button { Text = "确定", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-            ok.Click += (s, e) => Save();
+            Button ok = new Button { Text = "确定", Dock = DockStyle.Bottom };
+            ok.Click += (s, e) => { if (Save()) DialogResult = DialogResult.OK; };
             Controls.Add(grid);
             Controls.Add(ok);
             AcceptButton = ok;
@@ -44,12 +45,18 @@ namespace LanvaRa
             }
         }
 
-        void Save()
+        bool Save()
         {
             InstrumentGroups groups = new InstrumentGroups();
             foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow))
             {
-                InstrumentGroup g = new InstrumentGroup { GroupID = Convert.ToString(row.Cells[0].Value), GroupName = Convert.ToString(row.Cells[1].Value) };
+                int groupID;
+                if (!int.TryParse(Convert.ToString(row.Cells[0].Value), out groupID) || groups.IGs.Any(x => x.GroupID == groupID.ToString()))
+                {
+                    MessageBox.Show(this, "第 " + (row.Index + 1) + " 行：组号须为不重复的整数。", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                InstrumentGroup g = new InstrumentGroup { GroupID = groupID.ToString(), GroupName = Convert.ToString(row.Cells[1].Value) };
                 foreach (string id in Convert.ToString(row.Cells[2].Value).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     CThostFtdcInstrumentField field;
@@ -60,6 +67,7 @@ namespace LanvaRa
             }
             XmlHelper.XmlSerializeToFile(groups, GroupFile);
             DataMemory.PushData(KNApiEnumMsgType.enCFUNCPUpdateInstrumentGroup, null);
+            return true;
         }
     }
 }

@@ -47,6 +47,7 @@ namespace LanvaRa
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new PridaRio.Frm_MainConfig(), null, null),
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new ZalnoVan.FrmMain(), null, null),
                 Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new ZalviLia.CusFunds(), null, null),
+                Tuple.Create<IPlugIn, DockStyle?, KNApiEnumMsgType?>(new MeldaNex.Cus_ParkedOrder(), null, null),
             };
             foreach (var p in plugIns)
             {
@@ -105,13 +106,23 @@ namespace LanvaRa
         {
             if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
             {
-                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPKeyDown, (Keys)(int)m.WParam);
+                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPKeyDown, Key(m));
             }
             else if (m.Msg == WM_KEYUP || m.Msg == WM_SYSKEYUP)
             {
-                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPKeyUp, (Keys)(int)m.WParam);
+                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPKeyUp, Key(m));
             }
             return false;
+        }
+
+        /// <summary>
+        /// 按键消息的键。Ctrl 以插件所认的左 Ctrl（LControlKey）推送：消息分不出左右
+        /// （Mono 在 Ctrl 按住时总设 lParam 的扩展键位）。
+        /// </summary>
+        static Keys Key(Message m)
+        {
+            Keys key = (Keys)(int)m.WParam;
+            return key == Keys.ControlKey ? Keys.LControlKey : key;
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -13,7 +13,7 @@ namespace ZalviLia
     /// the timed position-adjustment rules the server pushes are handed to that window while it
     /// is open. It keeps the investors and instruments the window and its dialogs list.
     /// </summary>
-    public class CusFunds : UserControl, IPlate, IPlugIn, IMenuStrip
+    public class CusFunds : UserControl, IPlugIn, IMenuStrip
     {
         private IFundsCallBack _CallBack;
 
@@ -115,17 +115,6 @@ namespace ZalviLia
                     }
                     break;
             }
-        }
-
-        #endregion
-
-        #region IPlate 成员
-
-        /// <summary>
-        /// A style pushed for every grid; this plug-in shows no grid.
-        /// </summary>
-        public void set_AppiontStyle(LorsaTra.Module.Grid.PlugInConfig plugin)
-        {
         }
 
         #endregion

@@ -8,7 +8,7 @@ namespace MeldaNex
 {
     /// <summary>
     /// 预埋单录入：由下单板带入合约、方向、开平、投保、价格和数量，补上触发条件后生成 pOrder（确定返回 OK）。
-    /// 条件单在行情价格与条件价格的比较成立时发出，预埋单等待手动发出。
+    /// 确定后交给预埋单插件：条件单在行情价格与条件价格的比较成立时发出，预埋单在交易所交易时发出。
     /// </summary>
     public class ParkedOrderInsert : Form
     {
@@ -70,7 +70,7 @@ namespace MeldaNex
             nudVolume = AddNumber("数量", 1, volume, ref y);
             nudVolume.DecimalPlaces = 0;
             nudOverPoint.DecimalPlaces = 0;
-            cbCType = AddCombo("触发方式", new[] { "手动发出", "条件触发" }, 0, ref y);
+            cbCType = AddCombo("触发方式", new[] { "交易时发出", "条件触发" }, 0, ref y);
             cbCPriceType = AddCombo("条件价格", new[] { "报单价格", "逐笔行情" }, 0, ref y);
             cbComparType = AddCombo("比较", new[] { "<=", "=", ">=" }, 2, ref y);
             nudCPrice = AddNumber("触发价", priceTick, lastPrice, ref y);

@@ -53,7 +53,7 @@ namespace TradeServer
             {
                 CThostFtdcInstrumentField f = new CThostFtdcInstrumentField();
                 f.InstrumentID = i[0]; f.InstrumentName = i[1]; f.ExchangeID = i[2]; f.ProductID = i[3];
-                f.PriceTick = D(i[4]); f.VolumeMultiple = (int)D(i[5]);
+                f.PriceTick = D(i[4]); f.VolumeMultiple = (int)D(i[5]); f.LongMarginRatio = f.ShortMarginRatio = D(i[6]);
                 instruments[i[0]] = new Instrument { Field = f, MarginRate = D(i[6]), Upper = D(i[7]), Lower = D(i[8]), PreSettlement = D(i[9]) };
             }
             ticks.AddRange(Read(Path.Combine(dataDir, "ticks.txt")));

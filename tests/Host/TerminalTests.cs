@@ -1,12 +1,22 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
 using LanvaRa;
 using LorsaTra;
+using LorsaTra.Module.Config;
 using LorsaTra.Trade;
+using LorsaTra.Trade.KNMessage;
+using Tests.Plugins;
 using Xunit;
+using PlugInManages = BralezaPlugInManages.PlugInManages;
 
 namespace Tests.Host
 {
+    [Collection("Plugins")]
     public class TerminalTests
     {
         static CallBack Start(out TradeServer.TradeServer server)
@@ -53,6 +63,93 @@ namespace Tests.Host
             callBack.ReqCancelOrderAction("8001", Order(working).OrderField.OrderSysID, "DCE");
             Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_Canceled, Order(working).OrderField.OrderStatus);
             Assert.Equal((int)LinkStatus.LinkDisConnect, callBack.GetAccountStatus("8002"));
+        }
+
+        [Fact]
+        public void OpenableVolumeIsWhatTheServersMarginRuleAccepts()
+        {
+            TradeServer.TradeServer server;
+            CallBack callBack = Start(out server);
+            double ask = callBack.getPriceFromMarketData("rb2705", '1');
+            int open = 0, closeToday = 0, close = 0;
+            callBack.AccountInvestorOffset("8001", '1', '0', "rb2705", ask, ref open, ref closeToday, ref close);
+
+            Assert.Equal(-1, callBack.ReqNormalOrderInsert("8001", "rb2705", '0', "0", open + 1, ask, "1", '0', 0));
+            Assert.True(callBack.ReqNormalOrderInsert("8001", "rb2705", '0', "0", open, ask, "1", '0', 0) > 0);
+        }
+
+        [Fact]
+        public void GroupEditorRefusesAnEmptyNonIntegerOrRepeatedGroupIDAndStaysOpen()
+        {
+            byte[] saved = File.ReadAllBytes(FrmInstrumentGroup.GroupFile);
+            try
+            {
+                using (FrmInstrumentGroup editor = new FrmInstrumentGroup())
+                {
+                    editor.Show();
+                    DataGridView grid = editor.Controls.OfType<DataGridView>().Single();
+                    int row = grid.Rows.Add(null, "新组", "m2705");
+                    foreach (string id in new[] { "", "x", "1" })
+                    {
+                        grid.Rows[row].Cells[0].Value = id;
+                        Assert.Equal(new[] { "第 3 行：组号须为不重复的整数。" }, Ui.Messages(() => editor.Controls.OfType<Button>().Single().PerformClick()));
+                        Assert.True(editor.Visible);
+                    }
+                }
+                Assert.Equal(saved, File.ReadAllBytes(FrmInstrumentGroup.GroupFile));
+            }
+            finally
+            {
+                File.WriteAllBytes(FrmInstrumentGroup.GroupFile, saved);
+            }
+        }
+
+        [Fact]
+        public void CtrlHeldThroughTheTerminalsKeyFilterReversesAQuoteClick()
+        {
+            TradeServer.TradeServer server;
+            CallBack callBack = Start(out server);
+            string[] before;
+            lock (PlugInManages.PluginManager.Plugins) before = PlugInManages.PluginManager.Plugins.AllPlugins.Keys.ToArray();
+            FrmTerminal terminal = new FrmTerminal(callBack);
+            try
+            {
+                terminal.Show();
+                DataMemory.PushData(KNApiEnumMsgType.enCFUNCPTradeParamChange, new TradeParam());
+                Control market = (Control)PlugInManages.PluginManager.Plugins.AllPlugins["MarketData"].Instance.MainControl;
+                Control plate = (Control)PlugInManages.PluginManager.Plugins.AllPlugins["OrderPlate"].Instance.MainControl;
+                DataGridView grid = market.Controls.Find("gridControl", true).Single().Controls.OfType<DataGridView>().Single();
+                for (int i = 0; i < 100 && grid.RowCount < 3; i++)
+                {
+                    server.Tick();
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                int column = grid.Columns.Cast<DataGridViewColumn>().Single(c => ((GridColumn)c.Tag).FieldName == "AskPrice1").Index;
+                Func<bool> clickAskIsBuy = () =>
+                {
+                    System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, 0, false);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+                    Application.DoEvents();
+                    return ((RadioButton)plate.Controls.Find("rbBuy", true).Single()).Checked;
+                };
+                Message down = Message.Create(terminal.Handle, 0x100, (IntPtr)Keys.ControlKey, IntPtr.Zero), up = Message.Create(terminal.Handle, 0x101, (IntPtr)Keys.ControlKey, IntPtr.Zero);
+
+                Assert.True(clickAskIsBuy());
+                terminal.PreFilterMessage(ref down);
+                Assert.False(clickAskIsBuy());
+                terminal.PreFilterMessage(ref up);
+                Assert.True(clickAskIsBuy());
+            }
+            finally
+            {
+                terminal.Close();
+                terminal.Dispose();
+                lock (PlugInManages.PluginManager.Plugins)
+                {
+                    foreach (string name in PlugInManages.PluginManager.Plugins.AllPlugins.Keys.Except(before).ToList()) PlugInManages.PluginManager.Plugins.AllPlugins.Remove(name);
+                }
+            }
         }
     }
 }

@@ -26,6 +26,7 @@ namespace Tests.OrderPlate
     public class OrderPlateTests : IDisposable
     {
         const string TradeParamFile = "Config/TradeParam.xml";
+        const string ParkedOrdersFile = "PluginConfig/ParkedOrders.xml";
         readonly byte[] tradeParamSaved = File.Exists(TradeParamFile) ? File.ReadAllBytes(TradeParamFile) : null;
         readonly TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
         readonly CallBack callBack;
@@ -51,6 +52,8 @@ namespace Tests.OrderPlate
         public void Dispose()
         {
             lock (PlugInManages.PluginManager.Plugins) PlugInManages.PluginManager.Plugins.AllPlugins.Remove(plate.PlugInName);
+            lock (PlugInManages.PluginManager.Plugins) PlugInManages.PluginManager.Plugins.AllPlugins.Remove("ParkedOrder");
+            if (File.Exists(ParkedOrdersFile)) File.Delete(ParkedOrdersFile);
             form.Dispose();
             server.Dispose();
             if (tradeParamSaved != null) File.WriteAllBytes(TradeParamFile, tradeParamSaved);
@@ -226,6 +229,61 @@ namespace Tests.OrderPlate
             {
                 if (File.Exists(file)) File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// With the parked-order plug-in registered and initialized as the terminal does, 预埋单 on the G40 plate parks a
+        /// conditional limit buy of m2705 at 2760 moved 250 ticks (so it fills when sent), triggered by the last price
+        /// (逐笔行情) compared with 2760; then the server sends 8 quotes (two of m2705). Returns the order as saved once
+        /// the position is there, or after 3 s without one.
+        /// </summary>
+        ParkedOrder ParkConditionalBuyAndTick(int comparType)
+        {
+            Cus_ParkedOrder parked = new Cus_ParkedOrder();
+            lock (PlugInManages.PluginManager.Plugins) PlugInManages.PluginManager.Plugins.Add(parked);
+            parked.Initialize(callBack);
+            if (File.Exists(ParkedOrdersFile)) File.Delete(ParkedOrdersFile);
+            Ui.Click(Find<Label>("lblG"));
+            Find<TextBox>("txtGInstrument").Text = "m2705";
+            callBack.SubscribeMarketData("m2705", 1);
+            Answer<ParkedOrderInsert>(() => Find<Button>("btnPO").PerformClick(), w =>
+            {
+                Func<string, object> field = name => typeof(ParkedOrderInsert).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w);
+                ((NumericUpDown)field("nudPrice")).Value = 2760;
+                ((NumericUpDown)field("nudOverPoint")).Value = 250;
+                ((ComboBox)field("cbCType")).SelectedIndex = 1;
+                ((ComboBox)field("cbCPriceType")).SelectedIndex = 1;
+                ((ComboBox)field("cbComparType")).SelectedIndex = comparType;
+                ((NumericUpDown)field("nudCPrice")).Value = 2760;
+                Press(w, "确定");
+            });
+            for (int i = 0; i < 8; i++) server.Tick();
+            // The plug-in saves the order as triggered before it sends it.
+            WaitFor(() => HeldM2705() > 0);
+            return XmlHelper.XmlDeserializeFromFile<ParkedOrders>(ParkedOrdersFile).poList.Single();
+        }
+
+        int HeldM2705()
+        {
+            int today;
+            return server.PositionVolume("8001", "m2705", '0', out today);
+        }
+
+        [Fact]
+        public void ConditionalParkedOrderThatTheQuotesMeetIsSentOnceAndSavedAsTriggered()
+        {
+            ParkedOrder saved = ParkConditionalBuyAndTick(2);
+            Assert.Equal(1, HeldM2705());
+            Assert.Equal("已触发", FuncHelper.get_ParkedOrderStatus(saved.PO_Status.ToString()));
+            Assert.NotNull(saved.PO_TriggerTime);
+        }
+
+        [Fact]
+        public void ConditionalParkedOrderThatTheQuotesDontMeetStaysUntriggered()
+        {
+            ParkedOrder saved = ParkConditionalBuyAndTick(0);
+            Assert.Equal("未触发", FuncHelper.get_ParkedOrderStatus(saved.PO_Status.ToString()));
+            Assert.Equal(0, HeldM2705());
         }
 
         [Fact]

@@ -23,6 +23,9 @@ namespace LorsaTra.Trade
         public TThostFtdcProductClassType ProductClass;
         public int VolumeMultiple;
         public double PriceTick;
+        /// <summary>多头、空头保证金率（按金额）</summary>
+        public double LongMarginRatio;
+        public double ShortMarginRatio;
     }
 
     /// <summary>
