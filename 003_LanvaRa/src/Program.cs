@@ -18,6 +18,7 @@ namespace LanvaRa
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             User32Stub.User32Callbacks.Register();
+            DevExpressLocalizerHelper.SetSimpleChinese();//表格等控件的文字用简体中文
             BralezaTraceListener log = new BralezaTraceListener(Path.Combine(Application.StartupPath, "Log", "system" + DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
             Trace.Listeners.Add(log);
 

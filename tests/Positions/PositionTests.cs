@@ -192,6 +192,38 @@ namespace Tests.Positions
         }
 
         [Fact]
+        public void CloseAllWithMoreRowsThanThePanelShowsEmptiesTheGridWithoutAFault()
+        {
+            File.Delete(PlateConfig);
+            List<Exception> faults = new List<Exception>();
+            ThreadExceptionEventHandler fault = (s, e) => faults.Add(e.Exception);
+            Application.ThreadException += fault;
+            try
+            {
+                using (Terminal t = new Terminal())
+                {
+                    // Four rows show; the focused last one keeps the panel scrolled down.
+                    t.Plate.Parent.ClientSize = new System.Drawing.Size(400, 200);
+                    foreach (string instrument in new[] { "rb2705", "m2705", "cu2702", "IF2701" })
+                        foreach (char direction in new[] { '0', '1' }) t.Server.OrderInsert("8001", instrument, direction, "0", 1, 0, "1", '1');
+                    GridView view = (GridView)typeof(CusPosition).GetField("gridView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t.Plate);
+                    WaitFor(() => view.RowCount == 8);
+                    view.FocusedRowHandle = 7;
+
+                    Confirming(() => t.Invoke("miCloseAll_Click"));
+                    WaitFor(() => view.RowCount == 0);
+                    Application.DoEvents();
+                    Assert.Equal(0, view.GridControl.Controls.OfType<DataGridView>().Single().RowCount);
+                    Assert.Empty(faults);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= fault;
+            }
+        }
+
+        [Fact]
         public void ExportWritesTheShownPositions()
         {
             File.Delete(PlateConfig);

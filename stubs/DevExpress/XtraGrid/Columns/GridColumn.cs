@@ -344,13 +344,6 @@ namespace DevExpress.XtraGrid.Columns
             View.OnColumnsChanged();
         }
 
-        /// <summary>Sets the shown order at once (after the user dragged a header).</summary>
-        internal void SetShownOrder(IEnumerable<GridColumn> order)
-        {
-            shown.Clear();
-            shown.AddRange(order);
-        }
-
         public IEnumerator<GridColumn> GetEnumerator()
         {
             return columns.GetEnumerator();

@@ -12,9 +12,12 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Base.CheckedColumnFilterPopup;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
@@ -41,7 +44,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int rowHeight = -1;
         private int appliedRowHeight = -1;
         private DrawFocusRectStyle focusRectStyle = DrawFocusRectStyle.CellFocus;
-        private bool positionPosted;
+        private List<ColumnFilter> filters = new List<ColumnFilter>();
+        private Form filterPopup;
 
         public GridView()
         {
@@ -88,8 +92,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { rowHeight = value; RequestStyle(); }
         }
 
-        /// <summary>A row filter; this stand-in keeps only the empty filter (all rows) that the callers set.</summary>
-        public string ActiveFilterString { get; set; } = "";
+        /// <summary>The row filter: conditions on the shown text of columns, joined by And (see ColumnFilter);
+        /// "" shows every row. Set by the header filter list and the custom filter dialog.</summary>
+        public string ActiveFilterString
+        {
+            get { return string.Join(" And ", filters); }
+            set
+            {
+                filters = ColumnFilter.Parse(value);
+                rowsDirty = true;
+                RefreshView();
+            }
+        }
 
         #endregion
 
@@ -241,6 +255,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 foreach (object o in source) list.Add(o);
             }
+            if (filters.Count > 0) list = list.Where(r => filters.All(f => f.Matches(FilterText(r, f.Field)))).ToList();
             if (sortColumn != null && Columns.Contains(sortColumn))
             {
                 GridColumn sc = sortColumn;
@@ -296,12 +311,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl.Footer.Invalidate();
         }
 
-        /// <summary>Gives the inner grid the row count (it can hold rows only while it has columns).</summary>
+        /// <summary>Gives the inner grid the row count (it can hold rows only while it has columns). Rows are
+        /// taken away with no current cell: Mono moves a current cell on each removed row and repaints in between.</summary>
         private void SyncRowCount(GridPanel p, int count)
         {
             if (p.ColumnCount == 0) count = 0;
             if (p.RowCount == count) return;
             if (p.IsCurrentCellInEditMode) p.CancelEdit();
+            if (count < p.RowCount) p.CurrentCell = null;
             p.RowCount = count;
         }
 
@@ -877,9 +894,97 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl.Footer.Invalidate();
         }
 
+        #region column filter
+
+        /// <summary>A cell's shown text, as filters compare it.</summary>
+        private string FilterText(object row, string fieldName)
+        {
+            GridColumn c = Columns[fieldName];
+            return c == null ? FormatPlain(GetFieldValue(row, fieldName)) : GetDisplayText(GridControl.InvalidRowHandle, c, GetValue(row, c));
+        }
+
+        /// <summary>The column's distinct shown texts over all rows of the source, in value order.</summary>
+        private List<string> FilterTexts(GridColumn column)
+        {
+            List<object> all = source == null ? new List<object>() : source.Cast<object>().ToList();
+            return all.OrderBy(r => GetValue(r, column), ValueComparer.Instance).Select(r => FilterText(r, column.FieldName)).Distinct().ToList();
+        }
+
+        /// <summary>The filter glyph of a shown column header (client coordinates of the inner grid), or
+        /// an empty rectangle when the column has no checked filter list.</summary>
+        internal Rectangle FilterButton(DataGridViewColumn dc)
+        {
+            GridColumn c = dc.Tag as GridColumn;
+            if (c == null || !OptionsCustomization.AllowFilter || c.OptionsFilter.FilterPopupMode != FilterPopupMode.CheckedList) return Rectangle.Empty;
+            Rectangle r = Panel.GetCellDisplayRectangle(dc.Index, -1, false);
+            // Left of the 4-pixel band where a press starts a width drag.
+            return r.Width < 30 ? Rectangle.Empty : new Rectangle(r.Right - 18, r.Top + (r.Height - 12) / 2, 12, 12);
+        }
+
+        /// <summary>Draws a down arrow in each filterable header, highlighted while its column is filtered.</summary>
+        internal void PanelPaintFilterButtons(Graphics g)
+        {
+            foreach (DataGridViewColumn dc in Panel.Columns)
+            {
+                Rectangle b = FilterButton(dc);
+                if (b.IsEmpty) continue;
+                bool active = filters.Any(f => f.Field == ((GridColumn)dc.Tag).FieldName);
+                g.FillPolygon(active ? SystemBrushes.Highlight : SystemBrushes.ControlDarkDark, new[] { new Point(b.Left + 2, b.Top + 4), new Point(b.Right - 2, b.Top + 4), new Point(b.Left + b.Width / 2, b.Bottom - 3) });
+            }
+        }
+
+        /// <summary>Replaces the column's conditions by one (none when null) and shows the rows again.</summary>
+        private void SetColumnFilter(GridColumn column, ColumnFilter filter)
+        {
+            List<ColumnFilter> list = filters.Where(f => f.Field != column.FieldName).ToList();
+            if (filter != null) list.Add(filter);
+            ActiveFilterString = string.Join(" And ", list);
+        }
+
+        /// <summary>The checked filter list of a column: its distinct shown texts, checked where the filter
+        /// lets them through. ShowFilterPopupCheckedListBox handlers may add items; the CheckedComboBoxEdit's
+        /// Popup is raised with the window; OK filters on the checked texts.</summary>
+        private void ShowFilterPopup(GridColumn column, Point location)
+        {
+            ColumnFilter current = filters.FirstOrDefault(f => f.Field == column.FieldName);
+            List<CheckedListBoxItem> values = new List<CheckedListBoxItem>();
+            foreach (string text in FilterTexts(column))
+                values.Add(new CheckedListBoxItem(text) { CheckState = current == null || current.Matches(text) ? CheckState.Checked : CheckState.Unchecked });
+            CheckedComboBoxEdit edit = new CheckedComboBoxEdit();
+            foreach (CheckedListBoxItem item in values) edit.Items.Add(item);
+            RaiseShowFilterPopupCheckedListBox(new FilterPopupCheckedListBoxEventArgs(column, edit));
+            using (FilterCheckedPopupContainerForm popup = new FilterCheckedPopupContainerForm(edit, values))
+            {
+                popup.Location = Panel.PointToScreen(location);
+                edit.RaisePopup(popup);
+                filterPopup = popup;
+                try
+                {
+                    if (popup.ShowDialog(GridControl.FindForm()) != DialogResult.OK) return;
+                }
+                finally
+                {
+                    filterPopup = null;
+                }
+            }
+            List<string> chosen = values.Where(v => v.CheckState == CheckState.Checked).Select(v => v.ToString()).ToList();
+            SetColumnFilter(column, chosen.Count == values.Count ? null : new ColumnFilter(column.FieldName, "In", chosen));
+        }
+
+        /// <summary>Opens the custom filter dialog of a column (over its filter list when that is open, which
+        /// then closes); OK sets the column's condition.</summary>
         public void ShowCustomFilterDialog(GridColumn column)
         {
+            if (column == null) return;
+            using (CustomFilterDialog dialog = new CustomFilterDialog(column.HeaderText, filters.FirstOrDefault(f => f.Field == column.FieldName), FilterTexts(column)))
+            {
+                if (dialog.ShowDialog((IWin32Window)filterPopup ?? GridControl.FindForm()) != DialogResult.OK) return;
+                if (filterPopup != null) filterPopup.DialogResult = DialogResult.Cancel;
+                SetColumnFilter(column, dialog.Filter(column.FieldName));
+            }
         }
+
+        #endregion
 
         /// <summary>Column set or order changed: the inner grid's columns are rebuilt once, on the next
         /// turn of the grid's message loop (or at once when something needs them).</summary>
@@ -1079,33 +1184,33 @@ namespace DevExpress.XtraGrid.Views.Grid
             // The shares FitColumns hands out leave Width as set; a width the user drags is kept.
             if (syncing) return;
             c.SetWidthFromView(dc.Width);
-            if (Control.MouseButtons != MouseButtons.None) ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
+            // Mono applies a dragged width in OnMouseUp, when no button is down any more.
+            if (Control.MouseButtons != MouseButtons.None || Panel.InMouseUp) ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
             if (OptionsView.ColumnAutoWidth && dc.DataGridView.IsHandleCreated) dc.DataGridView.BeginInvoke(new Action(FitColumns));
         }
 
-        /// <summary>The user dragged a header: takes the new order once the grid has settled.</summary>
-        internal void PanelColumnDisplayIndexChanged()
+        /// <summary>The user dragged a header onto another: the column takes that one's place among the shown
+        /// columns (the inner grid's columns are made again in the new order).</summary>
+        internal void PanelColumnMoved(DataGridViewColumn moved, DataGridViewColumn target)
         {
-            GridPanel p = Panel;
-            if (syncing || p == null || positionPosted || !p.IsHandleCreated) return;
-            positionPosted = true;
-            p.BeginInvoke(new Action(() =>
-            {
-                positionPosted = false;
-                List<GridColumn> order = p.Columns.Cast<DataGridViewColumn>().Where(dc => dc.Tag is GridColumn)
-                    .OrderBy(dc => dc.DisplayIndex).Select(dc => (GridColumn)dc.Tag).ToList();
-                if (order.SequenceEqual(Columns.Shown)) return;
-                Columns.SetShownOrder(order);
-                GridControl.Footer.Invalidate();
-                ColumnPositionChanged?.Invoke(this, EventArgs.Empty);
-            }));
+            GridColumn c = moved.Tag as GridColumn, to = target.Tag as GridColumn;
+            if (c == null || to == null) return;
+            c.VisibleIndex = to.VisibleIndex;
+            ColumnPositionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>A header click sorts by that column (again: the other way).</summary>
-        internal void PanelHeaderClick(int columnIndex)
+        /// <summary>A header click opens the column's filter list when on its glyph; otherwise it sorts by
+        /// that column (again: the other way). The point is in the inner grid's client coordinates.</summary>
+        internal void PanelHeaderClick(int columnIndex, Point point)
         {
             GridPanel p = Panel;
             GridColumn c = p.Columns[columnIndex].Tag as GridColumn;
+            Rectangle button = FilterButton(p.Columns[columnIndex]);
+            if (button.Contains(point))
+            {
+                ShowFilterPopup(c, new Point(button.Left, button.Bottom));
+                return;
+            }
             if (c == null || !OptionsCustomization.AllowSort || c.OptionsColumn.AllowSort == DefaultBoolean.False) return;
             if (sortColumn == c) sortDirection = sortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
             else
@@ -1251,7 +1356,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridPanel p = Panel;
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || IsDataUpdating) return;
             GridColumn c = p.Columns[e.ColumnIndex].Tag as GridColumn;
-            if (c == null) return;
+            if (c == null || e.RowIndex >= rows.Count) return;
             int h = e.RowIndex;
             object value = IsCheckColumn(c) ? e.Value : GetRowCellValue(h, c);
             if (!IsCheckColumn(c))
