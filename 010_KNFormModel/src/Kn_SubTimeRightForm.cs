@@ -846,9 +846,9 @@ namespace KN_FormModel
                             object[] objs = { "", "" };
                             dr.ItemArray = objs;
                             dt.Rows.InsertAt(dr, 0);
-                            cb_Exchange.DataSource = dt;
                             cb_Exchange.DisplayMember = "ExchangeName";
                             cb_Exchange.ValueMember = "ExchangeID";
+                            cb_Exchange.DataSource = dt;
                         }
                         else if (requestID == 3)
                         {
@@ -947,9 +947,9 @@ namespace KN_FormModel
 
             Invoke(new Action(() =>
             {
-                cb_FundRiskParamID.DataSource = tempData;
                 cb_FundRiskParamID.DisplayMember = "DisplayMember";
                 cb_FundRiskParamID.ValueMember = "ValueMember";
+                cb_FundRiskParamID.DataSource = tempData;
             }));
             #endregion
 

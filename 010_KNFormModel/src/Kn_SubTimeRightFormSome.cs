@@ -303,9 +303,9 @@ namespace KN_FormModel
                             // Binding changes SelectedValue, which runs
                             // cb_Exchange_SelectedValueChanged and queues another product query
                             // (requestID 3).
-                            this.cb_Exchange.DataSource = tempData;
                             this.cb_Exchange.DisplayMember = "ExchangeName";
                             this.cb_Exchange.ValueMember = "ExchangeID";
+                            this.cb_Exchange.DataSource = tempData;
                         }
                         else if (requestID == 3)
                         {                            
@@ -358,9 +358,9 @@ namespace KN_FormModel
                                 dr["AccountName"] = "";
                             tempData.Rows.InsertAt(dr, 0);
 
-                            this.cb_FundAccount.DataSource = tempData;
                             this.cb_FundAccount.DisplayMember = "FundAccount";
                             this.cb_FundAccount.ValueMember = "FundAccount";
+                            this.cb_FundAccount.DataSource = tempData;
                         }
                     }));
                 }
@@ -402,9 +402,9 @@ namespace KN_FormModel
             }
             this.Invoke(new Action(() =>
             {
-                this.cb_FundRiskParamID.DataSource = tempData;
                 this.cb_FundRiskParamID.DisplayMember = "DisplayMember";
                 this.cb_FundRiskParamID.ValueMember = "ValueMember";
+                this.cb_FundRiskParamID.DataSource = tempData;
             }));
         }
 

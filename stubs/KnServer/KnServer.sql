@@ -1,8 +1,8 @@
 -- KN management server stand-in: schema, business ids and a little sample data (SQLite).
 -- Each statement ends with ';' at the end of a line.
 
--- business id (+ mode: 0 query, 1 execute, NULL any) -> SQL with @parameters
-CREATE TABLE KnBusiness(BusinessID TEXT NOT NULL, Mode INTEGER NULL, SqlText TEXT NOT NULL);
+-- business id -> SQL with @parameters
+CREATE TABLE KnBusiness(BusinessID TEXT NOT NULL, SqlText TEXT NOT NULL);
 
 -- field-name map: FieldType '1' int, '2' double, '3' bool, other string
 CREATE TABLE FieldName(FieldName TEXT PRIMARY KEY, FieldCaption TEXT, FieldType TEXT);
@@ -19,24 +19,24 @@ CREATE TABLE FundRiskParam(FundRiskParamID INTEGER PRIMARY KEY, FundRiskParamNam
 CREATE TABLE SubTimeRight(TimeRightID INTEGER PRIMARY KEY AUTOINCREMENT, SubAccount TEXT, ArrivalTime TEXT, ProductIDs TEXT, ForbidOpen TEXT, ForbidEndTime TEXT);
 CREATE TABLE SubTimeRightDetail(TimeRightID INTEGER NOT NULL REFERENCES SubTimeRight(TimeRightID) ON DELETE CASCADE, PreFundRiskParamID INTEGER, BeginValue REAL, EndValue REAL, AdjustPosition TEXT, ResultParam TEXT, ParamValue REAL);
 
-INSERT INTO KnBusiness VALUES('Kn_FieldName.Select', NULL, 'SELECT FieldName, FieldCaption, FieldType FROM FieldName');
-INSERT INTO KnBusiness VALUES('Kn_OperStyle.Select', NULL, 'SELECT OperID, TableName, HeadStyle, ListStyle FROM OperStyle WHERE OperID = @OperID');
-INSERT INTO KnBusiness VALUES('Kn_OperStyle.Save', NULL, 'INSERT OR REPLACE INTO OperStyle(OperID, TableName, HeadStyle, ListStyle) VALUES(@OperID, @TableName, @HeadStyle, @ListStyle)');
-INSERT INTO KnBusiness VALUES('Kn_OperStyle.EditAll', NULL, 'UPDATE OperStyle SET HeadStyle = @HeadStyle WHERE OperID = @OperID');
-INSERT INTO KnBusiness VALUES('Kn_SettlementConfig.Select', NULL, 'SELECT SysDate, LastTradeDate, SettlementFlag, InitialFlag FROM SettlementConfig');
-INSERT INTO KnBusiness VALUES('Kn_FundAccount.Select', NULL, 'SELECT FundAccount, AccountName, FuturesID, OrgID FROM FundAccount ORDER BY FundAccount');
-INSERT INTO KnBusiness VALUES('Kn_SubAccount.Select', NULL, 'SELECT SubAccount, SubAccountName, FundAccount, OrgID FROM SubAccount WHERE IFNULL(@FundAccount, '''') = '''' OR FundAccount = @FundAccount ORDER BY SubAccount');
-INSERT INTO KnBusiness VALUES('Kn_Dictionary.SelectFundRiskParam', NULL, 'SELECT FundRiskParamID, FundRiskParamName, CanForFund, CanForRange, DisplayPercent, Description FROM FundRiskParam ORDER BY FundRiskParamID');
-INSERT INTO KnBusiness VALUES('Kn_Dictionary.SelectRangeValueRight', NULL, 'SELECT FundRiskParamID, FundRiskParamName FROM FundRiskParam WHERE CanForRange = ''1'' ORDER BY FundRiskParamID');
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.SelectExchange', NULL, 'SELECT ExchangeID, ExchangeName FROM Exchange ORDER BY ExchangeID');
-INSERT INTO KnBusiness VALUES('Kn_Product.SelectExchange', NULL, 'SELECT ProductID, ProductName FROM Product WHERE IFNULL(@ExchangeID, '''') = '''' OR ExchangeID = @ExchangeID ORDER BY ProductID');
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.Select', NULL, 'SELECT TimeRightID, SubAccount, ArrivalTime, ForbidOpen, ForbidEndTime, ProductIDs FROM SubTimeRight ORDER BY SubAccount, ArrivalTime');
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.SelectDetail', NULL, 'SELECT PreFundRiskParamID, BeginValue, EndValue, AdjustPosition, ResultParam, ParamValue FROM SubTimeRightDetail WHERE TimeRightID = @TimeRightID ORDER BY rowid');
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.Delete', NULL, 'DELETE FROM SubTimeRight WHERE TimeRightID = @TimeRightID');
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.SomeDel', NULL, 'DELETE FROM SubTimeRight WHERE SubAccount = @SubAccount AND ArrivalTime = @ArrivalTime AND ForbidEndTime = @ForbidEndTime');
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.InsertRight', NULL, 'INSERT INTO SubTimeRight(SubAccount, ArrivalTime, ProductIDs, ForbidOpen, ForbidEndTime) VALUES(@SubAccount, @ArrivalTime, @ProductIDs, @ForbidOpen, @ForbidEndTime)');
+INSERT INTO KnBusiness VALUES('Kn_FieldName.Select', 'SELECT FieldName, FieldCaption, FieldType FROM FieldName');
+INSERT INTO KnBusiness VALUES('Kn_OperStyle.Select', 'SELECT OperID, TableName, HeadStyle, ListStyle FROM OperStyle WHERE OperID = @OperID');
+INSERT INTO KnBusiness VALUES('Kn_OperStyle.Save', 'INSERT OR REPLACE INTO OperStyle(OperID, TableName, HeadStyle, ListStyle) VALUES(@OperID, @TableName, @HeadStyle, @ListStyle)');
+INSERT INTO KnBusiness VALUES('Kn_OperStyle.EditAll', 'UPDATE OperStyle SET HeadStyle = @HeadStyle WHERE OperID = @OperID');
+INSERT INTO KnBusiness VALUES('Kn_SettlementConfig.Select', 'SELECT SysDate, LastTradeDate, SettlementFlag, InitialFlag FROM SettlementConfig');
+INSERT INTO KnBusiness VALUES('Kn_FundAccount.Select', 'SELECT FundAccount, AccountName, FuturesID, OrgID FROM FundAccount ORDER BY FundAccount');
+INSERT INTO KnBusiness VALUES('Kn_SubAccount.Select', 'SELECT SubAccount, SubAccountName, FundAccount, OrgID FROM SubAccount WHERE IFNULL(@FundAccount, '''') = '''' OR FundAccount = @FundAccount ORDER BY SubAccount');
+INSERT INTO KnBusiness VALUES('Kn_Dictionary.SelectFundRiskParam', 'SELECT FundRiskParamID, FundRiskParamName, CanForFund, CanForRange, DisplayPercent, Description FROM FundRiskParam ORDER BY FundRiskParamID');
+INSERT INTO KnBusiness VALUES('Kn_Dictionary.SelectRangeValueRight', 'SELECT FundRiskParamID, FundRiskParamName FROM FundRiskParam WHERE CanForRange = ''1'' ORDER BY FundRiskParamID');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.SelectExchange', 'SELECT ExchangeID, ExchangeName FROM Exchange ORDER BY ExchangeID');
+INSERT INTO KnBusiness VALUES('Kn_Product.SelectExchange', 'SELECT ProductID, ProductName FROM Product WHERE IFNULL(@ExchangeID, '''') = '''' OR ExchangeID = @ExchangeID ORDER BY ProductID');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.Select', 'SELECT TimeRightID, SubAccount, ArrivalTime, ForbidOpen, ForbidEndTime, ProductIDs FROM SubTimeRight ORDER BY SubAccount, ArrivalTime');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.SelectDetail', 'SELECT PreFundRiskParamID, BeginValue, EndValue, AdjustPosition, ResultParam, ParamValue FROM SubTimeRightDetail WHERE TimeRightID = @TimeRightID ORDER BY rowid');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.Delete', 'DELETE FROM SubTimeRight WHERE TimeRightID = @TimeRightID');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.SomeDel', 'DELETE FROM SubTimeRight WHERE SubAccount = @SubAccount AND ArrivalTime = @ArrivalTime AND ForbidEndTime = @ForbidEndTime');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.InsertRight', 'INSERT INTO SubTimeRight(SubAccount, ArrivalTime, ProductIDs, ForbidOpen, ForbidEndTime) VALUES(@SubAccount, @ArrivalTime, @ProductIDs, @ForbidOpen, @ForbidEndTime)');
 -- the detail rows carry no TimeRightID: they belong to the right inserted last (requests run one at a time, in order)
-INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.InsertRightDetail', NULL, 'INSERT INTO SubTimeRightDetail(TimeRightID, PreFundRiskParamID, BeginValue, EndValue, AdjustPosition, ResultParam, ParamValue) VALUES((SELECT seq FROM sqlite_sequence WHERE name = ''SubTimeRight''), @PreFundRiskParamID, @BeginValue, @EndValue, @AdjustPosition, @ResultParam, @ParamValue)');
+INSERT INTO KnBusiness VALUES('Kn_SubTimeRight.InsertRightDetail', 'INSERT INTO SubTimeRightDetail(TimeRightID, PreFundRiskParamID, BeginValue, EndValue, AdjustPosition, ResultParam, ParamValue) VALUES((SELECT seq FROM sqlite_sequence WHERE name = ''SubTimeRight''), @PreFundRiskParamID, @BeginValue, @EndValue, @AdjustPosition, @ResultParam, @ParamValue)');
 
 INSERT INTO FieldName VALUES('TimeRightID', '编号', '1');
 INSERT INTO FieldName VALUES('SubAccount', '分帐户', '0');

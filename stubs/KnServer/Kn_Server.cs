@@ -13,7 +13,7 @@ namespace KnServer
 {
     /// <summary>
     /// 管理服务器：POST /业务号?mode=模式，正文为参数表（DataTable XML），每行参数执行一次业务 SQL；
-    /// 业务 SQL 取自表 KnBusiness(BusinessID, Mode, SqlText)，Mode 为空表示不分模式。
+    /// 业务 SQL 取自表 KnBusiness(BusinessID, SqlText)。
     /// 应答 200 为结果表（DataTable XML，含架构），出错为 500 与错误信息。
     /// </summary>
     public class Kn_Server
@@ -24,15 +24,12 @@ namespace KnServer
         private SqliteConnection _Connection;
         private Thread _Thread;
 
-        public int Port { get; private set; }
-
         /// <param name="dbPath">数据库文件，不存在时按 KnServer.sql 建立</param>
         /// <param name="address">监听地址（本机）</param>
         /// <param name="port">端口</param>
         public Kn_Server(string dbPath, string address, int port)
         {
             _DbPath = dbPath;
-            Port = port;
             _Listener.Prefixes.Add("http://" + address + ":" + port + "/");
         }
 
@@ -120,13 +117,11 @@ namespace KnServer
             try
             {
                 string business = Uri.UnescapeDataString(context.Request.Url.AbsolutePath.TrimStart('/'));
-                int mode;
-                int.TryParse(context.Request.QueryString["mode"], out mode);
                 DataTable param = new DataTable();
                 param.ReadXml(context.Request.InputStream);
 
                 string errorMsg = string.Empty;
-                DataTable result = Run(business, mode, param, ref errorMsg);
+                DataTable result = Run(business, param, ref errorMsg);
                 byte[] body;
                 if (result != null)
                 {
@@ -163,15 +158,14 @@ namespace KnServer
         /// <summary>
         /// 执行业务：每行参数执行一次，整批一个事务，返回最后一次的结果
         /// </summary>
-        private DataTable Run(string business, int mode, DataTable param, ref string errorMsg)
+        private DataTable Run(string business, DataTable param, ref string errorMsg)
         {
             lock (_DbLock)
             {
                 string sql;
-                using (SqliteCommand cmd = new SqliteCommand("SELECT SqlText FROM KnBusiness WHERE BusinessID = @BusinessID AND (Mode = @Mode OR Mode IS NULL) ORDER BY Mode IS NULL LIMIT 1", _Connection))
+                using (SqliteCommand cmd = new SqliteCommand("SELECT SqlText FROM KnBusiness WHERE BusinessID = @BusinessID", _Connection))
                 {
                     cmd.Parameters.AddWithValue("@BusinessID", business);
-                    cmd.Parameters.AddWithValue("@Mode", mode);
                     sql = cmd.ExecuteScalar() as string;
                 }
                 if (sql == null)

@@ -47,16 +47,9 @@ namespace Tests.KNForms
         {
             using (Kn_SubTimeRightFormSome form = new Kn_SubTimeRightFormSome("Kn_SubTimeRight", "someInsert", "", Query("Kn_SubTimeRight.Select", null), new List<string>()))
             {
-                // Load ends by reading oem\config.ico beside the test host, which is not there: the
-                // handler runs up to that line, on the form's handle.
-                IntPtr handle = form.Handle;
-                Assert.IsAssignableFrom<System.IO.IOException>(Assert.Throws<TargetInvocationException>(() => typeof(Kn_SubTimeRightFormSome)
-                    .GetMethod("Kn_SubTimeRightFormSome_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty })).InnerException);
-                WaitForConditions(form);
-                ComboBox fundAccount = Ui.Find<ComboBox>(form, "cb_FundAccount");
-                WaitFor(() => fundAccount.Items.Count > 1);
-                fundAccount.SelectedValue = "F001";
-                GridView subAccounts = (GridView)typeof(Kn_SubTimeRightFormSome).GetField("gv_SubAccount", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                LoadBatchForm(form);
+                Ui.Find<ComboBox>(form, "cb_FundAccount").SelectedValue = "F001";
+                GridView subAccounts = Grid(form, "gv_SubAccount");
                 WaitFor(() => subAccounts.RowCount == 2);
                 subAccounts.SetRowCellValue(0, "CheckMarkSelection", true);
                 subAccounts.SetRowCellValue(1, "CheckMarkSelection", true);
@@ -70,6 +63,20 @@ namespace Tests.KNForms
                     Assert.Equal("2 1000 5000 1", string.Join(" ", details.Rows[0]["PreFundRiskParamID"], details.Rows[0]["BeginValue"], details.Rows[0]["EndValue"], details.Rows[0]["AdjustPosition"]));
                 }
                 Drain();
+            }
+        }
+
+        [Fact]
+        public void BatchFormOpensWithEveryProductAndSubAccountListed()
+        {
+            using (Kn_SubTimeRightFormSome form = new Kn_SubTimeRightFormSome("Kn_SubTimeRight", "someInsert", "", Query("Kn_SubTimeRight.Select", null), new List<string>()))
+            {
+                LoadBatchForm(form);
+                // the blank exchange and fund account choices list every product and sub-account
+                Drain();
+                Assert.Equal(6, Grid(form, "gv_ProductAll").RowCount);
+                Assert.Equal(3, Grid(form, "gv_SubAccount").RowCount);
+                Assert.Equal("无条件：", Ui.Find<Label>(form, "lblTipMsg").Text);
             }
         }
 
@@ -113,6 +120,24 @@ namespace Tests.KNForms
             Kn_DataMemory._Config.Language = KN_Language.Chinese;
             form.Show();
             WaitForConditions(form);
+        }
+
+        /// <summary>
+        /// Load ends by reading oem\config.ico beside the test host, which is not there: the handler runs up to
+        /// that line, on the form's handle. Then the condition and fund account lists are bound.
+        /// </summary>
+        private static void LoadBatchForm(Kn_SubTimeRightFormSome form)
+        {
+            IntPtr handle = form.Handle;
+            Assert.IsAssignableFrom<System.IO.IOException>(Assert.Throws<TargetInvocationException>(() => typeof(Kn_SubTimeRightFormSome)
+                .GetMethod("Kn_SubTimeRightFormSome_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty })).InnerException);
+            WaitForConditions(form);
+            WaitFor(() => Ui.Find<ComboBox>(form, "cb_FundAccount").Items.Count > 1);
+        }
+
+        private static GridView Grid(Form form, string name)
+        {
+            return (GridView)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
         private static void WaitForConditions(Form form)

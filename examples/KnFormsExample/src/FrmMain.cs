@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using KN_Common;
+using KN_ActionQueue;
 using KN_FormModel;
 using KN_ObjectController;
 
@@ -12,7 +13,7 @@ namespace KnFormsExample
     /// <summary>
     /// 示例主窗体：打开 KN 窗体，并显示服务器中已保存的定时风控与列表风格
     /// </summary>
-    public class FrmMain : Form
+    public class FrmMain : Form, Kn_IDataSync
     {
         private FlowLayoutPanel pnl_Buttons = new FlowLayoutPanel();
         private DataGridView dgv_Rights = new DataGridView();
@@ -27,10 +28,11 @@ namespace KnFormsExample
 
             pnl_Buttons.Dock = DockStyle.Top;
             pnl_Buttons.Height = 40;
-            AddButton("新增分帐户定时风控", (s, e) => new Kn_SubTimeRightForm("Kn_SubTimeRight", "insert", "Kn_SubTimeRight.InsertRight", GetTable("Kn_SubTimeRight.Select", null), new List<string>()).ShowDialog(this));
-            AddButton("批量新增定时风控", (s, e) => new Kn_SubTimeRightFormSome("Kn_SubTimeRight", "someInsert", "Kn_SubTimeRight.InsertRight", GetTable("Kn_SubTimeRight.Select", null), new List<string>()).ShowDialog(this));
+            AddButton("新增分帐户定时风控", (s, e) => OpenDialog(new Kn_SubTimeRightForm("Kn_SubTimeRight", "insert", "Kn_SubTimeRight.InsertRight", GetTable("Kn_SubTimeRight.Select", null), new List<string>())));
+            AddButton("批量新增定时风控", (s, e) => OpenDialog(new Kn_SubTimeRightFormSome("Kn_SubTimeRight", "someInsert", "Kn_SubTimeRight.InsertRight", GetTable("Kn_SubTimeRight.Select", null), new List<string>())));
+            AddButton("修改", (s, e) => EditRight());
             AddButton("列表风格设置", (s, e) => new Kn_ColumnStyle().ShowForm("", ""));
-            AddButton("关于", (s, e) => new Kn_About().ShowDialog(this));
+            AddButton("关于", (s, e) => OpenDialog(new Kn_About()));
             AddButton("数据窗体", (s, e) => new Kn_DataForm().ShowForm("Kn_SubTimeRight", "Kn_SubTimeRight"));
             AddButton("刷新", null);
 
@@ -63,6 +65,20 @@ namespace KnFormsExample
             pnl_Buttons.Controls.Add(btn);
         }
 
+        private void OpenDialog(Form form)
+        {
+            using (form) form.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 修改选中的定时风控：窗体删除原记录后重新插入
+        /// </summary>
+        private void EditRight()
+        {
+            if (dgv_Rights.CurrentRow == null) return;
+            OpenDialog(new Kn_SubTimeRightForm("Kn_SubTimeRight", "update", "Kn_SubTimeRight.InsertRight", (DataTable)dgv_Rights.DataSource, ((DataRowView)dgv_Rights.CurrentRow.DataBoundItem).Row, new List<string>()));
+        }
+
         private static DataTable GetTable(string business, Dictionary<string, string> values)
         {
             string errorMsg = string.Empty;
@@ -76,11 +92,26 @@ namespace KnFormsExample
         /// </summary>
         private void RefreshData()
         {
-            dgv_Rights.DataSource = GetTable("Kn_SubTimeRight.Select", null);
+            //经请求队列查询，排在窗体已入队的删除与插入之后
+            Kn_QueueCore.EnqueueSingle("Kn_SubTimeRight.Select", null, null, this, SqlExModule.SELECT);
             Kn_HeadStyle head = Kn_DataConstant._OperStyle.GetStyle(Kn_DataMemory._OperID, "BRALEZAADMIN").HeadStyle;
             txt_Style.Text = string.Format("列表风格（{0}）：标题 {1} {2}pt，内容 {3} {4}pt，奇数行 {5}，偶数行 {6}，网格线 {7}",
                 Kn_DataMemory._OperID, head.TitleFont, head.TitleSize, head.ContentFont, head.ContentSize,
                 ColorTranslator.ToHtml(head.OddColor), ColorTranslator.ToHtml(head.EvenColor), head.ShowGrid);
+        }
+
+        public void ReceiveData(string errorMsg, object data, SqlExModule module, int requestID)
+        {
+            Invoke(new Action(() =>
+            {
+                if (errorMsg != string.Empty) MessageBox.Show(errorMsg, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                else dgv_Rights.DataSource = data;
+            }));
+        }
+
+        public bool IsDestroyed()
+        {
+            return IsDisposed;
         }
 
         private void ShowDetails()
