@@ -135,7 +135,8 @@ namespace LanvaRa
 
         public void KNLogsWrite(LogEnum type, DateTime time, string account, string text)
         {
-            log.WriteLine(type + " " + time.ToString("yyyy-MM-dd HH:mm:ss") + " " + account + " " + text);
+            // 清仓线程与行情线程会同时写：锁住监听器，一次只有一个线程追加日志文件。
+            lock (log) log.WriteLine(type + " " + time.ToString("yyyy-MM-dd HH:mm:ss") + " " + account + " " + text);
         }
 
         public DateTime GetExchangeTime()
@@ -246,9 +247,10 @@ namespace LanvaRa
 
         #region 行情、持仓、下单板
 
+        /// <summary>instrumentIDs 以分号分隔；服务器只推送各插件订阅过的合约的行情。</summary>
         public void SubscribeMarketData(string instrumentIDs, int count)
         {
-            // 模拟服务器推送全部合约的行情，订阅无需再做什么。
+            server.SubscribeMarketData(instrumentIDs.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
         }
 
         public void OpenInstrumentGroupForm()

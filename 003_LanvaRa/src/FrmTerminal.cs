@@ -75,6 +75,8 @@ namespace LanvaRa
             {
                 p.Item1.Initialize(callBack);
             }
+            // 插件都初始化后，持仓插件读回上次关闭时保存的止损止盈条件（Config/ProfitLoss.xml）。
+            DataMemory.PushDataToPlugin(KNApiEnumMsgType.KNApiEnumMsgType_ProfitLossconfig_Push, null, "Position");
             // 各插件的顶层菜单项同名时并为一项（如“设置”），子项按 toolStripMenuIndex 排列。
             foreach (IMenuStrip m in plugIns.Select(x => x.Item1).OfType<IMenuStrip>().OrderBy(x => x.toolStripMenuIndex))
             {

@@ -2026,9 +2026,7 @@ namespace BrariRia
                     List<ProfitCondition> dd = new List<ProfitCondition>();
                     foreach (ProfitCondition item in _SetProfitLoss.IGs)
                     {
-                        // This match ignores UserID, so conditions of any user for the same
-                        // instrument, direction and hedge flag are replaced.
-                        if (item.InstrumentID == _InstrumentID && item.Direction == _Direction && item.HedgeFlag == _CombHedgeFlag)
+                        if (item.UserID == _UserID && item.InstrumentID == _InstrumentID && item.Direction == _Direction && item.HedgeFlag == _CombHedgeFlag)
                         {
                             dd.Add(item);
                         }

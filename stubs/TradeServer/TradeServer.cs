@@ -1,7 +1,9 @@
 // Stand-in for the broker's trading and market-data server, which can't be had here: a plain in-process server fed
 // by the small data files beside it (accounts, instruments, a tick file replayed on a timer). It logs in, serves
 // investors, funds and instruments, accepts orders and cancels, fills a limit order that crosses the quote and a
-// market order at once, keeps positions and funds, and stores and echoes rights and time rules.
+// market order at once, keeps positions and funds, and stores and echoes rights and time rules. As a real server
+// does, it sends its returns after the request has returned, in order, on its own delivery thread, and sends
+// quotes only for the instruments subscribed.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +18,7 @@ namespace TradeServer
     public class TradeServer : IDisposable
     {
         class Instrument { public CThostFtdcInstrumentField Field; public double MarginRate, Upper, Lower, PreSettlement; }
-        class Position { public string Account, InstrumentID; public char Direction; public int Volume, TodayVolume; public double OpenCost; }
+        class Position { public string Account, InstrumentID; public char Direction; public int Volume, TodayVolume; public double OpenCost, CloseProfit; }
 
         readonly object sync = new object();
         readonly Dictionary<string, string[]> accounts = new Dictionary<string, string[]>();
@@ -29,6 +31,9 @@ namespace TradeServer
         readonly List<string[]> ticks = new List<string[]>();
         readonly List<KNFundRiskParamField> fundRiskParams = new List<KNFundRiskParamField>();
         readonly HashSet<string> loggedIn = new HashSet<string>();
+        readonly HashSet<string> subscribed = new HashSet<string>();
+        readonly Queue<Action> deliveries = new Queue<Action>();
+        bool disposed;
         Timer timer;
         int tickIndex, orderRef, tradeID;
         public const int FrontID = 1, SessionID = 1;
@@ -60,6 +65,33 @@ namespace TradeServer
             foreach (string[] r in Read(Path.Combine(dataDir, "fundriskparams.txt")))
             {
                 fundRiskParams.Add(new KNFundRiskParamField { fundRiskParamID = int.Parse(r[0]), fundRiskParamName = r[1], canForFund = r[2][0], canForRange = r[3][0], displayPercent = r[4][0], description = r[5] });
+            }
+            new Thread(Deliver) { IsBackground = true, Name = "TradeServer delivery" }.Start();
+        }
+
+        /// <summary>Queues a return for the delivery thread.</summary>
+        void Send(Action raise)
+        {
+            lock (deliveries)
+            {
+                deliveries.Enqueue(raise);
+                Monitor.Pulse(deliveries);
+            }
+        }
+
+        /// <summary>The delivery thread: raises the queued returns one at a time, in the order they were queued.</summary>
+        void Deliver()
+        {
+            while (true)
+            {
+                Action raise;
+                lock (deliveries)
+                {
+                    while (deliveries.Count == 0 && !disposed) Monitor.Wait(deliveries);
+                    if (disposed) return;
+                    raise = deliveries.Dequeue();
+                }
+                raise();
             }
         }
 
@@ -108,13 +140,19 @@ namespace TradeServer
 
         public bool IsLoggedIn(string account) { lock (sync) return loggedIn.Contains(account); }
 
+        /// <summary>Adds instruments to the market-data subscription (the union of every subscriber's).</summary>
+        public void SubscribeMarketData(IEnumerable<string> instrumentIDs)
+        {
+            lock (sync) subscribed.UnionWith(instrumentIDs);
+        }
+
         /// <summary>Starts replaying the tick file, one line of each instrument every period.</summary>
         public void StartMarket(int periodMs)
         {
             timer = new Timer(_ => Tick(), null, 0, periodMs);
         }
 
-        /// <summary>Replays the next tick line: stores the quote, sends it, then fills the working orders it crosses.</summary>
+        /// <summary>Replays the next tick line: stores the quote, sends it when subscribed, then fills the working orders it crosses.</summary>
         public void Tick()
         {
             string[] t;
@@ -149,12 +187,10 @@ namespace TradeServer
                 q.marketField.HighestPrice = first ? q.marketField.LastPrice : Math.Max(old.marketField.HighestPrice, q.marketField.LastPrice);
                 q.marketField.LowestPrice = first ? q.marketField.LastPrice : Math.Min(old.marketField.LowestPrice, q.marketField.LastPrice);
                 quotes[t[0]] = q;
+                if (subscribed.Contains(t[0])) Send(() => RtnQuote?.Invoke(q));
+                // Open positions of the instrument are sent again at the new price (last price, position profit).
+                foreach (Position p in positions.Values.Where(p => p.InstrumentID == t[0] && p.Volume > 0)) SendPosition(p);
             }
-            RtnQuote?.Invoke(q);
-            // Open positions of the instrument are sent again at the new price (last price, position profit).
-            List<Position> held;
-            lock (sync) held = positions.Values.Where(p => p.InstrumentID == t[0] && p.Volume > 0).ToList();
-            foreach (Position p in held) RtnPosition?.Invoke(PositionKey(p.Account, p.InstrumentID, p.Direction), PositionRecord(p));
             List<string> working;
             lock (sync) working = orders.Where(o => o.Value.OrderField.InstrumentID == t[0] && IsWorking(o.Value)).Select(o => o.Key).ToList();
             foreach (string sysID in working) TryFill(sysID);
@@ -180,7 +216,7 @@ namespace TradeServer
                 if (offsetFlag != "0")
                 {
                     Position p;
-                    if (!positions.TryGetValue(PositionKey(account, instrumentID, direction == '0' ? '1' : '0'), out p) || p.Volume < volume) return -1;
+                    if (!positions.TryGetValue(PositionKey(account, instrumentID, direction == '0' ? '1' : '0'), out p) || Closable(p) < volume) return -1;
                 }
                 else if (Fund(account).TradingAccountField.Available < volume * (price > 0 ? price : Last(instrumentID)) * ins.Field.VolumeMultiple * ins.MarginRate)
                 {
@@ -200,8 +236,8 @@ namespace TradeServer
                 o.OrderField.VolumeTotal = volume;
                 o.OrderField.OrderStatus = TThostFtdcOrderStatusType.COMBlank;
                 orders[o.OrderField.OrderSysID] = o;
+                Send(() => RtnOrder?.Invoke(o));
             }
-            RtnOrder?.Invoke(o);
             TryFill(o.OrderField.OrderSysID);
             return orderRef;
         }
@@ -215,32 +251,30 @@ namespace TradeServer
         /// <summary>Fills a working order when it is a market order or its limit crosses the quote.</summary>
         void TryFill(string sysID)
         {
-            CThostFtdcOrderDetailField o;
-            double fillPrice;
             lock (sync)
             {
+                CThostFtdcOrderDetailField o;
                 sMarketField q;
                 if (!orders.TryGetValue(sysID, out o) || !IsWorking(o) || !quotes.TryGetValue(o.OrderField.InstrumentID, out q)) return;
                 bool buy = o.OrderField.Direction == TThostFtdcDirectionType.Buy;
                 double limit = o.OrderField.LimitPrice;
-                fillPrice = buy ? q.marketField.AskPrice1 : q.marketField.BidPrice1;
+                double fillPrice = buy ? q.marketField.AskPrice1 : q.marketField.BidPrice1;
                 if (limit != 0 && (buy ? limit < fillPrice : limit > fillPrice)) return;
                 o.OrderField.OrderStatus = TThostFtdcOrderStatusType.THOST_FTDC_OST_AllTraded;
                 orders[sysID] = o;
+                Send(() => RtnOrder?.Invoke(o));
+                CThostFtdcTradeDetailField trade = new CThostFtdcTradeDetailField();
+                trade.TradeField.TradeID = (++tradeID).ToString();
+                trade.TradeField.OrderSysID = sysID;
+                trade.TradeField.InvestorID = o.OrderField.InvestorID;
+                trade.TradeField.InstrumentID = o.OrderField.InstrumentID;
+                trade.TradeField.Direction = o.OrderField.Direction;
+                trade.TradeField.OffsetFlag = o.OrderField.CombOffsetFlag;
+                trade.TradeField.Price = fillPrice;
+                trade.TradeField.Volume = o.OrderField.VolumeTotal;
+                Send(() => RtnTrade?.Invoke(trade));
+                Book(o.OrderField.InvestorID, o.OrderField.InstrumentID, buy ? '0' : '1', o.OrderField.CombOffsetFlag, o.OrderField.VolumeTotal, fillPrice);
             }
-            RtnOrder?.Invoke(o);
-            CThostFtdcTradeDetailField trade = new CThostFtdcTradeDetailField();
-            trade.TradeField.TradeID = (++tradeID).ToString();
-            trade.TradeField.OrderSysID = sysID;
-            trade.TradeField.InvestorID = o.OrderField.InvestorID;
-            trade.TradeField.InstrumentID = o.OrderField.InstrumentID;
-            trade.TradeField.Direction = o.OrderField.Direction;
-            trade.TradeField.OffsetFlag = o.OrderField.CombOffsetFlag;
-            trade.TradeField.Price = fillPrice;
-            trade.TradeField.Volume = o.OrderField.VolumeTotal;
-            RtnTrade?.Invoke(trade);
-            Book(o.OrderField.InvestorID, o.OrderField.InstrumentID, o.OrderField.Direction == TThostFtdcDirectionType.Buy ? '0' : '1',
-                 o.OrderField.CombOffsetFlag, o.OrderField.VolumeTotal, fillPrice);
         }
 
         static string PositionKey(string account, string instrumentID, char direction) { return account + instrumentID + direction; }
@@ -251,10 +285,9 @@ namespace TradeServer
             Instrument ins = instruments[instrumentID];
             int mult = ins.Field.VolumeMultiple;
             Position p;
-            CThostFtdcTradingAccountDetailFundField fund;
             lock (sync)
             {
-                fund = Fund(account);
+                CThostFtdcTradingAccountDetailFundField fund = Fund(account);
                 if (offsetFlag == "0")
                 {
                     string key = PositionKey(account, instrumentID, direction);
@@ -269,16 +302,35 @@ namespace TradeServer
                     double profit = (price - open) * volume * mult * (p.Direction == '0' ? 1 : -1);
                     p.OpenCost -= open * volume * mult;
                     p.Volume -= volume; p.TodayVolume = Math.Max(0, p.TodayVolume - volume);
+                    p.CloseProfit += profit;
                     fund.TradingAccountField.CloseProfit += profit;
                     fund.TradingAccountField.Available += open * volume * mult * ins.MarginRate + profit;
                 }
                 fund.TotayDynamicFund = fund.TradingAccountField.Available + positions.Values.Where(x => x.Account == account && x.Volume > 0)
                     .Sum(x => x.OpenCost * instruments[x.InstrumentID].MarginRate);
                 funds[account] = fund;
+                SendPosition(p);
+                Send(() => RtnAccount?.Invoke(fund));
             }
-            RtnPosition?.Invoke(PositionKey(p.Account, p.InstrumentID, p.Direction), PositionRecord(p));
-            RtnAccount?.Invoke(fund);
         }
+
+        /// <summary>Open volume less the volume of the working close orders against it.</summary>
+        int Closable(Position p)
+        {
+            TThostFtdcDirectionType closing = p.Direction == '0' ? TThostFtdcDirectionType.Sell : TThostFtdcDirectionType.Buy;
+            return p.Volume - orders.Values.Where(o => IsWorking(o) && o.OrderField.CombOffsetFlag != "0" && o.OrderField.InvestorID == p.Account
+                && o.OrderField.InstrumentID == p.InstrumentID && o.OrderField.Direction == closing).Sum(o => o.OrderField.VolumeTotal);
+        }
+
+        void SendPosition(Position p)
+        {
+            string key = PositionKey(p.Account, p.InstrumentID, p.Direction);
+            object[] record = PositionRecord(p);
+            Send(() => RtnPosition?.Invoke(key, record));
+        }
+
+        /// <summary>Value of a position at the last price.</summary>
+        double Value(Position p) { return p == null ? 0 : Last(p.InstrumentID) * p.Volume * instruments[p.InstrumentID].Field.VolumeMultiple; }
 
         object[] PositionRecord(Position p)
         {
@@ -292,8 +344,9 @@ namespace TradeServer
             f.HedgeFlag = TThostFtdcHedgeFlagType.Speculation;
             f.TotalVolume = p.Volume;
             f.TodayVolume = p.TodayVolume;
-            f.AvailableVolumeToday = p.TodayVolume;
-            f.AvailableVolumeLast = p.Volume - p.TodayVolume;
+            int closable = Closable(p);
+            f.AvailableVolumeToday = Math.Min(p.TodayVolume, closable);
+            f.AvailableVolumeLast = closable - f.AvailableVolumeToday;
             f.OpenAvgPrice = p.Volume > 0 ? p.OpenCost / p.Volume / ins.Field.VolumeMultiple : 0;
             f.AvgPrice = f.OpenAvgPrice;
             f.LastPrice = Last(p.InstrumentID);
@@ -301,7 +354,14 @@ namespace TradeServer
             f.Margin = p.OpenCost * ins.MarginRate;
             f.ExchangeMargin = f.Margin;
             f.PositionProfitByDate = (f.LastPrice - f.OpenAvgPrice) * p.Volume * ins.Field.VolumeMultiple * (p.Direction == '0' ? 1 : -1);
-            return new object[] { f, new KNSTPositionSummary() };
+            f.TotalProfitByDate = f.PositionProfitByDate + p.CloseProfit;
+            f.FundValue = Value(p);
+            // The account's long and short of the instrument: the net value (轧差) and the gross value (非轧差).
+            Position buy, sell;
+            positions.TryGetValue(PositionKey(p.Account, p.InstrumentID, '0'), out buy);
+            positions.TryGetValue(PositionKey(p.Account, p.InstrumentID, '1'), out sell);
+            KNSTPositionSummary summary = new KNSTPositionSummary { Netting = Math.Abs(Value(buy) - Value(sell)), OutNetting = Value(buy) + Value(sell) };
+            return new object[] { f, summary };
         }
 
         CThostFtdcTradingAccountDetailFundField Fund(string account)
@@ -319,8 +379,8 @@ namespace TradeServer
                 if (!orders.TryGetValue(orderSysID, out o) || o.OrderField.InvestorID != account || !IsWorking(o)) return -1;
                 o.OrderField.OrderStatus = TThostFtdcOrderStatusType.THOST_FTDC_OST_Canceled;
                 orders[orderSysID] = o;
+                Send(() => RtnOrder?.Invoke(o));
             }
-            RtnOrder?.Invoke(o);
             return 0;
         }
 
@@ -366,14 +426,19 @@ namespace TradeServer
             lock (sync)
             {
                 if (action == '1') rights.Remove(key); else rights[key] = record;
+                Send(() => RtnRight?.Invoke(record));
             }
-            RtnRight?.Invoke(record);
             return 0;
         }
 
         public void Dispose()
         {
             if (timer != null) timer.Dispose();
+            lock (deliveries)
+            {
+                disposed = true;
+                Monitor.Pulse(deliveries);
+            }
         }
     }
 }

@@ -1,8 +1,12 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using BralezaPlugInManages.PlugInManages;
 using LanvaRa;
 using LorsaTra;
+using LorsaTra.Module.Config;
 using LorsaTra.Trade;
+using Tests.Plugins;
 using Xunit;
 
 namespace Tests.Host
@@ -14,7 +18,7 @@ namespace Tests.Host
             server = new TradeServer.TradeServer("TradeServer");
             CallBack callBack = new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "terminal-test.log")));
             Assert.Equal(0, server.Login("8001", "111111"));
-            for (int i = 0; i < 4; i++) server.Tick();
+            Ui.Quotes(callBack, server, 4);
             return callBack;
         }
 
@@ -31,6 +35,7 @@ namespace Tests.Host
             double ask = callBack.getPriceFromMarketData("rb2705", '1');
 
             int filled = callBack.ReqNormalOrderInsert("8001", "rb2705", '0', "0", 2, ask, "1", '0', 0);
+            Ui.Delivered(server);
 
             Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_AllTraded, Order(filled).OrderField.OrderStatus);
             lock (DataMemory.TradeDetailInfos)
@@ -42,6 +47,55 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void OnlySubscribedInstrumentsGetQuotes()
+        {
+            TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
+            CallBack callBack = new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "terminal-test.log")));
+            lock (DataMemory.MarketList)
+            {
+                DataMemory.MarketList.Remove("rb2705");
+                DataMemory.MarketList.Remove("IF2701");
+            }
+            // The market-data plug-in subscribes the instruments of its groups; here IF2701 is in none.
+            callBack.SubscribeMarketData("rb2705;cu2702;m2705;", 3);
+            for (int i = 0; i < 4; i++) server.Tick();
+            Ui.Delivered(server);
+            Assert.Equal(3600, callBack.getPriceFromMarketData("rb2705", 'L'));
+            Assert.Equal(0, callBack.getPriceFromMarketData("IF2701", 'L'));
+        }
+
+        [Fact]
+        public void TerminalHandsThePositionsPlugInTheSavedConditionsSoClosingKeepsThem()
+        {
+            const string file = "Config/ProfitLoss.xml";
+            string shipped = File.ReadAllText(file);
+            ProfitConditions saved = new ProfitConditions();
+            saved.IGs.Add(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3500, ValidFlag = "永久有效" });
+            XmlHelper.XmlSerializeToFile(saved, file);
+            TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
+            Assert.Equal(0, server.Login("8001", "111111"));
+            List<string> loaded;
+            lock (PluginManager.Plugins) loaded = PluginManager.Plugins.AllPlugins.Keys.ToList();
+            try
+            {
+                // At close the positions plug-in writes back the conditions it holds for the accounts it knows.
+                using (FrmTerminal main = new FrmTerminal(new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "terminal-test.log")))))
+                {
+                    main.Show();
+                    main.Close();
+                }
+                Assert.Equal(3500, XmlHelper.XmlDeserializeFromFile<ProfitConditions>(file).IGs.Single(c => c.UserID == "8001").LossPrice);
+            }
+            finally
+            {
+                File.WriteAllText(file, shipped);
+                server.Dispose();
+                lock (PluginManager.Plugins)
+                    foreach (string name in PluginManager.Plugins.AllPlugins.Keys.Except(loaded).ToList()) PluginManager.Plugins.AllPlugins.Remove(name);
+            }
+        }
+
+        [Fact]
         public void CancelThroughTheCallBackTakesAWorkingOrderOffAndAnAccountNotLoggedInIsDisconnected()
         {
             TradeServer.TradeServer server;
@@ -49,8 +103,10 @@ namespace Tests.Host
             double bid = callBack.getPriceFromMarketData("m2705", '0');
 
             int working = callBack.ReqNormalOrderInsert("8001", "m2705", '0', "0", 1, bid - 10, "1", '0', 0);
+            Ui.Delivered(server);
             Assert.Equal(TThostFtdcOrderStatusType.COMBlank, Order(working).OrderField.OrderStatus);
             callBack.ReqCancelOrderAction("8001", Order(working).OrderField.OrderSysID, "DCE");
+            Ui.Delivered(server);
             Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_Canceled, Order(working).OrderField.OrderStatus);
             Assert.Equal((int)LinkStatus.LinkDisConnect, callBack.GetAccountStatus("8002"));
         }

@@ -37,7 +37,7 @@ namespace Tests.OrderPlate
         {
             callBack = new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "orderplate-test.log")));
             Assert.Equal(0, server.Login("8001", "111111"));
-            for (int i = 0; i < 4; i++) server.Tick();
+            Ui.Quotes(callBack, server, 4);
             lock (PlugInManages.PluginManager.Plugins) PlugInManages.PluginManager.Plugins.Add(plate);
             dock.Controls.Add(plate);
             form.Controls.Add(dock);
@@ -143,11 +143,13 @@ namespace Tests.OrderPlate
             double bid = callBack.getPriceFromMarketData("rb2705", '0');
             callBack.ReqMarketOrderInsert("8001", "rb2705", '0', "0", 2, "1");
             int working = callBack.ReqNormalOrderInsert("8001", "rb2705", '0', "0", 1, bid - 20, "1", '0', 0);
+            Ui.Delivered(server);
             CThostFtdcOrderDetailField order;
             lock (DataMemory.OrderInfos) order = DataMemory.OrderInfos.Values.Single(o => o.OrderField.OrderRef == working.ToString());
             plate.PushData(KNApiEnumMsgType.Cus_OrderQueryInfo, order);
 
             Answer<CCancelOrderConfirm>(() => Ui.Click(Find<Panel>("panel14")), w => Press(w, "撤单"));
+            Ui.Delivered(server);
             lock (DataMemory.OrderInfos) order = DataMemory.OrderInfos.Values.Single(o => o.OrderField.OrderRef == working.ToString());
             Assert.Equal(TThostFtdcOrderStatusType.THOST_FTDC_OST_Canceled, order.OrderField.OrderStatus);
 

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BralezaIPlugIn;
 using BralezaIPlugIn.IFactory;
 using KN_Common.Kn_EntityClass;
+using LanvaRa;
 using LorsaTra;
 using LorsaTra.Module.Login;
 using LorsaTra.Trade;
@@ -63,6 +64,36 @@ namespace Tests.Plugins
                 Application.DoEvents();
             }
             return texts;
+        }
+
+        /// <summary>
+        /// Waits, answering the windows' invokes meanwhile, until the trading stand-in has delivered every return it has
+        /// queued: it delivers in order, so the echo of a right that changes nothing comes after them.
+        /// </summary>
+        public static void Delivered(TradeServer.TradeServer server)
+        {
+            object marker = new object();
+            bool seen = false;
+            Action<object> echo = r => seen |= r == marker;
+            server.RtnRight += echo;
+            server.SetRight("", marker, '1');
+            for (int i = 0; i < 500 && !seen; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            server.RtnRight -= echo;
+        }
+
+        /// <summary>
+        /// Subscribes every instrument, as the market-data plug-in does with its groups at start, replays the ticks and
+        /// waits for their delivery.
+        /// </summary>
+        public static void Quotes(CallBack callBack, TradeServer.TradeServer server, int ticks)
+        {
+            callBack.SubscribeMarketData("rb2705;cu2702;m2705;IF2701;", 4);
+            for (int i = 0; i < ticks; i++) server.Tick();
+            Delivered(server);
         }
 
         public static Dictionary<string, CThostFtdcInvestorField> Investors()

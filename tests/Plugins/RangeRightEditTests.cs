@@ -21,6 +21,7 @@ namespace Tests.Plugins
             Assert.Equal(0, server.Login("8001", "111111"));
             DataMemory.MainAccountInfos.MainAccount = "8001";
             Assert.Equal(0, callBack.ReqSetRangeValueRight("8001", 0, 0, 0, '0', 0.7, '0'));
+            Ui.Delivered(server);
 
             // FrmMain opens the edit with the row's account, "begin~end" and parameter ID.
             using (RangeValueShow form = new RangeValueShow(callBack.RequestQryRangeValueRight(), "8001", "0~0", 0, callBack, Ui.Investors()))

@@ -14,6 +14,7 @@ using LorsaTra.Module.Grid;
 using LorsaTra.Trade.KNMessage;
 using BralezaIPlugIn;
 using DevExpress.XtraGrid.Views.Grid;
+using Tests.Plugins;
 using Xunit;
 using PlugInManages = BralezaPlugInManages.PlugInManages;
 using Timer = System.Windows.Forms.Timer;
@@ -34,6 +35,7 @@ namespace Tests.Positions
             public readonly TradeServer.TradeServer Server = new TradeServer.TradeServer("TradeServer");
             public readonly CusPosition Plate = new CusPosition();
             readonly Form form = new Form();
+            readonly string shipped = File.ReadAllText(Conditions);
 
             public Terminal()
             {
@@ -44,7 +46,7 @@ namespace Tests.Positions
                 form.Controls.Add(Plate);
                 form.Show();
                 Plate.Initialize(callBack);
-                for (int i = 0; i < 4; i++) Server.Tick();
+                Ui.Quotes(callBack, Server, 4);
             }
 
             /// <summary>The grid's row of a position, once its values are as expected.</summary>
@@ -67,6 +69,21 @@ namespace Tests.Positions
                 view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => view.GetRowCellValue(h, "AccountID").ToString() == account && view.GetRowCellValue(h, "InstrumentID").ToString() == instrument);
             }
 
+            /// <summary>Has the plate read these stop-loss and take-profit conditions from its file, as at the terminal's start.</summary>
+            public void Load(params ProfitCondition[] conditions)
+            {
+                ProfitConditions file = new ProfitConditions();
+                file.IGs.AddRange(conditions);
+                XmlHelper.XmlSerializeToFile(file, Conditions);
+                Plate.PushData(KNApiEnumMsgType.KNApiEnumMsgType_ProfitLossconfig_Push, null);
+            }
+
+            /// <summary>The stop-loss and take-profit conditions the plate holds.</summary>
+            public List<ProfitCondition> Held()
+            {
+                return ((ProfitConditions)typeof(CusPosition).GetField("ProfitLossconfig", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Plate)).IGs;
+            }
+
             public void Invoke(string handler)
             {
                 typeof(CusPosition).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Plate, new object[] { null, EventArgs.Empty });
@@ -77,6 +94,7 @@ namespace Tests.Positions
                 lock (PlugInManages.PluginManager.Plugins) PlugInManages.PluginManager.Plugins.AllPlugins.Remove(Plate.PlugInName);
                 form.Dispose();
                 Server.Dispose();
+                File.WriteAllText(Conditions, shipped);
             }
         }
 
@@ -142,31 +160,73 @@ namespace Tests.Positions
         }
 
         [Fact]
-        public void StopLossClosesThePositionWhenAReplayedQuoteCrossesIt()
+        public void StopsCloseTheirLotsWhenReplayedQuotesCrossThemAndTheTakeProfitStays()
         {
             File.Delete(PlateConfig);
-            string shipped = File.ReadAllText(Conditions);
-            try
+            using (Terminal t = new Terminal())
             {
-                using (Terminal t = new Terminal())
-                {
-                    Assert.True(t.Server.OrderInsert("8001", "rb2705", '0', "0", 2, 0, "1", '1') > 0);
-                    t.Row("8001", "rb2705", r => Convert.ToInt32(r["TotalVolume"]) == 2);
-                    ProfitConditions conditions = new ProfitConditions();
-                    conditions.IGs.Add(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 2, LossPrice = 3601, ValidFlag = "今日有效" });
-                    XmlHelper.XmlSerializeToFile(conditions, Conditions);
-                    t.Plate.PushData(KNApiEnumMsgType.KNApiEnumMsgType_ProfitLossconfig_Push, null);
+                Assert.True(t.Server.OrderInsert("8001", "rb2705", '0', "0", 3, 0, "1", '1') > 0);
+                t.Row("8001", "rb2705", r => Convert.ToInt32(r["TotalVolume"]) == 3);
+                t.Load(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3599, ValidFlag = "今日有效" },
+                       new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3598, ValidFlag = "今日有效" },
+                       new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, ProfitPrice = 3650, ValidFlag = "今日有效" });
 
-                    int today;
-                    for (int i = 0; i < 40 && t.Server.PositionVolume("8001", "rb2705", '0', out today) > 0; i++) t.Server.Tick();
-                    // rb2705 ticks 3600, 3601...: the stop fires on the 3601 tick and sells at the bid.
-                    Assert.Equal(0, t.Server.PositionVolume("8001", "rb2705", '0', out today));
-                    lock (DataMemory.MarketList) Assert.Equal(3601, DataMemory.MarketList["rb2705"].marketField.LastPrice);
+                // rb2705 ticks 3601, 3602, ... 3599, 3598: each stop sells its lot at the bid when the last price reaches it.
+                int today;
+                for (int i = 0; i < 60 && t.Server.PositionVolume("8001", "rb2705", '0', out today) > 1; i++)
+                {
+                    t.Server.Tick();
+                    Ui.Delivered(t.Server);
                 }
+                Ui.Delivered(t.Server);
+                Assert.Equal(1, t.Server.PositionVolume("8001", "rb2705", '0', out today));
+                ProfitCondition left = t.Held().Single();
+                Assert.Equal(new object[] { 3650.0, 1, false }, new object[] { left.ProfitPrice, left.Volume, left.IsTrigger });
             }
-            finally
+        }
+
+        [Fact]
+        public void SavingOneAccountsConditionsKeepsAnotherAccountsOnTheSameInstrument()
+        {
+            File.Delete(PlateConfig);
+            using (Terminal t = new Terminal())
             {
-                File.WriteAllText(Conditions, shipped);
+                t.Server.OrderInsert("8001", "rb2705", '0', "0", 1, 0, "1", '1');
+                t.Server.OrderInsert("8002", "rb2705", '0', "0", 1, 0, "1", '1');
+                t.Row("8001", "rb2705", r => Convert.ToInt32(r["TotalVolume"]) == 1);
+                t.Load(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3500, ValidFlag = "今日有效" },
+                       new ProfitCondition { UserID = "8002", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3500, ValidFlag = "今日有效" });
+
+                // 止损止盈 on 8001's row, then 保存 in the dialog.
+                t.Focus("8001", "rb2705");
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form set = Application.OpenForms.OfType<SetProfitLoss>().FirstOrDefault(f => f.Visible);
+                        if (set == null) return;
+                        timer.Stop();
+                        ((Button)set.Controls.Find("btn_Confirm", true).Single()).PerformClick();
+                    };
+                    timer.Start();
+                    t.Invoke("miLossProfit_Click");
+                }
+                Assert.Equal(new[] { "8001", "8002" }, t.Held().Select(c => c.UserID).OrderBy(a => a));
+            }
+        }
+
+        [Fact]
+        public void AWorkingCloseOrderHoldsItsLotsBackFromTheClosableVolume()
+        {
+            File.Delete(PlateConfig);
+            using (Terminal t = new Terminal())
+            {
+                t.Server.OrderInsert("8001", "m2705", '0', "0", 3, 0, "1", '1');
+                // A sell to close 2 of the 3 lots above the market waits: 1 lot is left to close.
+                Assert.True(t.Server.OrderInsert("8001", "m2705", '1', "1", 2, 3100, "1", '0') > 0);
+                Assert.Equal(-1, t.Server.OrderInsert("8001", "m2705", '1', "1", 2, 3100, "1", '0'));
+                for (int i = 0; i < 4; i++) t.Server.Tick();
+                Assert.NotNull(t.Row("8001", "m2705", r => Convert.ToInt32(r["CloseNum"]) == 1));
             }
         }
 
