@@ -31,7 +31,7 @@ namespace LanvaRa
             grid.Columns.Add("GroupName", "组名");
             grid.Columns.Add("Instruments", "合约（以分号分隔）");
             grid.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            Button ok = new Button { Text = "确定", Dock = DockStyle.Bottom };
+            Button ok = new Button { Text = "确定", Dock = DockStyle.Bottom, Height = 30 };   // 默认 23 px 高时 Mono 不画中文标题
             ok.Click += (s, e) => { if (Save()) DialogResult = DialogResult.OK; };
             Controls.Add(grid);
             Controls.Add(ok);

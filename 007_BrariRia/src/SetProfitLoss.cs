@@ -162,8 +162,7 @@ namespace BrariRia
             {
                 _IsStart = IsStart;
                 // With no closable volume left, the grid keeps its columns but gets no rows. Every
-                // stored condition for this instrument, direction and hedge flag is removed,
-                // whatever its user.
+                // stored condition of this user for this instrument, direction and hedge flag is removed.
                 if (num == 0)
                 {
                     List<ProfitCondition> dd = new List<ProfitCondition>();
@@ -180,7 +179,7 @@ namespace BrariRia
                     // changed while it is being enumerated.
                     foreach (ProfitCondition item in _SetProfitLoss.IGs)
                     {
-                        if (item.InstrumentID == _InstrumentID && item.Direction == _Direction && item.HedgeFlag == _CombHedgeFlag)
+                        if (item.UserID == _UserID && item.InstrumentID == _InstrumentID && item.Direction == _Direction && item.HedgeFlag == _CombHedgeFlag)
                         {
                             dd.Add(item);
                         }
@@ -198,7 +197,7 @@ namespace BrariRia
                     List<ProfitCondition> bb = new List<ProfitCondition>();
                     foreach (ProfitCondition item in _SetProfitLoss.IGs)
                     {
-                        if (item.InstrumentID == _InstrumentID && item.Direction == _Direction && item.HedgeFlag == _CombHedgeFlag)
+                        if (item.UserID == _UserID && item.InstrumentID == _InstrumentID && item.Direction == _Direction && item.HedgeFlag == _CombHedgeFlag)
                         {
                             bb.Add(item);
                         }
