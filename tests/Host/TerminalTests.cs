@@ -24,8 +24,7 @@ namespace Tests.Host
         static CallBack Start(out TradeServer.TradeServer server)
         {
             server = new TradeServer.TradeServer("TradeServer");
-            CallBack callBack = new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "terminal-test.log")));
-            Assert.Equal(0, server.Login("8001", "111111"));
+            CallBack callBack = Ui.Terminal(server, "8001");
             Ui.Quotes(callBack, server, 4);
             return callBack;
         }

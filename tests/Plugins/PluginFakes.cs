@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using BralezaIPlugIn;
-using BralezaIPlugIn.IFactory;
-using KN_Common.Kn_EntityClass;
 using LanvaRa;
 using LorsaTra;
-using LorsaTra.Module.Login;
-using LorsaTra.Trade;
-using LorsaTra.Trade.KNMessage;
 using Xunit;
 
 namespace Tests.Plugins
@@ -96,90 +90,16 @@ namespace Tests.Plugins
             Delivered(server);
         }
 
-        public static Dictionary<string, CThostFtdcInvestorField> Investors()
-        {
-            return new Dictionary<string, CThostFtdcInvestorField>
-            {
-                { "8001", new CThostFtdcInvestorField { InvestorID = "8001", InvestorName = "模拟账户一" } },
-                { "8002", new CThostFtdcInvestorField { InvestorID = "8002", InvestorName = "模拟账户二" } }
-            };
-        }
-
-        public static Dictionary<string, CThostFtdcInstrumentField> Instruments()
-        {
-            return new Dictionary<string, CThostFtdcInstrumentField>
-            {
-                { "cu2601", new CThostFtdcInstrumentField { InstrumentID = "cu2601", ProductID = "cu", ExchangeID = "SHFE", ProductClass = (TThostFtdcProductClassType)'1' } },
-                { "rb2601", new CThostFtdcInstrumentField { InstrumentID = "rb2601", ProductID = "rb", ExchangeID = "SHFE", ProductClass = (TThostFtdcProductClassType)'1' } }
-            };
-        }
-
         /// <summary>
-        /// One fund risk parameter (ID 1, shown in percent) usable for fund and range rules.
+        /// The terminal's callback over the trading stand-in, as the terminal's start joins them: the main account is 8001
+        /// and the given accounts log in.
         /// </summary>
-        public static Dictionary<string, KNFundRiskParamField> RiskParams()
+        public static CallBack Terminal(TradeServer.TradeServer server, params string[] accounts)
         {
-            return new Dictionary<string, KNFundRiskParamField>
-            {
-                { "1", new KNFundRiskParamField { fundRiskParamID = 1, fundRiskParamName = "风险度", canForFund = '1', canForRange = '1', displayPercent = '1', description = "权益占用比例" } }
-            };
-        }
-    }
-
-    /// <summary>
-    /// The host's callback as the plug-ins see it: requests are recorded as text, the result of
-    /// each set request is Result.
-    /// </summary>
-    class FakeCallBack : ITradeConfigBack, IModuleRightCallBack, IFundsCallBack
-    {
-        public readonly List<string> Requests = new List<string>();
-        public readonly List<object> Broadcasts = new List<object>();
-        public int Result = 0;
-
-        public void RequestSubscriptionData(KNApiEnumMsgType msgID, IPlugIn plugin) { }
-        public void RequestSubscriptionData(KNApiEnumMsgType msgID, object data, string plugInName) { Broadcasts.Add(msgID); Broadcasts.Add(data); Broadcasts.Add(plugInName); }
-        public int GetAccountStatus(string account) { return 0; }
-        public void KNLogsWrite(LogEnum type, DateTime time, string account, string text) { }
-        public DateTime GetExchangeTime() { return DateTime.Now; }
-        public MainAccountInfo GetMainAccountInfos() { return new MainAccountInfo { MainAccount = "main" }; }
-
-        public Dictionary<int, bool> RequestMonitorRight() { return new Dictionary<int, bool> { { 1, true } }; }
-        public Dictionary<string, CThostFtdcInstrumentField> RequestInstorment() { return Ui.Instruments(); }
-        public Dictionary<string, KNFundRightField> RequestKnFundRightFields() { return new Dictionary<string, KNFundRightField>(); }
-        public Dictionary<string, KNVolumeRightField> RequestKnVolumeRightFields() { return new Dictionary<string, KNVolumeRightField>(); }
-        public Dictionary<string, KNSubProductField> RequestKnSubProductFields() { return new Dictionary<string, KNSubProductField>(); }
-        public readonly Dictionary<string, KNSubTradeRightField> TradeRights = new Dictionary<string, KNSubTradeRightField>();
-        public Dictionary<string, KNSubTradeRightField> RequestKnSubTradeRightFields() { return new Dictionary<string, KNSubTradeRightField>(TradeRights); }
-        public Dictionary<string, KNSubRangeValueRightField> RequestKnSubRangeValueRights() { return new Dictionary<string, KNSubRangeValueRightField>(); }
-        public Dictionary<string, KNFundRiskParamField> RequestQryFundRiskParam() { return Ui.RiskParams(); }
-        public Dictionary<string, KNSubTradeRightField> RequestQrySubTradeRight() { return new Dictionary<string, KNSubTradeRightField>(); }
-        public Dictionary<string, KNFundRightField> RequestQryFundRight() { return new Dictionary<string, KNFundRightField>(); }
-        public Dictionary<string, KNVolumeRightField> RequestQryVolumeRight() { return new Dictionary<string, KNVolumeRightField>(); }
-        public Dictionary<string, KNSubProductField> RequestQryProductRight() { return new Dictionary<string, KNSubProductField>(); }
-        public Dictionary<string, KNSubRangeValueRightField> RequestQryRangeValueRight() { return new Dictionary<string, KNSubRangeValueRightField>(); }
-        public readonly Dictionary<string, KNSubTimeRightField> TimeRights = new Dictionary<string, KNSubTimeRightField>();
-        public Dictionary<string, KNSubTimeRightField> RequestQryTimeRight() { return new Dictionary<string, KNSubTimeRightField>(TimeRights); }
-
-        int Record(string request) { Requests.Add(request); return Result; }
-        public int ReqSetSubTradeRight(string account, char forbidOpen, string tradeTime, char action) { return Record(string.Join(" ", account, forbidOpen, tradeTime, action)); }
-        public int ReqSetFundRight(string account, int fundRiskParamID, char lessOrMore, double paramValue, char forbidOpen, char adjustPosition, char action) { return Record(string.Join(" ", account, fundRiskParamID, lessOrMore, paramValue, forbidOpen, adjustPosition, action)); }
-        public int ReqSetVolumeRight(string account, string productID, int orderOpenVolume, int cancelCount, int positionNetVolume, int positionTotalVolume, int onceOpenVolume, char action) { return Record(string.Join(" ", account, productID, orderOpenVolume, cancelCount, positionNetVolume, positionTotalVolume, onceOpenVolume, action)); }
-        public int ReqSetSubProductRight(string account, string productID, char instrumentType, char action) { return Record(string.Join(" ", account, productID, instrumentType, action)); }
-        public int ReqSetRangeValueRight(string account, int fundRiskParamID, double beginValue, double endValue, char resultParam, double value, char action) { return Record(string.Join(" ", account, fundRiskParamID, beginValue, endValue, resultParam, value, action)); }
-
-        /// <summary>
-        /// The details are read back from the pointer as the host's callback reads them.
-        /// </summary>
-        public int ReqSetTimeRight(string account, int timeRightID, string timeTo, string products, IntPtr details, int detailCount, char forbid, string forbidEndTime, char action)
-        {
-            int size = Marshal.SizeOf(typeof(Kn_SubTimeRightDetailDefine));
-            string text = string.Join(" ", account, timeRightID, timeTo, products, forbid, forbidEndTime, action);
-            for (int i = 0; i < detailCount; i++)
-            {
-                Kn_SubTimeRightDetailDefine d = (Kn_SubTimeRightDetailDefine)Marshal.PtrToStructure(new IntPtr(details.ToInt64() + i * size), typeof(Kn_SubTimeRightDetailDefine));
-                text += string.Format(" [{0} {1}~{2} {3} {4} {5}]", d.preFundRiskParamID, d.beginValue, d.endValue, d.adjustPosition, d.resultParam, d.paramValue);
-            }
-            return Record(text);
+            CallBack callBack = new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "terminal-test.log")));
+            DataMemory.MainAccountInfos.MainAccount = "8001";
+            foreach (string account in accounts) Assert.Equal(0, server.Login(account, "111111"));
+            return callBack;
         }
     }
 }

@@ -1,7 +1,5 @@
-using System.IO;
 using System.Windows.Forms;
 using LanvaRa;
-using LorsaTra;
 using Xunit;
 using ZalnoVan;
 
@@ -17,14 +15,12 @@ namespace Tests.Plugins
         public void RangeRightEditLoadsTheRuleTheHostStoredFromTheServersEcho()
         {
             TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
-            CallBack callBack = new CallBack(server, new BralezaTraceListener(Path.Combine(Path.GetTempPath(), "range-test.log")));
-            Assert.Equal(0, server.Login("8001", "111111"));
-            DataMemory.MainAccountInfos.MainAccount = "8001";
+            CallBack callBack = Ui.Terminal(server, "8001");
             Assert.Equal(0, callBack.ReqSetRangeValueRight("8001", 0, 0, 0, '0', 0.7, '0'));
             Ui.Delivered(server);
 
             // FrmMain opens the edit with the row's account, "begin~end" and parameter ID.
-            using (RangeValueShow form = new RangeValueShow(callBack.RequestQryRangeValueRight(), "8001", "0~0", 0, callBack, Ui.Investors()))
+            using (RangeValueShow form = new RangeValueShow(callBack.RequestQryRangeValueRight(), "8001", "0~0", 0, callBack, DataMemory.InvestorInfos))
             {
                 form.Show();
                 Assert.Equal("70.000", Ui.Find<TextBox>(form, "txtRiskValue").Text);

@@ -1,10 +1,13 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using BralezaPlugInManages.PlugInManages;
 using KN_Common.Kn_EntityClass;
+using LanvaRa;
 using LorsaTra.Trade;
-using LorsaTra.Trade.KNMessage;
 using Xunit;
 using ZalviLia;
 
@@ -17,53 +20,67 @@ namespace Tests.Plugins
     public class TimeAdjustDialogTests
     {
         [Fact]
-        public void FundsMenuListsTheStoredRulesAndAPushedDeleteRemovesTheRow()
+        public void FundsMenuListsTheStoredRulesAndADeletedRuleLeavesTheList()
         {
-            KNSubTimeRightField rule = new KNSubTimeRightField
-            {
-                timeRightID = 3, subAccount = "8001", arrivalTime = "1430", productIDs = "", forbidOpen = '0', forbidEndTime = "0000", action = '0',
-                timeRightDetailCount = 1, timeRightDetail = new[] { new Kn_SubTimeRightDetailDefine { preFundRiskParamID = 0, adjustPosition = '1' } }
-            };
-            FakeCallBack callBack = new FakeCallBack();
-            callBack.TimeRights.Add("80011430", rule);
+            TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
+            CallBack callBack = Ui.Terminal(server, "8001");
+            IntPtr detail = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Kn_SubTimeRightDetailDefine)));
+            Marshal.StructureToPtr(new Kn_SubTimeRightDetailDefine { adjustPosition = '1' }, detail, false);
+            Assert.Equal(0, callBack.ReqSetTimeRight("8001", 0, "1415", "", detail, 1, '0', "0000", '0'));
+            Marshal.FreeHGlobal(detail);
+            Ui.Delivered(server);
             CusFunds funds = new CusFunds();
+            lock (PluginManager.Plugins) PluginManager.Plugins.Add(funds);
             funds.Initialize(callBack);
-            funds.PushData(KNApiEnumMsgType.InvestorInfo_Res, Ui.Investors()["8001"]);
 
             string listed = null;
-            int afterDelete = -1;
+            bool deleted = false;
             FieldInfo source = typeof(FrmTimeAdjust).GetField("_DtSource", BindingFlags.Instance | BindingFlags.NonPublic);
             // The window is modal, so it is read and closed from a timer while it is open; its
             // worker applies rules every 100 ms.
             using (Timer timer = new Timer { Interval = 400 })
             {
+                int ticks = 0;
                 timer.Tick += (s, e) =>
                 {
                     FrmTimeAdjust window = Application.OpenForms.OfType<FrmTimeAdjust>().Single();
-                    DataTable rows = (DataTable)source.GetValue(window);
-                    if (listed == null)
+                    DataRow row = ((DataTable)source.GetValue(window)).Select("AccountID = '8001' AND TimeTo = '1415'").SingleOrDefault();
+                    if (listed == null && row != null)
                     {
-                        listed = string.Join("|", rows.Rows[0]["AccountName"], rows.Rows[0]["TimeTo"], rows.Rows[0]["Indicator"]);
-                        rule.action = '1';
-                        funds.PushData(KNApiEnumMsgType.KNTimeRight_Res, rule);
+                        listed = string.Join("|", row["AccountName"], row["Indicator"]);
+                        // What the window's 删除 sends for the row.
+                        callBack.ReqSetTimeRight("8001", (int)row["TimeRightID"], "1415", "", IntPtr.Zero, 0, '0', "0000", '1');
                         return;
                     }
-                    afterDelete = rows.Rows.Count;
-                    timer.Stop();
-                    window.Close();
+                    deleted = listed != null && row == null;
+                    if (deleted || ++ticks == 10)
+                    {
+                        timer.Stop();
+                        window.Close();
+                    }
                 };
                 timer.Start();
-                funds.toolStripMenuItem.DropDownItems[0].PerformClick();
+                try
+                {
+                    funds.toolStripMenuItem.DropDownItems[0].PerformClick();
+                }
+                finally
+                {
+                    lock (PluginManager.Plugins) PluginManager.Plugins.AllPlugins.Remove(funds.PlugInName);
+                }
             }
-            Assert.Equal("模拟账户一|1430|当【无预先条件】时，全部清仓", listed);
-            Assert.Equal(0, afterDelete);
+            Assert.Equal("模拟账户一|当【无预先条件】时，全部清仓", listed);
+            Assert.True(deleted);
+            Assert.False(callBack.RequestQryTimeRight().ContainsKey("80011415"));
         }
 
         [Fact]
-        public void RuleWithoutTimeOrProductIsRefusedAndAValidRuleSendsItsConditions()
+        public void RuleWithoutTimeOrProductIsRefusedAndAValidRuleIsStoredWithItsConditions()
         {
-            FakeCallBack callBack = new FakeCallBack();
-            using (FrmTimeAdjustAdd dialog = new FrmTimeAdjustAdd(callBack, Ui.Investors(), Ui.Instruments()))
+            TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
+            CallBack callBack = Ui.Terminal(server, "8001");
+            int stored = callBack.RequestQryTimeRight().Count;
+            using (FrmTimeAdjustAdd dialog = new FrmTimeAdjustAdd(callBack, DataMemory.InvestorInfos, callBack.RequestInstorment()))
             {
                 dialog.Show();
                 Button confirm = Ui.Find<Button>(dialog, "btnConfirm");
@@ -72,12 +89,13 @@ namespace Tests.Plugins
 
                 Ui.Find<TextBox>(dialog, "txtTimeTo").Text = "1430";
                 Assert.Equal(new[] { "请选择品种！" }, Ui.Messages(() => confirm.PerformClick()));
-                Assert.Empty(callBack.Requests);
+                Ui.Delivered(server);
+                Assert.Equal(stored, callBack.RequestQryTimeRight().Count);
 
                 CheckedListBox products = Ui.Find<CheckedListBox>(dialog, "clbProducts");
                 products.SetItemChecked(products.FindStringExact("cu"), true);
                 // 风险度 (a percent parameter) from 50% to 80%: adjust the position down to 风险度 30%.
-                Ui.Find<ComboBox>(dialog, "cbFundRiskParam").SelectedValue = 1;
+                Ui.Find<ComboBox>(dialog, "cbFundRiskParam").SelectedValue = 2;
                 Ui.Find<TextBox>(dialog, "txtBeginValue").Text = "50";
                 Ui.Find<TextBox>(dialog, "txtEndValue").Text = "80";
                 Ui.Find<ComboBox>(dialog, "cbAdjustPosition").SelectedValue = '2';
@@ -87,9 +105,13 @@ namespace Tests.Plugins
                 Assert.Equal("当【风险度】大于等于 50% 且 小于等于 80% 时，仓位调整 到 【风险度】小于等于 30%", Ui.Find<RichTextBox>(dialog, "rtbIndicator").Text);
 
                 confirm.PerformClick();
-                Assert.Equal(new[] { "8001 0 1430 cu 0 0000 0 [1 0.5~0.8 2 0 0.3]" }, callBack.Requests);
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
             }
+            Ui.Delivered(server);
+            KNSubTimeRightField rule = callBack.RequestQryTimeRight()["80011430"];
+            Kn_SubTimeRightDetailDefine d = rule.timeRightDetail.Single();
+            Assert.Equal("cu 0000 [2 0.5~0.8 2 0 0.3]", string.Format("{0} {1} [{2} {3}~{4} {5} {6} {7}]", rule.productIDs, rule.forbidEndTime,
+                d.preFundRiskParamID, d.beginValue, d.endValue, d.adjustPosition, d.resultParam, d.paramValue));
         }
     }
 }

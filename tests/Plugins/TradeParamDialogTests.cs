@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using LanvaRa;
 using LorsaTra;
 using LorsaTra.Module.Config;
 using LorsaTra.Trade.KNMessage;
@@ -22,7 +23,7 @@ namespace Tests.Plugins
         {
             if (System.IO.File.Exists(File))
                 System.IO.File.Delete(File);
-            FakeCallBack callBack = new FakeCallBack();
+            CallBack callBack = Ui.Terminal(new TradeServer.TradeServer("TradeServer"));
             using (Frm_MainConfig first = new Frm_MainConfig())
             {
                 first.Initialize(callBack);
@@ -36,9 +37,10 @@ namespace Tests.Plugins
             cancelled.Show();
             Assert.Equal(5, Ui.Find<NumericUpDown>(cancelled, "nudDefaultOpenOrder").Value);
             Ui.Find<NumericUpDown>(cancelled, "nudDefaultOpenOrder").Value = 7;
+            TradeParam held = DataMemory._TradeParam;
             Ui.Find<Button>(cancelled, "btnCancel").PerformClick();
             Assert.Equal("5", XmlHelper.XmlDeserializeFromFile<TradeParam>(File).DefaultOpenOrder);
-            Assert.Empty(callBack.Broadcasts);
+            Assert.Same(held, DataMemory._TradeParam);
 
             Frm_MainConfig confirmed = new Frm_MainConfig();
             confirmed.Initialize(callBack);
@@ -55,9 +57,8 @@ namespace Tests.Plugins
             Assert.Equal("7", saved.DefaultOpenOrder);
             Assert.Equal("0", saved.PlaySixSound);
             Assert.Equal("F2", saved.Hook_Buy);
-            Assert.Equal(KNApiEnumMsgType.KE_SYMBOLTRADEPARAMCHANGE, callBack.Broadcasts[0]);
-            Assert.Equal("7", ((TradeParam)callBack.Broadcasts[1]).DefaultOpenOrder);
-            Assert.Equal("null", callBack.Broadcasts[2]);
+            // The terminal keeps a copy of what was broadcast.
+            Assert.Equal("7", DataMemory._TradeParam.DefaultOpenOrder);
         }
 
         [Fact]
@@ -67,7 +68,7 @@ namespace Tests.Plugins
             XmlHelper.XmlSerializeToFile(new TradeParam { Hook_Sell = "F1" }, File);
             using (Frm_MainConfig form = new Frm_MainConfig())
             {
-                form.Initialize(new FakeCallBack());
+                form.Initialize(Ui.Terminal(new TradeServer.TradeServer("TradeServer")));
                 form.Show();
                 TextBox buy = Ui.Find<TextBox>(form, "txtHook_Buy");
                 buy.Focus();
