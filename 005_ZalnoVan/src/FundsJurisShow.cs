@@ -360,11 +360,11 @@ namespace ZalnoVan
 
                 }
 
-                cbFundParam.DataSource = ls_param;
-
                 cbFundParam.DisplayMember = "Display";
 
                 cbFundParam.ValueMember = "Value";
+
+                cbFundParam.DataSource = ls_param;
 
                 List<CustomCombox> ls_bj = new List<CustomCombox>();
 

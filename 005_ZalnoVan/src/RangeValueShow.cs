@@ -284,18 +284,18 @@ namespace ZalnoVan
                 // Binding DataSource fires cbParams_SelectedValueChanged, which clears and enables
                 // or disables the range boxes. SetInfo and SetControlDefault run after all binding
                 // so their text survives.
-                cbParams.DataSource = _fundRiskSource;
                 cbParams.DisplayMember = "Display";
                 cbParams.ValueMember = "Value";
+                cbParams.DataSource = _fundRiskSource;
 
                 List<CustomCombox> _riskItemSource = new List<CustomCombox>();
                 // Item '0' (net risk degree) is the one shown as a percentage; see
                 // ResultValueDisplayPercent.
                 _riskItemSource.Add(new CustomCombox() { Display = "净风险度", Value = '0' });
                 _riskItemSource.Add(new CustomCombox() { Display = "净合约价值", Value = '1' });
-                cmbRiskItem.DataSource = _riskItemSource;
                 cmbRiskItem.DisplayMember = "Display";
                 cmbRiskItem.ValueMember = "Value";
+                cmbRiskItem.DataSource = _riskItemSource;
 
                 // FundList is keyed by sub-user + scope + param ID joined as text. In add mode the
                 // user and scope stay empty and the ID stays -1, so the key is "-1"; when no entry

@@ -124,9 +124,9 @@ namespace MeldaNex
             {
                 myList.Add(new listData() { Display = item.Display, Value = item.Value });
             }
-            lbInstrument.DataSource = myList;
             lbInstrument.DisplayMember = "Display";
-            lbInstrument.ValueMember = "Value"; 
+            lbInstrument.ValueMember = "Value";
+            lbInstrument.DataSource = myList; 
         }
 
         public void LoadInstrumentByInstrumentID(String instrumentId)
@@ -144,9 +144,9 @@ namespace MeldaNex
             {
                 myList.Add(new listData() { Display = item.Display, Value = item.Value });
             }
-            lbInstrument.DataSource = myList;
             lbInstrument.DisplayMember = "Display";
             lbInstrument.ValueMember = "Value";
+            lbInstrument.DataSource = myList;
         }
 
         void btn_Click(object sender, EventArgs e)

@@ -994,9 +994,9 @@ namespace KN_FormModel
             dr3["DisplayMember"] = _Resource.GetString("Kn_DoNotAdjust");//不调整
             dr3["ValueMember"] = "0";
             tempAdjustPosition.Rows.Add(dr3);
-            cb_AdjustPosition.DataSource = tempAdjustPosition;
             cb_AdjustPosition.DisplayMember = "DisplayMember";
             cb_AdjustPosition.ValueMember = "ValueMember";
+            cb_AdjustPosition.DataSource = tempAdjustPosition;
             #endregion
 
             #region--ResultParam--
@@ -1028,9 +1028,9 @@ namespace KN_FormModel
             // The row order must stay as is. cb_ResultParam_SelectedValueChanged tests
             // SelectedIndex 0, 2 and 4 for the % label, matching values "0", "2" and "4" only in
             // this order.
-            cb_ResultParam.DataSource = tempResultParam;
             cb_ResultParam.DisplayMember = "DisplayMember";
             cb_ResultParam.ValueMember = "ValueMember";
+            cb_ResultParam.DataSource = tempResultParam;
             #endregion
         }
         public void SetGridViewDataSource()

@@ -139,9 +139,9 @@ namespace KN_FormModel
             dr2["ValueMember"] = "0";
             dtSource.Rows.Add(dr2);
 
-            cb_AdjustPosition.DataSource = dtSource;
             cb_AdjustPosition.DisplayMember = "DisplayMember";
             cb_AdjustPosition.ValueMember = "ValueMember";
+            cb_AdjustPosition.DataSource = dtSource;
 
             DataTable ResultSource = new DataTable();
             ResultSource.Columns.Add("DisplayMember");
@@ -172,9 +172,9 @@ namespace KN_FormModel
             rsdr4["DisplayMember"] = "劣后风险度";
             rsdr4["ValueMember"] = "4";
             ResultSource.Rows.Add(rsdr4);
-            cb_ResultParam.DataSource = ResultSource;
             cb_ResultParam.DisplayMember = "DisplayMember";
             cb_ResultParam.ValueMember = "ValueMember";
+            cb_ResultParam.DataSource = ResultSource;
         }
 
         public void SetGridColumn(DevExpress.XtraGrid.Views.Grid.GridView _gview, DataTable _data)

@@ -228,7 +228,6 @@ namespace Tests.OrderPlate
             box.Focus();
             Button product = plate.orderPlate.Controls.Find("pnlProductContent", true).Single().Controls.OfType<Button>().Single(b => (string)b.Tag == "cu");
             MouseClick(product);
-            plate.orderPlate.KeyDown_Wb(Keys.Down);
             plate.orderPlate.KeyDown_Wb(Keys.Enter);
             Assert.Equal("cu2702", box.Text);
             Assert.Null(plate.orderPlate);
