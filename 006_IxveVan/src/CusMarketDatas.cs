@@ -966,8 +966,8 @@ namespace IxveVan
             FrmStyleConfig frm = new FrmStyleConfig(PlugInConfig, MarkDataColor);
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                // updateAll hands the new style to the host through CallBack.AllGridStyle. This
-                // panel's own config and colours are not changed in this branch.
+                // updateAll hands the new style to the host through CallBack.AllGridStyle, which
+                // gives it to every grid's set_AppiontStyle, this one's too. The colours stay.
                 if (frm.updateAll)
                 {
                     CallBack.AllGridStyle = frm.plugInConfig;
@@ -1735,7 +1735,17 @@ namespace IxveVan
         /// <param name="plugin"></param>
         public void set_AppiontStyle(PlugInConfig plugin)
         {
-
+            // As 007's: the style parts are copied, the grid restyled and the config saved at once.
+            this.PlugInConfig.Skin = plugin.Skin.Copy();
+            this.PlugInConfig.SubGridView.ContentStyle = plugin.SubGridView.ContentStyle.Copy();
+            this.PlugInConfig.SubGridView.FooterPanel = plugin.SubGridView.FooterPanel.Copy();
+            this.PlugInConfig.SubGridView.GridParam = plugin.SubGridView.GridParam.Copy();
+            this.PlugInConfig.SubGridView.HeaderStyle = plugin.SubGridView.HeaderStyle.Copy();
+            this.PlugInConfig.SubGridView.Other = plugin.SubGridView.Other.Copy();
+            this.PlugInConfig.SubGridView.RowHideSelectedStyle = plugin.SubGridView.RowHideSelectedStyle.Copy();
+            this.PlugInConfig.SubGridView.RowSelectedStyle = plugin.SubGridView.RowSelectedStyle.Copy();
+            this.set_Grid(gridControl, gridView, PlugInConfig);
+            XmlHelper.XmlSerializeToFile(this.PlugInConfig, Properties.Resources.ConfigPath + "\\" + Properties.Resources.PlugInName + ".xml");
         }
 
         #region 获取样式类型

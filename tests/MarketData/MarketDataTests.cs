@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using IxveVan;
 using LanvaRa;
 using LorsaTra;
+using LorsaTra.Module.Grid;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 using PlugInManages = BralezaPlugInManages.PlugInManages;
@@ -228,6 +229,30 @@ namespace Tests.MarketData
                 timer.Start();
                 typeof(CusMarketDatas).GetMethod("miStyle_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plate, new object[] { null, EventArgs.Empty });
                 Assert.Equal(new[] { Color.Red, Color.Green, Color.White }.Select(c => c.ToArgb()), new[] { plate.upColor, plate.loColor, plate.changeColor }.Select(c => c.ToArgb()));
+            }
+        }
+
+        [Fact]
+        public void StyleForAllGridsRestylesTheMarketGridAndIsSaved()
+        {
+            const string config = "Config/MarketData.xml";
+            TradeServer.TradeServer server;
+            CallBack callBack;
+            try
+            {
+                using (Form form = new Form())
+                {
+                    CusMarketDatas plate = Start(form, out server, out callBack);
+                    // What 样式设置 hands on with 应用到所有表格 ticked.
+                    callBack.AllGridStyle = XmlHelper.XmlDeserializeFromFile<PlugInConfig>("DefaultStyle/Dark.xml");
+                    Assert.Equal(-14671840, View(plate).Appearance.HeaderPanel.BackColor.ToArgb());
+                    Assert.Equal("-14671840", XmlHelper.XmlDeserializeFromFile<PlugInConfig>(config).SubGridView.HeaderStyle.BackColor);
+                }
+            }
+            finally
+            {
+                lock (PlugInManages.PluginManager.Plugins) PlugInManages.PluginManager.Plugins.AllPlugins.Remove("MarketData");
+                File.Delete(config);
             }
         }
     }
