@@ -439,16 +439,6 @@ namespace LanvaRa
             {
                 items[i] = (Kn_SubTimeRightDetailDefine)Marshal.PtrToStructure(new IntPtr(details.ToInt64() + i * size), typeof(Kn_SubTimeRightDetailDefine));
             }
-            if (timeRightID == 0)
-            {
-                // 新规则由服务器编号：同账户同时间的规则沿用原编号，否则取最大编号加一。
-                lock (DataMemory.KnSubTimeRightFields)
-                {
-                    KNSubTimeRightField old;
-                    timeRightID = DataMemory.KnSubTimeRightFields.TryGetValue(account + timeTo, out old) ? old.timeRightID
-                        : DataMemory.KnSubTimeRightFields.Values.Select(r => r.timeRightID).DefaultIfEmpty(0).Max() + 1;
-                }
-            }
             KNSubTimeRightField f = new KNSubTimeRightField { timeRightID = timeRightID, subAccount = account, arrivalTime = timeTo, productIDs = products, forbidOpen = forbid, forbidEndTime = forbidEndTime, timeRightDetailCount = detailCount, timeRightDetail = items, action = action };
             return SetRight("time" + account + timeTo, f, action);
         }

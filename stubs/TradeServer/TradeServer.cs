@@ -1,9 +1,9 @@
 // Stand-in for the broker's trading and market-data server, which can't be had here: a plain in-process server fed
 // by the small data files beside it (accounts, instruments, a tick file replayed on a timer). It logs in, serves
 // investors, funds and instruments, accepts orders and cancels, fills a limit order that crosses the quote and a
-// market order at once, keeps positions and funds, and stores and echoes rights and time rules. As a real server
-// does, it sends its returns after the request has returned, in order, on its own delivery thread, and sends
-// quotes only for the instruments subscribed.
+// market order at once, keeps positions and funds, and stores and echoes rights and time rules, numbering a new time
+// rule. As a real server does, it sends its returns after the request has returned, in order, on its own delivery
+// thread, and sends quotes only for the instruments subscribed.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -425,6 +425,16 @@ namespace TradeServer
         {
             lock (sync)
             {
+                if (action != '1' && record is KNSubTimeRightField && ((KNSubTimeRightField)record).timeRightID == 0)
+                {
+                    // A new time rule is numbered here: the rule of the same account and time keeps its number,
+                    // otherwise the highest stored number plus one.
+                    KNSubTimeRightField rule = (KNSubTimeRightField)record;
+                    object old;
+                    rule.timeRightID = rights.TryGetValue(key, out old) ? ((KNSubTimeRightField)old).timeRightID
+                        : rights.Values.OfType<KNSubTimeRightField>().Select(r => r.timeRightID).DefaultIfEmpty(0).Max() + 1;
+                    record = rule;
+                }
                 if (action == '1') rights.Remove(key); else rights[key] = record;
                 Send(() => RtnRight?.Invoke(record));
             }

@@ -113,5 +113,28 @@ namespace Tests.Plugins
             Assert.Equal("cu 0000 [2 0.5~0.8 2 0 0.3]", string.Format("{0} {1} [{2} {3}~{4} {5} {6} {7}]", rule.productIDs, rule.forbidEndTime,
                 d.preFundRiskParamID, d.beginValue, d.endValue, d.adjustPosition, d.resultParam, d.paramValue));
         }
+
+        [Fact]
+        public void BatchAddGivesEachAccountsNewRuleItsOwnNumber()
+        {
+            TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
+            CallBack callBack = Ui.Terminal(server, "8001", "8002");
+            using (FrmTimeAdjustBatchAdd dialog = new FrmTimeAdjustBatchAdd(callBack, DataMemory.InvestorInfos, callBack.RequestInstorment()))
+            {
+                dialog.Show();
+                CheckedListBox accounts = Ui.Find<CheckedListBox>(dialog, "clbSubAccount");
+                for (int i = 0; i < accounts.Items.Count; i++) accounts.SetItemChecked(i, true);
+                Ui.Find<TextBox>(dialog, "txtTimeTo").Text = "1400";
+                CheckedListBox products = Ui.Find<CheckedListBox>(dialog, "clbProducts");
+                products.SetItemChecked(products.FindStringExact("cu"), true);
+                Ui.Find<ComboBox>(dialog, "cbAdjustPosition").SelectedValue = '1';
+                Ui.Find<Button>(dialog, "btnAddDetail").PerformClick();
+                Ui.Find<Button>(dialog, "btnConfirm").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            }
+            Ui.Delivered(server);
+            int first = callBack.RequestQryTimeRight()["80011400"].timeRightID, second = callBack.RequestQryTimeRight()["80021400"].timeRightID;
+            Assert.NotEqual(first, second);
+        }
     }
 }
