@@ -157,7 +157,7 @@ namespace ZalnoVan
                     int result = CallBack.ReqSetRangeValueRight(account, Convert.ToInt32(cbParams.SelectedValue.ToString()),
                         begin_val, end_val, Convert.ToChar(cmbRiskItem.SelectedValue.ToString().Substring(0, 1)), riskValue, '0');
                     CallBack.KNLogsWrite(LogEnum.OPRT, CallBack.GetExchangeTime(), account, string.Format("设置预先条件权限:<预先参数={0}><起始范围值={1}{2}><结束范围值={3}{4}><控制参数={5}><控制参数值={6}{7}><返回值={8}>",
-                        cbParams.Text, begin_val, begFlag ? "%" : "", end_val, begFlag ? "%" : "", cmbRiskItem.Text, txtRiskValue.Text.Trim(), resFlag ? "%" : "", result));
+                        cbParams.Text, txtBeginValue.Text.Trim(), begFlag ? "%" : "", txtEndValue.Text.Trim(), begFlag ? "%" : "", cmbRiskItem.Text, txtRiskValue.Text.Trim(), resFlag ? "%" : "", result));
                     return result;
                 }, "预先条件权限"))
             {

@@ -212,7 +212,7 @@ namespace ZalnoVan
                     begin_val, end_val, Convert.ToChar(cmbRiskItem.SelectedValue.ToString().Substring(0, 1)), _riskValue, '0');
 
                 CallBack.KNLogsWrite(LogEnum.OPRT, CallBack.GetExchangeTime(), DefaultSubUser, string.Format("设置预先条件权限:<预先参数={0}><起始范围值={1}{2}><结束范围值={3}{4}><控制参数={5}><控制参数值={6}{7}><返回值={8}>",
-                    cbParams.SelectedText, begin_val, begFlag ? "%" : "", end_val, begFlag ? "%" : "", cmbRiskItem.SelectedText, txtRiskValue.Text.Trim(), resFlag ? "%" : "", result));
+                    cbParams.Text, txtBeginValue.Text.Trim(), begFlag ? "%" : "", txtEndValue.Text.Trim(), begFlag ? "%" : "", cmbRiskItem.Text, txtRiskValue.Text.Trim(), resFlag ? "%" : "", result));
                 if (result != 0)
                 {
                     // -100 is reported to the user as a disconnected account; any other non-zero

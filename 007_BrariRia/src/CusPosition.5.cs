@@ -73,9 +73,8 @@ namespace BrariRia
                             if (CallBack != null)
                             {
                                 // This only builds the debug log line. The "可平量" value is
-                                // AvailableVolumeToday followed by AvailableVolumeLast in one
-                                // string.
-                                string content = "持仓：<合约=" + position.InstrumentID + "><方向=" + position.Direction.ToString() + "><总持仓=" + position.TotalVolume + "><今持仓=" + position.TodayVolume + "><可平量=" + position.AvailableVolumeToday + position.AvailableVolumeLast +
+                                // the sum of AvailableVolumeToday and AvailableVolumeLast.
+                                string content = "持仓：<合约=" + position.InstrumentID + "><方向=" + position.Direction.ToString() + "><总持仓=" + position.TotalVolume + "><今持仓=" + position.TodayVolume + "><可平量=" + (position.AvailableVolumeToday + position.AvailableVolumeLast) +
                                     "><持仓盈亏=" + position.PositionProfitByDate + "><保证金=" + position.Margin + "><持仓均价=" + position.AvgPrice + "><开仓均价=" + position.OpenAvgPrice +
                                     "><最新价=" + position.LastPrice + ">";
                                 CallBack.KNLogsWrite(LorsaTra.LogEnum.KN_LOG_DEBUG, CallBack.GetExchangeTime(), position.UserID, content);
