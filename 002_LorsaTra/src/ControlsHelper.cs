@@ -25,7 +25,7 @@ namespace LorsaTra
                 // The top item's Owner is the strip that holds it, and that strip's Parent is the
                 // hosting control; the walk climbs from there to the outermost control. If the top
                 // item has no Owner, this throws NullReferenceException.
-                Control ctlParent = GetParentForm(GetParentMenuitem(ctl as ToolStripMenuItem).Owner.Parent);
+                Control ctlParent = GetParentForm(GetParentMenuitem(ctl as ToolStripMenuItem)?.Owner.Parent);
                 // The outermost control is returned only if it is a Form. A control that is not
                 // inside a form yields null.
                 if (ctlParent is Form)
