@@ -164,7 +164,7 @@ namespace LorsaTra.DBAccess
                             dt = _DbCore.ExecuteDataTable(cmd);
 
                             object obj = dele.DynamicInvoke(dt);//传到上层处理
-                            Console.WriteLine("Read DB " + obj.ToString());
+                            Console.WriteLine("Read DB " + obj);
                         }
                         else
                         {
