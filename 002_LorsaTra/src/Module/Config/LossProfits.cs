@@ -192,7 +192,7 @@ namespace LorsaTra.Module.Config
         /// </summary>
         public LPDetail Copy()
         {
-            return new LPDetail { Date = Date, Volume = Volume, ValidType = ValidType, Loss = Loss, Profit = Profit, LossPoint = LossPoint, KeyTrigger = KeyTrigger };
+            return new LPDetail { Date = Date, Volume = Volume, ValidType = ValidType, ID = ID, Loss = Loss, Profit = Profit, LossPoint = LossPoint, KeyTrigger = KeyTrigger };
         }
     }
 
