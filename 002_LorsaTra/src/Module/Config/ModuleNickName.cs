@@ -52,7 +52,7 @@ namespace LorsaTra.Module.Config
 
             Alias.ForEach(i =>
             {
-                alias.Add(i);
+                alias.Add(i.Copy());
             });
 
             return new ModuleNickName()
