@@ -137,58 +137,58 @@ namespace LorsaTra.Module.Config
         [XmlAttribute]
         public int Volume = 0;
 
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public int ContinuousLossCount = 0;
 
         /// <summary>
         /// ContinuousProfitCount starts at 1 while ContinuousLossCount starts at 0.
         /// </summary>
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public int ContinuousProfitCount = 1;
 
         //条件单触发的时间
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public int TriggerTime = 0;
 
         //自动挂止赢止损单报单编号
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public string OrderKey = string.Empty;
 
         //自动挂止赢止损单报单编号
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public string OrderSysID = string.Empty;
 
         //自动挂止赢止损单交易所代码
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public string ExchangeID = string.Empty;
 
         //自动挂止赢止损单报单编号_今
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public string OrderKeyToday = string.Empty;
 
         //自动挂止赢止损单报单编号_今
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public string OrderSysIDToday = string.Empty;
 
         //自动挂止赢止损单交易所代码_今
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public string ExchangeIDToday = string.Empty;
 
         //今仓平仓手数
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public int CloseTodayVolume = 0;
 
         //非今仓平仓手数
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public int CloseVolume = 0;
 
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public bool IsTrigger = false;
 
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public bool Status = false;
 
-        [NonSerialized]
+        [NonSerialized, XmlIgnore]
         public double PriceTick;
 
         //-------------------------------------------------------------------------------
