@@ -167,7 +167,7 @@ namespace LorsaTra.Module.Grid
                 FooterPanel = this.FooterPanel.Copy(),
                 HeaderStyle = this.HeaderStyle.Copy(),
                 ContentStyle = this.ContentStyle.Copy(),
-                Other = this.Other,
+                Other = this.Other.Copy(),
                 Columns = columnslist,
             };
             return subgrid;
@@ -178,11 +178,18 @@ namespace LorsaTra.Module.Grid
         /// </summary>
         public void AdjustShowIndex()
         {
-            // ShowIndex is compared as text with the default culture-aware string comparer, not as
-            // a number. List.Sort is not stable, so columns with the same ShowIndex may come out
-            // in either order.
+            // ShowIndex is compared as a number when it parses as an integer; other values come
+            // after those and are compared as text. List.Sort is not stable, so columns with the
+            // same ShowIndex may come out in either order.
             Columns.Sort((c1, c2) =>
             {
+                int n1, n2;
+                bool b1 = int.TryParse(c1.ShowIndex, out n1);
+                bool b2 = int.TryParse(c2.ShowIndex, out n2);
+                if (b1 && b2)
+                    return n1.CompareTo(n2);
+                if (b1 != b2)
+                    return b1 ? -1 : 1;
                 return Comparer<string>.Default.Compare(c1.ShowIndex, c2.ShowIndex);
             });
             // Renumbers from 0 in the order just sorted, so ShowIndex values become consecutive
