@@ -495,20 +495,18 @@ namespace LorsaTra.Module.Grid.ConfigForm
                 txtEndValue.Text = txtEndValue.Text.Substring(0, txtEndValue.Text.Length - 1);
                 return;
             }
-            // "-" and "" are allowed as partial input so a negative number can be typed. Both
-            // boxes are parsed only when each holds more than that. A failed parse resets the box
+            // "-" and "" are allowed as partial input so a negative number can be typed. Each
+            // box is parsed only when it holds more than that. A failed parse resets the box
             // that changed to "0".
             if (
-                (txtStartValue.Text.Trim() != "-" && txtStartValue.Text.Trim() != "") &&
-                (txtEndValue.Text.Trim() != "-" && txtEndValue.Text.Trim() != "")
+                (txtStartValue.Text.Trim() != "-" && txtStartValue.Text.Trim() != "" && !double.TryParse(txtStartValue.Text.Trim(), out dvalue)) ||
+                (txtEndValue.Text.Trim() != "-" && txtEndValue.Text.Trim() != "" && !double.TryParse(txtEndValue.Text.Trim(), out dvalue))
                 )
-                if (!double.TryParse(txtStartValue.Text.Trim(), out dvalue)
-                    || !double.TryParse(txtEndValue.Text.Trim(), out dvalue))
-                {
-                    MessageBox.Show("请录入数值类型！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    ((TextBox)sender).Text = "0";
-                    return;
-                }
+            {
+                MessageBox.Show("请录入数值类型！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ((TextBox)sender).Text = "0";
+                return;
+            }
             // Equal start and end leave the slider alone, so it never gets an empty range. A lone
             // "-" or an empty box counts as 0, so "-" and "10" set the slider to 0–10.
             if (txtEndValue.Text.Trim() != txtStartValue.Text.Trim())
