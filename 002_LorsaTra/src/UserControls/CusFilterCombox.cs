@@ -81,7 +81,7 @@ namespace LorsaTra.UserControls
                 this.cbBox.Text = string.Format(FormatDisplayText, _value.PadRight(15, ' '), _key).Trim();
                 Value = _value;
             }
-            this.tvSoruce.Height =0;
+            ExpandTv(false);
         }
 
         public void DataBind(string _filter)
@@ -163,6 +163,7 @@ namespace LorsaTra.UserControls
         {
             // Any key except End opens the full list while collapsed and preselects the node whose
             // key equals Value.
+            bool wasExpand = isExpand;
             if (!isExpand && e.KeyCode != Keys.End)
             {
                 DataBind("");
@@ -228,7 +229,7 @@ namespace LorsaTra.UserControls
 
             if (e.KeyCode == Keys.Return)
             {
-                if (tvSoruce.SelectedNode != null)
+                if (tvSoruce.SelectedNode != null && wasExpand)
                 {
                     // Detach TextChanged while showing the picked entry, or the handler would
                     // clear Value (display text is not a key) and rebind, reopening the list.
