@@ -333,8 +333,8 @@ namespace LorsaTra.UserControls
                 //如果公式的最后一个字符是运算符号
                 if (baseChar.Contains(lchar[0]))
                 {
-                    //并且当前值也是运算符号
-                    if (baseChar.Contains(lblValue.Tag.ToString()[0]))
+                    //并且当前值为空
+                    if (lblValue.Text.Length == 0)
                     {
                         //替换
                         lblFormula.Text = lblFormula.Text.Substring(0, lblFormula.Text.Length - 1);
