@@ -429,6 +429,7 @@ namespace ZalnoVan
                 var queryProduct = buffers.Where(i => i.msgID == KNApiEnumMsgType.KN_RECEIVE_QRYSUBPRODUCTRIGHT).ToList(); //查询品种交易权限
                 var queryVolume = buffers.Where(i => i.msgID == KNApiEnumMsgType.KN_RECEIVE_QRYVOLUMERIGHT).ToList(); //查询交易数量权限
                 var queryRangeValue = buffers.Where(i => i.msgID == KNApiEnumMsgType.KN_RESPONSE_RECEIVE_QRYSUBRANGEVALUERIGHTT).ToList();  //净值风控设置
+                BaseView updatingView = null;
                 try
                 {
                     // Grid calls must run on the UI thread, so this worker uses Invoke. Repaint is
@@ -439,6 +440,7 @@ namespace ZalnoVan
                     {
                         SendMessage(gcSubTradeRight.Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                         gvSubTradeRight.BeginDataUpdate();
+                        updatingView = gvSubTradeRight;
                         SendMessage(gcSubTradeRight.Handle, WM_SETREDRAW, 1, IntPtr.Zero);
                     }));
                     foreach (var queryBuySellBuffer in queryBuySell)
@@ -466,7 +468,7 @@ namespace ZalnoVan
                                 {
                                     row.ItemArray = new object[]
                                     {
-                                        buySell.account, Investors[buySell.account].InvestorName,
+                                        buySell.account, GetInvestorName(buySell.account),
                                         buySell.forbidOpen,
                                         buySell.tradeTime
                                     };
@@ -476,7 +478,7 @@ namespace ZalnoVan
                                     row = dtBuySell.NewRow();
                                     row.ItemArray = new object[]
                                     {
-                                        buySell.account, Investors[buySell.account].InvestorName,
+                                        buySell.account, GetInvestorName(buySell.account),
                                         buySell.forbidOpen,
                                         buySell.tradeTime
                                     };
@@ -494,12 +496,13 @@ namespace ZalnoVan
                             }
                         }
                     }
-                    gcSubTradeRight.Invoke(new Action(() => { gvSubTradeRight.EndDataUpdate(); }));
+                    gcSubTradeRight.Invoke(new Action(() => { gvSubTradeRight.EndDataUpdate(); updatingView = null; }));
 
                     gcProduct.Invoke(new Action(() =>
                     {
                         SendMessage(gcProduct.Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                         gvProduct.BeginDataUpdate();
+                        updatingView = gvProduct;
                         SendMessage(gcProduct.Handle, WM_SETREDRAW, 1, IntPtr.Zero);
                     }));
                     foreach (var queryProductBuffer in queryProduct)
@@ -522,7 +525,7 @@ namespace ZalnoVan
                                 {
                                     row.ItemArray = new object[]
                                     {
-                                        products.account, Investors[products.account].InvestorName,
+                                        products.account, GetInvestorName(products.account),
                                         products.product_id,
                                         products.instrument_type
                                     };
@@ -532,7 +535,7 @@ namespace ZalnoVan
                                     row = dtProduct.NewRow();
                                     row.ItemArray = new object[]
                                     {
-                                        products.account, Investors[products.account].InvestorName,
+                                        products.account, GetInvestorName(products.account),
                                         products.product_id,
                                         products.instrument_type
                                     };
@@ -550,12 +553,13 @@ namespace ZalnoVan
                             }
                         }
                     }
-                    gcProduct.Invoke(new Action(() => { gvProduct.EndDataUpdate(); }));
+                    gcProduct.Invoke(new Action(() => { gvProduct.EndDataUpdate(); updatingView = null; }));
 
                     gcFund.Invoke(new Action(() =>
                     {
                         SendMessage(gcFund.Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                         gvFund.BeginDataUpdate();
+                        updatingView = gvFund;
                         SendMessage(gcFund.Handle, WM_SETREDRAW, 1, IntPtr.Zero);
                     }));
                     foreach (var queryFundBuffer in queryFunds)
@@ -585,7 +589,7 @@ namespace ZalnoVan
                                 {
                                     row.ItemArray = new object[]
                                     {
-                                        funds.account, Investors[funds.account].InvestorName,
+                                        funds.account, GetInvestorName(funds.account),
                                         funds.fundRiskParamID, "",
                                         funds.lessOrMore, funds.paramValue, funds.forbidOpen,
                                         funds.adjustPosition
@@ -596,7 +600,7 @@ namespace ZalnoVan
                                     row = dtFunds.NewRow();
                                     row.ItemArray = new object[]
                                     {
-                                        funds.account, Investors[funds.account].InvestorName,
+                                        funds.account, GetInvestorName(funds.account),
                                         funds.fundRiskParamID, "",
                                         funds.lessOrMore, funds.paramValue, funds.forbidOpen,
                                         funds.adjustPosition
@@ -617,12 +621,13 @@ namespace ZalnoVan
                         }
                     }
 
-                    gcFund.Invoke(new Action(() => { gvFund.EndDataUpdate(); }));
+                    gcFund.Invoke(new Action(() => { gvFund.EndDataUpdate(); updatingView = null; }));
 
                     gcTradeNum.Invoke(new Action(() =>
                     {
                         SendMessage(gcTradeNum.Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                         gvTradeNum.BeginDataUpdate();
+                        updatingView = gvTradeNum;
                         SendMessage(gcTradeNum.Handle, WM_SETREDRAW, 1, IntPtr.Zero);
                     }));
                     foreach (var queryVolumeBuffer in queryVolume)
@@ -645,7 +650,7 @@ namespace ZalnoVan
                                 {
                                     row.ItemArray = new object[]
                                     {
-                                        volumes.account, Investors[volumes.account].InvestorName,
+                                        volumes.account, GetInvestorName(volumes.account),
                                         volumes.product_id,
                                         volumes.orderOpenVolume, volumes.cancelCount,
                                         volumes.positionNetVolume, volumes.positionTotalVolume,
@@ -657,7 +662,7 @@ namespace ZalnoVan
                                     row = dtTradeNum.NewRow();
                                     row.ItemArray = new object[]
                                     {
-                                        volumes.account, Investors[volumes.account].InvestorName,
+                                        volumes.account, GetInvestorName(volumes.account),
                                         volumes.product_id,
                                         volumes.orderOpenVolume, volumes.cancelCount,
                                         volumes.positionNetVolume, volumes.positionTotalVolume,
@@ -677,12 +682,13 @@ namespace ZalnoVan
                             }
                         }
                     }
-                    gcTradeNum.Invoke(new Action(() => { gvTradeNum.EndDataUpdate(); }));
+                    gcTradeNum.Invoke(new Action(() => { gvTradeNum.EndDataUpdate(); updatingView = null; }));
 
                     gcRangeValue.Invoke(new Action(() =>
                     {
                         SendMessage(gcRangeValue.Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                         gvRangeValue.BeginDataUpdate();
+                        updatingView = gvRangeValue;
                         SendMessage(gcRangeValue.Handle, WM_SETREDRAW, 1, IntPtr.Zero);
                     }));
                     foreach (var queryRangeValueBuffer in queryRangeValue)
@@ -709,7 +715,7 @@ namespace ZalnoVan
                                 {
                                     row.ItemArray = new object[]
                                     {
-                                        resultValue.account, Investors[resultValue.account].InvestorName,resultValue.fundRiskParamID, "", resultValue.begin_value+"~"+ resultValue.end_value,
+                                        resultValue.account, GetInvestorName(resultValue.account),resultValue.fundRiskParamID, "", resultValue.begin_value+"~"+ resultValue.end_value,
                                         resultValue.right_tiem,resultValue.item_value
                                     };
                                 }
@@ -718,7 +724,7 @@ namespace ZalnoVan
                                     row = dtRangeValue.NewRow();
                                     row.ItemArray = new object[]
                                     {
-                                        resultValue.account, Investors[resultValue.account].InvestorName, resultValue.fundRiskParamID, "", resultValue.begin_value+"~"+ resultValue.end_value,
+                                        resultValue.account, GetInvestorName(resultValue.account), resultValue.fundRiskParamID, "", resultValue.begin_value+"~"+ resultValue.end_value,
                                         resultValue.right_tiem,resultValue.item_value
                                     };
                                     dtRangeValue.Rows.Add(row);
@@ -735,12 +741,38 @@ namespace ZalnoVan
                             }
                         }
                     }
-                    gcRangeValue.Invoke(new Action(() => { gvRangeValue.EndDataUpdate(); }));
+                    gcRangeValue.Invoke(new Action(() => { gvRangeValue.EndDataUpdate(); updatingView = null; }));
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Console.Error.WriteLine(ex.ToString());
+                    var view = updatingView;
+                    if (view != null)
+                    {
+                        try
+                        {
+                            view.GridControl.Invoke(new Action(() => { view.EndDataUpdate(); }));
+                        }
+                        catch (Exception endEx)
+                        {
+                            Console.Error.WriteLine(endEx.ToString());
+                        }
+                    }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Reads an account's name under the same lock PushData uses. An account not yet
+        /// received gives an empty name.
+        /// </summary>
+        private string GetInvestorName(string account)
+        {
+            CThostFtdcInvestorField investor;
+            lock (Investors)
+            {
+                return Investors.TryGetValue(account, out investor) ? investor.InvestorName : "";
             }
         }
 
@@ -1064,7 +1096,8 @@ namespace ZalnoVan
             switch (MsgID)
             {
                 // Login pushes fill Investors, which supplies 账户名称 for every grid row. An account
-                // must arrive here before its rights do, or the row code throws.
+                // must arrive here before its rights do, or FrmMain_Load throws and pushed rows
+                // show a blank name.
                 case KNApiEnumMsgType.KN_CAPILA_LOGOIN_FRIST:
                     var investor = (CThostFtdcInvestorField)obj;
                     lock (Investors)
@@ -1087,10 +1120,21 @@ namespace ZalnoVan
                 case KNApiEnumMsgType.KN_RESPONSE_RECEIVE_MASRIGHTTYPE:
                     {
                         // A server push opens the dialog filtered to the pushed account. `as`
-                        // gives null for a non-string payload. ShowDialog blocks the calling
-                        // thread until the dialog closes.
-                        DefaultUser = obj as string;
-                        this.ShowDialog();
+                        // gives null for a non-string payload. The dialog is shown on the UI
+                        // thread, and a push that arrives while it is already open is ignored.
+                        var account = obj as string;
+                        var uiForm = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+                        if (uiForm != null && uiForm.IsHandleCreated)
+                        {
+                            uiForm.BeginInvoke(new Action(() =>
+                            {
+                                if (!Visible && !IsDisposed)
+                                {
+                                    DefaultUser = account;
+                                    this.ShowDialog();
+                                }
+                            }));
+                        }
                     }
                     return;
             }
