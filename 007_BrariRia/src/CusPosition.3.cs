@@ -67,7 +67,7 @@ namespace BrariRia
                 }) {IsBackground = true};
                 // The thread is a background thread, so an unfinished clear does not keep the
                 // process alive on exit. The reference is kept in ThreadClearPosition, which
-                // miCloseUser_Click aborts before starting its own.
+                // miCloseUser_Click waits for before starting its own.
                 ThreadClearPosition.Start();
                 //中心日志提示
                 AlarmInfo infoHM = new AlarmInfo
@@ -122,7 +122,7 @@ namespace BrariRia
             }
             // A default volume for the instrument or its product wins. Otherwise
             // tradeParam.DefaultOpenOrder is used.
-            DefaultVolumItem defaultVolumItem = productDefaultVolum[instrumentID, instruments[instrumentID].ProductID];
+            DefaultVolumItem defaultVolumItem = instruments.ContainsKey(instrumentID) ? productDefaultVolum[instrumentID, instruments[instrumentID].ProductID] : null;
             if (defaultVolumItem != null)
             {
                 nudVolum = Convert.ToInt32(defaultVolumItem.Volum);
@@ -173,10 +173,11 @@ namespace BrariRia
                     {
                         // For a long position, the take-profit levels are sorted ascending and the
                         // stop-loss levels descending. For a short position it is the reverse.
-                        // Either way, the first group after GroupBy is the level nearest the
+                        // On the ascending side an unset (zero) level ranks as 100000, so it sorts
+                        // last. Either way, the first group after GroupBy is the level nearest the
                         // position.
-                        List<ProfitCondition> tempProfit = ((direction == "Buy") ? tempConfigs.OrderBy(i => i.ProfitPrice).ToList() : tempConfigs.OrderByDescending(i => i.ProfitPrice).ToList());//止盈记录
-                        List<ProfitCondition> tempLoss = ((direction == "Buy") ? tempConfigs.OrderByDescending(i => i.LossPrice).ToList() : tempConfigs.OrderBy(i => i.LossPrice).ToList());//止损记录
+                        List<ProfitCondition> tempProfit = ((direction == "Buy") ? tempConfigs.OrderBy(i => i.ProfitPrice == 0 ? 100000 : i.ProfitPrice).ToList() : tempConfigs.OrderByDescending(i => i.ProfitPrice).ToList());//止盈记录
+                        List<ProfitCondition> tempLoss = ((direction == "Buy") ? tempConfigs.OrderByDescending(i => i.LossPrice).ToList() : tempConfigs.OrderBy(i => i.LossPrice == 0 ? 100000 : i.LossPrice).ToList());//止损记录
                         List<IGrouping<double, ProfitCondition>> groupProfit = tempProfit.GroupBy(i => i.ProfitPrice).ToList();
                         if (groupProfit.Count != 0)
                         {
@@ -260,16 +261,14 @@ namespace BrariRia
                 if (MessageBox.Show("是否要清账户[" + account + "-" + name + "]所有仓位?", "系统提示",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    // Any clear still running from an earlier request is aborted before this
+                    // Any clear still running from an earlier request is finished before this
                     // account's clear starts.
-                    if (ThreadClearPosition != null)
-                    {
-                        ThreadClearPosition.Abort();
-                    }
+                    Thread previousClear = ThreadClearPosition;
                     // The account is captured before the thread starts, so a later change of focus
                     // does not change which account is cleared.
                     ThreadClearPosition = new Thread(() =>
                     {
+                        if (previousClear != null) previousClear.Join();
                         CallBack.CancelUserOrderNotUpperLower(account);
                         CallBack.ClearPosition(account, 1, 1, 0);
                     }) { IsBackground = true };
