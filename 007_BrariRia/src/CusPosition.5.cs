@@ -129,7 +129,7 @@ namespace BrariRia
                                         if (pPosition > 0)
                                         {
                                             RemoveProfit(pPosition, position.UserID, position.InstrumentID, direction, position.HedgeFlag.ToString());
-                                            UpdateNearProfitLoss(position.UserID, instrumentID, direction, combHedgeFlag);
+                                            UpdateNearProfitLoss(position.UserID, position.InstrumentID, direction, combHedgeFlag);
                                         }
                                         // IsStart is cleared here so the handler call below
                                         // receives false for a close that changed conditions. It
@@ -307,7 +307,7 @@ namespace BrariRia
                                         // fallback. The same rule applies to all three header
                                         // buttons.
                                         chb_CloseOut_All.Visible = CallBack.RequestMonitorRight().ContainsKey((int)RightTypeCode.TRADE_STATION_CLOSE_POSITION) ? CallBack.RequestMonitorRight()[(int)RightTypeCode.TRADE_STATION_CLOSE_POSITION] : CallBack.RequestClose();
-                                        dockPanel.CustomHeaderButtons.Add(chb_CloseOut_All);
+                                        if (!dockPanel.CustomHeaderButtons.Contains(chb_CloseOut_All)) dockPanel.CustomHeaderButtons.Add(chb_CloseOut_All);
                                         // The account caption needs a focused data row. With no
                                         // rows, or no focus, it shows "[无]" so the cell lookups
                                         // are not called on an empty grid.
@@ -325,16 +325,16 @@ namespace BrariRia
                                         Chb_CloseOut_Account.Appearance.ForeColor = Color.Blue;
                                         Chb_CloseOut_Account.Tag = "CloseUser";
                                         Chb_CloseOut_Account.Visible = CallBack.RequestMonitorRight().ContainsKey((int)RightTypeCode.TRADE_STATION_CLOSE_POSITION) ? CallBack.RequestMonitorRight()[(int)RightTypeCode.TRADE_STATION_CLOSE_POSITION] : CallBack.RequestClose();
-                                        dockPanel.CustomHeaderButtons.Add(Chb_CloseOut_Account);
+                                        if (!dockPanel.CustomHeaderButtons.Contains(Chb_CloseOut_Account)) dockPanel.CustomHeaderButtons.Add(Chb_CloseOut_Account);
                                         chb_CloseOut_Selected.Caption = "平选中";
                                         chb_CloseOut_Selected.Appearance.Font = (Font)ButtonsFont;
                                         chb_CloseOut_Selected.Appearance.ForeColor = Color.Blue;
                                         chb_CloseOut_Selected.Tag = "CloseSelected";
                                         chb_CloseOut_Selected.Visible = CallBack.RequestMonitorRight().ContainsKey((int)RightTypeCode.TRADE_STATION_CLOSE_POSITION) ? CallBack.RequestMonitorRight()[(int)RightTypeCode.TRADE_STATION_CLOSE_POSITION] : CallBack.RequestClose();
-                                        dockPanel.CustomHeaderButtons.Add(chb_CloseOut_Selected);
-                                        // The click handler is attached every time this message
-                                        // arrives. A repeat push therefore adds another
-                                        // subscription and adds the buttons again.
+                                        if (!dockPanel.CustomHeaderButtons.Contains(chb_CloseOut_Selected)) dockPanel.CustomHeaderButtons.Add(chb_CloseOut_Selected);
+                                        // Any earlier subscription of the click handler is
+                                        // removed first, so a repeat push leaves a single one.
+                                        dockPanel.CustomButtonClick -= new DevExpress.XtraBars.Docking2010.ButtonEventHandler(dp_CustomButtonClick);
                                         dockPanel.CustomButtonClick += new DevExpress.XtraBars.Docking2010.ButtonEventHandler(dp_CustomButtonClick);
                                     }));
                                 }
@@ -366,23 +366,26 @@ namespace BrariRia
                             tradeParam = (obj as TradeParam).Copy();
                             // The reverse-position item is shown only when RapidOpposite is "0"
                             // and the main account's LoginProduct is 1.
-                            if (tradeParam.RapidOpposite == "0" && CallBack.GetMainAccountInfos().LoginProduct == 1)
+                            this.Invoke(new Action(() =>
                             {
-                                miBackHand.Visible = true;
-                            }
-                            else
-                            {
-                                miBackHand.Visible = false;
-                            }
+                                if (tradeParam.RapidOpposite == "0" && CallBack.GetMainAccountInfos().LoginProduct == 1)
+                                {
+                                    miBackHand.Visible = true;
+                                }
+                                else
+                                {
+                                    miBackHand.Visible = false;
+                                }
 
-                            if (tradeParam.Hook_Position != "")
-                            {
-                                dockPanel.TabText = Description + "（" + tradeParam.Hook_Position + "）";
-                            }
-                            else
-                            {
-                                dockPanel.TabText = Description;
-                            }
+                                if (tradeParam.Hook_Position != "")
+                                {
+                                    dockPanel.TabText = Description + "（" + tradeParam.Hook_Position + "）";
+                                }
+                                else
+                                {
+                                    dockPanel.TabText = Description;
+                                }
+                            }));
                             break;
                         }
                     case KNApiEnumMsgType.KNApiEnumMsgType_SubProfitLoss_Push:
@@ -390,28 +393,32 @@ namespace BrariRia
                             // Loss and Profit cells are refreshed for every visible row. The row
                             // key is the instrument followed by '0' for Buy or '1' for any other
                             // direction, which must match the keys used in LossProfitConfigs.
-                            lock (_LpConfig)
+                            LossProfitConfigs lpConfig = (obj as LossProfitConfigs).Copy();
+                            this.Invoke(new Action(() =>
                             {
-                                _LpConfig = (obj as LossProfitConfigs).Copy();
-                                for (int i = 0; i < gridView.RowCount; i++)
+                                _LpConfig = lpConfig;
+                                lock (_LpConfig)
                                 {
-                                    string instrument = gridView.GetRowCellValue(i, "InstrumentID").ToString();
-                                    string direction = gridView.GetRowCellValue(i, "Direction").ToString();
-                                    char dir = direction == "Buy" ? '0' : '1';
-                                    string key = instrument + dir;
-                                    // The indexer is expected to return null for a missing key,
-                                    // which is why there is a null check instead of a key lookup
-                                    // first.
-                                    LossProfitConfig lp = _LpConfig[key];
-                                    if (lp != null)
+                                    for (int i = 0; i < gridView.RowCount; i++)
                                     {
-                                        int lossPrice = lp.Loss;
-                                        int profitPrice = lp.Profit;
-                                        gridView.SetRowCellValue(i, "Loss", lossPrice.ToString());
-                                        gridView.SetRowCellValue(i, "Profit", profitPrice.ToString());
+                                        string instrument = gridView.GetRowCellValue(i, "InstrumentID").ToString();
+                                        string direction = gridView.GetRowCellValue(i, "Direction").ToString();
+                                        char dir = direction == "Buy" ? '0' : '1';
+                                        string key = instrument + dir;
+                                        // The indexer is expected to return null for a missing key,
+                                        // which is why there is a null check instead of a key lookup
+                                        // first.
+                                        LossProfitConfig lp = _LpConfig[key];
+                                        if (lp != null)
+                                        {
+                                            int lossPrice = lp.Loss;
+                                            int profitPrice = lp.Profit;
+                                            gridView.SetRowCellValue(i, "Loss", lossPrice.ToString());
+                                            gridView.SetRowCellValue(i, "Profit", profitPrice.ToString());
+                                        }
                                     }
                                 }
-                            }
+                            }));
                             break;
                         }
                     case KNApiEnumMsgType.KNApiEnumMsgType_OrderResponse_Push:
@@ -1194,13 +1201,13 @@ namespace BrariRia
                                     // The plain close is limited by closePosition. If the closable
                                     // lots are short, the remainder stays in totalVolume and is
                                     // stored as p.Volume below.
-                                    if (closePosition > totalVolume) //平昨 如果昨仓满足条件
+                                    if (totalVolume > 0 && closePosition > totalVolume) //平昨 如果昨仓满足条件
                                     {
                                         orderRefCloseToday = CallBack.ReqNormalOrderInsert(p.UserID, p.InstrumentID, p.Direction == "Buy" ? '1' : '0', TradingAction.Close, totalVolume, OrderPrice, p.HedgeFlag, '0', 0);
                                         p.CloseVolume = totalVolume;
                                         p.NewOutPrice = OrderPrice;
                                     }
-                                    else if (closePosition != 0)
+                                    else if (totalVolume > 0 && closePosition != 0)
                                     {
                                         orderRefCloseToday = CallBack.ReqNormalOrderInsert(p.UserID, p.InstrumentID, p.Direction == "Buy" ? '1' : '0', TradingAction.Close, closePosition, OrderPrice, p.HedgeFlag, '0', 0);
                                         p.CloseVolume = closePosition;
