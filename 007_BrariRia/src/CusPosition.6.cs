@@ -236,15 +236,16 @@ namespace BrariRia
                     string accountName = this.gridView.GetFocusedRowCellValue("AccountName").ToString();
                     if (MessageBox.Show("是否要清账户[" + account + "-" + accountName + "]所有仓位?", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
-                        // A running clear from an earlier action is aborted before the
-                        // single-account clear starts, so only the newest thread is held in the
+                        // A running clear from an earlier action is left to finish before the
+                        // single-account clear runs, so only the newest thread is held in the
                         // field.
-                        if (ThreadClearPosition != null)
-                        {
-                            ThreadClearPosition.Abort();
-                        }
+                        Thread previousClear = ThreadClearPosition;
                         ThreadClearPosition = new Thread(() =>
                         {
+                            if (previousClear != null)
+                            {
+                                previousClear.Join();
+                            }
                             CallBack.CancelUserOrderNotUpperLower(account);
                             ((ITrader)CallBack).ClearPosition(account, 1, 1, 0);
                         });
