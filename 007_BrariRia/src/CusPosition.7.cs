@@ -267,16 +267,14 @@ namespace BrariRia
                 string strText = txt.Text;
                 if (txt.Text != "" && txt.SelectedText != "")
                 {
-                    // Estimates the text left after the keystroke by removing the selected text.
-                    // Replace removes every occurrence, so with "1.11" and "1" selected the
-                    // estimate is ".", not the actual result.
-                    strText = txt.Text.Replace(txt.SelectedText, "");
+                    // The text left after the keystroke: the selection is replaced by the key.
+                    strText = txt.Text.Remove(txt.SelectionStart, txt.SelectionLength);
                 }
                 if (e.KeyChar != 8)
                 {
-                    // The parse only checks the candidate text. A second '.' makes it throw, but
-                    // the catch only logs, and Handled stays false, so the key is still accepted.
-                    Convert.ToDouble(strText + e.KeyChar.ToString());
+                    // The parse only checks the candidate text. A second '.' makes it throw, and
+                    // the catch logs it and sets Handled, so the key is refused.
+                    Convert.ToDouble(strText.Insert(txt.SelectionStart, e.KeyChar.ToString()));
                 }
                 else if (strText != "")
                 {
@@ -285,6 +283,7 @@ namespace BrariRia
             }
             catch (Exception ex)
             {
+                e.Handled = true;
                 CallBack.KNLogsWrite(LogEnum.Error, CallBack.GetExchangeTime(), CallBack.GetMainAccountInfos().MainAccount,
                     ex.Message + "\r\n" + ex.StackTrace);
             }
@@ -318,13 +317,13 @@ namespace BrariRia
                 string strText = txt.Text;
                 if (txt.Text != "" && txt.SelectedText != "")
                 {
-                    strText = txt.Text.Replace(txt.SelectedText, "");
+                    strText = txt.Text.Remove(txt.SelectionStart, txt.SelectionLength);
                 }
 
                 int intValue =0;
                 if (e.KeyChar != 8)
                 {
-                    intValue = Convert.ToInt32(strText + e.KeyChar.ToString());
+                    intValue = Convert.ToInt32(strText.Insert(txt.SelectionStart, e.KeyChar.ToString()));
                 }
                 else if (strText != "")
                 {
