@@ -60,7 +60,7 @@ namespace BrariRia
 
                     object[] dataBufferComputeWarning = null;
                     lock (DataBufferComputeWarning)
-                        if (DataBufferComputeWarning.Count > 0)
+                        if (DataBufferComputeWarning.Count > 0 && gridControl.IsHandleCreated)
                         {
                             // The buffer is copied and cleared while its lock is held. New updates
                             // can keep arriving while the grid work below runs outside that lock.
