@@ -55,7 +55,14 @@ namespace BrariRia
             }
             // Looked up by instrument and product ID. A null result means there is no per-product
             // volume, so the trade parameter default is used instead.
-            DefaultVolumItem item = productDefaultVolum[instrumentID, instruments[instrumentID].ProductID];
+            DefaultVolumItem item = null;
+            lock (instruments)
+            {
+                if (instruments.ContainsKey(instrumentID))
+                {
+                    item = productDefaultVolum[instrumentID, instruments[instrumentID].ProductID];
+                }
+            }
             if (item != null)
             {
                 nudVolum = Convert.ToInt32(item.Volum);
