@@ -259,7 +259,7 @@ namespace BrariRia
             // 设置时间
             // 
             this.设置时间.Caption = "设置时间";
-            this.设置时间.DisplayFormat.FormatString = "yyyy-MM-dd HH:ss:mm";
+            this.设置时间.DisplayFormat.FormatString = "yyyy-MM-dd HH:mm:ss";
             this.设置时间.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
             this.设置时间.FieldName = "SetTDateime";
             this.设置时间.Name = "设置时间";
