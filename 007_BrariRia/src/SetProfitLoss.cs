@@ -158,7 +158,7 @@ namespace BrariRia
         {
             // Open is set in the constructor and cleared in FormClosing, so position changes that
             // arrive after the dialog starts closing are ignored here.
-            if (Open == true)
+            if (Open == true && UserID == _UserID && instrument == _InstrumentID && Direction == _Direction && HedgeFlag == _CombHedgeFlag)
             {
                 _IsStart = IsStart;
                 // With no closable volume left, the grid keeps its columns but gets no rows. Every
@@ -191,6 +191,7 @@ namespace BrariRia
                             _SetProfitLoss.IGs.Remove(item);
                         }
                     }
+                    _CloseNum = 0;
                 }
                 else
                 {
