@@ -856,6 +856,7 @@ namespace MeldaNex
             if (popupFomr == null)
                 return;
 
+            popupFomr.Close();
             this.dpMain.Controls.Add(this);
             this.dpMain.Visibility = DevExpress.XtraBars.Docking.DockVisibility.Visible;
             popupFomr = null;
