@@ -131,7 +131,7 @@ namespace KN_Common
             // clears them.
             if (hitInfo.InColumn && hitInfo.Column == _CheckColumn)
             {
-                if (SelectedCount == View.RowCount)
+                if (SelectedCount == View.DataRowCount)
                 {
                     ClearSelection();
                 }
@@ -158,14 +158,14 @@ namespace KN_Common
                 e.Painter.DrawObject(e.Info);
                 // Tri-state header: no rows gives unchecked, all rows gives checked, some rows
                 // gives grayed.
-                bool grayed = SelectedCount > 0 & SelectedCount < View.RowCount;
+                bool grayed = SelectedCount > 0 & SelectedCount < View.DataRowCount;
                 if (SelectedCount == 0)
                 {
                     DrawCheckBox(e.Graphics, e.Bounds, false, grayed);
                 }
                 else
                 {
-                    DrawCheckBox(e.Graphics, e.Bounds, SelectedCount == View.RowCount, grayed);                        
+                    DrawCheckBox(e.Graphics, e.Bounds, SelectedCount == View.DataRowCount, grayed);                        
                 }
                 e.Handled = true;
             }
@@ -245,7 +245,7 @@ namespace KN_Common
         {
             // Clearing first keeps a row from being listed twice.
             _Selection.Clear();
-            for (int i = 0; i <= View.RowCount - 1; i++)
+            for (int i = 0; i <= View.DataRowCount - 1; i++)
             {
                 _Selection.Add(View.GetRow(i));
             }

@@ -345,6 +345,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return EnsureRows().Count; }
         }
 
+        /// <summary>The number of data rows: the stand-in has no group rows, so the rows shown.</summary>
+        public int DataRowCount
+        {
+            get { return EnsureRows().Count; }
+        }
+
         public bool IsValidRowHandle(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < EnsureRows().Count;
