@@ -67,7 +67,13 @@ namespace KN_FormModel
             // Must come after the caption text is set, since AutoSize makes Width fit that text.
             // E.g. a caption at X=12 that is 137 wide puts the link at X=149, on the same row.
             this.lk_NetLink.Location = new Point(this.lb_Caption.Location.X + this.lb_Caption.Width, this.lb_Caption.Location.Y);
-            this.Icon = new Icon(Application.StartupPath + "\\oem\\config.ico");
+            try
+            {
+                this.Icon = new Icon(Application.StartupPath + "\\oem\\config.ico");
+            }
+            catch
+            {
+            }
         }
     }
 }
