@@ -223,9 +223,11 @@ namespace KN_FormModel
             // Runs after DataSource is set, when the columns built from the table exist.
             Kn_GridStyle.ColSet(gvStyle);
             gvStyle.OptionsBehavior.Editable = false;
-            // Moving from no selection to 0 raises SelectedIndexChanged, so on load the working
-            // style is replaced by the first preset rather than the one passed in.
+            // Moving from no selection to 0 raises SelectedIndexChanged, so the handler is detached
+            // while the index is set and the working style passed in is kept.
+            cbStyle.SelectedIndexChanged -= new System.EventHandler(this.cbStyle_SelectedIndexChanged);
             cbStyle.SelectedIndex = 0;
+            cbStyle.SelectedIndexChanged += new System.EventHandler(this.cbStyle_SelectedIndexChanged);
         }
 
         /// <summary>
