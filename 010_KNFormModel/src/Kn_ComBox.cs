@@ -135,6 +135,7 @@ namespace KN_FormModel
         /// </summary>
         public bool _GetText = false;
         bool _IsDestroyed = false;
+        private readonly object _SourceLock = new object();
         #endregion
     
         /// <summary>
@@ -319,6 +320,8 @@ namespace KN_FormModel
                                  // UpdateData, 2 is percent data, 3 is fallback data, 4 is primary
                                  // data with fallback, 5 is SetEnabled and 6 is SetValue. IDs 5
                                  // and 6 never touch the bound table.
+                                 lock (_SourceLock)
+                                 {
                                  _DtSource = (DataTable)data;
                                     _DataSuccess = true;
                                     // Every column except the display and value members is
@@ -340,10 +343,9 @@ namespace KN_FormModel
                                     }
                                     if (requestID == 3)
                                     {
-                                        // The fallback field now refers to the same table object,
-                                        // not a copy. Rows inserted into _DtSource further down
-                                        // also land in _SpareSource.
-                                        _SpareSource = _DtSource;
+                                        // The fallback field keeps its own copy, so rows inserted
+                                        // into _DtSource further down do not land in _SpareSource.
+                                        _SpareSource = _DtSource.Copy();
                                     }
                                     //如果主数据为空，则使用备份数据
                                     if (requestID == 4)
@@ -357,7 +359,7 @@ namespace KN_FormModel
                                         // processed on its own thread, so completion order is not
                                         // enforced here.
                                         if (_DtSource.Rows.Count == 0)
-                                            _DtSource = _SpareSource;
+                                            _DtSource = _SpareSource.Copy();
 
                                     }
                                     //每次构建载入数据源之前依次插入默认成员
@@ -371,13 +373,13 @@ namespace KN_FormModel
                                             {
                                                 // The literal token "NULL" in the configuration
                                                 // becomes an empty value. In this merge the first
-                                                // field of each member is the value and the second
-                                                // is the display text.
-                                                dr[_ValueMember] = row[0] == "NULL" ? "" : row[0];
+                                                // field of each member is the display text and the
+                                                // second is the value.
+                                                dr[_ValueMember] = row[1] == "NULL" ? "" : row[1];
                                             }
                                             if (_DtSource.Columns.Contains(_DisplayMember))
                                             {
-                                                dr[_DisplayMember] = row[1] == "NULL" ? "" : row[1];
+                                                dr[_DisplayMember] = row[0] == "NULL" ? "" : row[0];
                                             }
                                             // Each default member is inserted at index 0, so the
                                             // list ends up in reverse configuration order. For
@@ -463,6 +465,7 @@ namespace KN_FormModel
                                                 this.SelectedIndex = 0;
                                         }
                                     }));
+                                 }
                                 }
                                 break;
                             case SqlExModule.File:
@@ -640,7 +643,7 @@ namespace KN_FormModel
             }
           _DefaultMember = Kn_CombCmd.AnalyticComBoxParam(defaultMember);
             // Without a business, the default members form the whole list. Here the first field is
-            // displayed and the second is the value, the reverse of the order used when default
+            // displayed and the second is the value, the same order used when default
             // members are merged into fetched data.
             if (_Business == string.Empty)
             {
@@ -722,8 +725,13 @@ namespace KN_FormModel
                         if (_FundRiskParamIDS.Contains(SelectedValue.ToString()))
                         {
                             // The list of generated labels is reset before new ones are added.
-                            // Labels from a previous percent selection are only removed on the
-                            // non-percent branch.
+                            // Labels from a previous percent selection are removed first.
+                            foreach (string oldName in _ConName)
+                            {
+                                Control[] oldLabels = FindForm().Controls.Find(oldName, true);
+                                if (oldLabels.Count() != 0)
+                                    FindForm().Controls.Remove(oldLabels[0]);
+                            }
                             _ConName.Clear();
                             string[] locationCon = _PercentLocationCon.Split('|');
                             foreach (string con in locationCon)
