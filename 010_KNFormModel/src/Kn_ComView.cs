@@ -195,6 +195,7 @@ namespace KN_FormModel
                         case SqlExModule.GetData:
                             this.Invoke(new Action(delegate()
                             {
+                                DataTable gridTable = _dt;
                                 _dt = (DataTable)data;
 
                                 //DownContainer--start
@@ -242,6 +243,7 @@ namespace KN_FormModel
                                     cb_Name.ValueMember = _ValueMember;
                                     cb_Name.DataSource = _dt;
                                     _AllowUpdate = true;
+                                    _dt = gridTable;
                                     if (_DefaultValue != null)
                                     {
                                         // Set after _AllowUpdate is back to true, so choosing the
@@ -252,6 +254,7 @@ namespace KN_FormModel
                                 else if (requestID == 1)
                                 {
                                     _SpareSource = _dt;
+                                    _dt = gridTable;
                                 }
                                 else if (requestID == 2)
                                 {                                    
@@ -810,7 +813,7 @@ namespace KN_FormModel
 
             foreach (DataRow a in list)
             {
-                _dt.Rows.Remove(a);
+                a.Table.Rows.Remove(a);
             }
         }
         //AddAndRemoveSelection--end
@@ -865,12 +868,12 @@ namespace KN_FormModel
                     {
                         if (Convert.ToDecimal(dt1.Rows[i][single[0]]) == Convert.ToDecimal(single[1]))
                         {
-                            dt1.Rows[i].Delete();
+                            dt1.Rows.RemoveAt(i);
                             i--;
                         }
                     }
                 }
-                // Commits the deletions before the copy's rows are read below.
+                // Commits pending changes before the copy's rows are read below.
                 dt1.AcceptChanges();
 
 
