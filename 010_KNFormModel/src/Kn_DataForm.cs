@@ -912,6 +912,7 @@ namespace KN_FormModel
                     }
                     form = new Kn_DesignatedMore(_ClassName, key, _DataDefine.ButtonPanel[key]["business"], _FirstDataSource, paramsList, outParam);
                 }
+                if (form == null) return;
 
                 if (form.ShowDialog() == DialogResult.OK)
                 {
@@ -1401,6 +1402,7 @@ namespace KN_FormModel
                     {
                         MessageBox.Show(string.Format(_DataDefine.ButtonPanel[key]["verifyErrorMsg"], verifyParamshow.ToArray()), _Resource.GetString("Kn_Caption")
                             , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
 
@@ -1425,6 +1427,11 @@ namespace KN_FormModel
                 {
                     if (gvMain.GetRowCellValue(i, "CheckMarkSelection").ToString() != "" && gvMain.GetRowCellValue(i, "CheckMarkSelection").ToString() != false.ToString())
                     {
+                        if (verifyParamsList.Contains("OperID") && gvMain.GetRowCellValue(i, "OperID").ToString() == Kn_DataMemory._OperID)
+                        {
+                            MessageBox.Show(_Resource.GetString("Kn_NoDeleSalf"), _Resource.GetString("Kn_Caption"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
                         foreach (string verifyParm in verifyParamsList)
                         {
                             if (sql != string.Empty)
@@ -1464,6 +1471,11 @@ namespace KN_FormModel
                 {
                     string erroMsg = string.Empty;
                     verifyisCan = Kn_FuncCenter.TableRetrunBool(Kn_DataExApi.PostHttpMessage(verifyBusiness, verifyParam, 1, ref erroMsg));
+                    if (erroMsg != string.Empty)
+                    {
+                        MessageBox.Show(erroMsg, _Resource.GetString("Kn_Caption"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
 
                 if (verifyisCan)
@@ -1842,10 +1854,10 @@ namespace KN_FormModel
                     dt.Columns.Add(gvMain.Columns[i].Caption);
             }
 
-            System.Data.DataTable dtData = (DataTable)gcMain.DataSource;
+            System.Data.DataTable dtData = ((DataTable)gcMain.DataSource).Copy();
             for (int i = 0; i < gvMain.Columns.Count; i++)
             {
-                // These removals change the table bound to the grid, not a copy.
+                // These removals change a copy, not the table bound to the grid.
                 if (!gvMain.Columns[i].Visible)
 
                     if (dtData.Columns.Contains(gvMain.Columns[i].Name.Substring(3, gvMain.Columns[i].Name.Length - 3)))
