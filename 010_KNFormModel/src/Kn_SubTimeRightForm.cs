@@ -742,6 +742,7 @@ namespace KN_FormModel
         /// Counts conditions added through the Add button, for the cap of ten.
         /// </summary>
         int _AddNum = 0;
+        int _PendingWrites = 0;
         DateTime backTimeTo = DateTime.Now;
         DateTime backForbidTo = DateTime.Now;
         Boolean updateForbid = true; //判断Forbidend是否更改   
@@ -783,6 +784,7 @@ namespace KN_FormModel
                 if (errorMsg != String.Empty)
                 {
                     MessageBox.Show(errorMsg, _Resource.GetString("Kn_SystemPrompt"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (SqlExModule.DELETE == module) Invoke(new Action(() => { Enabled = true; }));
                     return;
                 }
                 if (module == SqlExModule.SELECT)
@@ -910,7 +912,8 @@ namespace KN_FormModel
                                     dr["ProductID"] = row;
                                     // Needs the product in _ProductAll, which is filled by request
                                     // 3. Load enqueues that request before this one.
-                                    dr["ProductName"] = _ProductAll.Select("ProductID='" + row.Replace("'", "''") + "'")[0]["ProductName"];
+                                    DataRow[] found = _ProductAll.Select("ProductID='" + row.Replace("'", "''") + "'");
+                                    dr["ProductName"] = found.Length > 0 ? found[0]["ProductName"] : (object)string.Empty;
                                     _Product.Rows.Add(dr);
                                 }
                             }
@@ -923,11 +926,19 @@ namespace KN_FormModel
                 }
                 else if (SqlExModule.DELETE == module)
                 {
-                    // Setting DialogResult closes the form when it was opened with ShowDialog.
-                    DialogResult = DialogResult.OK;
+                    // Setting DialogResult closes the form when it was opened with ShowDialog,
+                    // once every queued write has replied.
+                    Invoke(new Action(() =>
+                    {
+                        _PendingWrites--;
+                        if (_PendingWrites <= 0) DialogResult = DialogResult.OK;
+                    }));
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, _Resource.GetString("Kn_SystemPrompt"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void BindFundRiskParams()
         {
@@ -1666,6 +1677,7 @@ namespace KN_FormModel
                 MessageBox.Show(errorMsg, _Resource.GetString("Kn_Caption"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            _PendingWrites = _Row != null ? 3 : 2;
             // Editing deletes the old TimeRightID and inserts afresh; nothing here updates a
             // record in place.
             if (_Row != null)
