@@ -285,7 +285,7 @@ namespace KN_FormModel
 
                         else if (requestID == 2)
                         {
-                            for (int i = 0; i <= tempData.Columns.Count - 1; i++)
+                            for (int i = tempData.Columns.Count - 1; i >= 0; i--)
                             {
                                 DataColumn dc = tempData.Columns[i];
                                 if (dc.ColumnName != "ExchangeID" && dc.ColumnName != "ExchangeName")
