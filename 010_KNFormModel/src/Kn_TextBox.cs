@@ -155,12 +155,13 @@ namespace KN_FormModel
         /// </summary>
         protected override void OnTextChanged(EventArgs e)
         {
+            base.OnTextChanged(e);
             #region 级联输入
 
             //级联输入
             if (_ControlName != string.Empty)
             {
-                string[] s = _ControlName.Split(';');
+                string[] s = _ControlName.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < s.Count(); i++)
                 {
@@ -169,9 +170,10 @@ namespace KN_FormModel
                     // Each name in _ControlName is searched for across the whole form, including
                     // nested containers. A matching Kn_TextBox gets its own _Default prefix plus
                     // this text, so _Default "A-" and text "12" give "A-12".
-                    if (f.Controls.Find(s[i], true)[0] is Kn_TextBox)
+                    Control[] found = f.Controls.Find(s[i], true);
+                    if (found.Length > 0 && found[0] is Kn_TextBox)
                     {
-                        Kn_TextBox ktb = (Kn_TextBox)f.Controls.Find(s[i], true)[0];
+                        Kn_TextBox ktb = (Kn_TextBox)found[0];
                         // Assigning Text here raises that box's OnTextChanged, so its own cascades
                         // run in turn.
                         ktb.Text = ktb._Default + this.Text;
@@ -202,6 +204,7 @@ namespace KN_FormModel
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            base.OnKeyPress(e);
             if (e.KeyChar == '\'')
             {
                 e.Handled = true;
@@ -250,6 +253,7 @@ namespace KN_FormModel
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
             if (_BanChar)
             {
                 // Only Ctrl+V sets the flag. Any other key press clears it.
