@@ -199,7 +199,7 @@ namespace KN_FormModel
                     else
                     {
                         // Without filterField the control is named by the entry key.
-                        // btn_Select_Click still looks controls up by filterField.
+                        // btn_Select_Click then looks it up by the entry key.
                         dtp.Name = info.Key;
                     }
 
@@ -400,10 +400,11 @@ namespace KN_FormModel
             {
                 // Controls.Find searches nested controls too. If no control has this name, [0]
                 // throws. The found control must implement Kn_IControl.
-                Kn_IControl con = (Kn_IControl)this.Controls.Find(info.Value["filterField"], true)[0];
+                string fieldName = info.Value.ContainsKey("filterField") ? info.Value["filterField"] : info.Key;
+                Kn_IControl con = (Kn_IControl)this.Controls.Find(fieldName, true)[0];
 
                 // A filterField used twice makes Add throw ArgumentException.
-                _UserGroup.Add(info.Value["filterField"], con.GetRealityValue());
+                _UserGroup.Add(fieldName, con.GetRealityValue());
             }
 
             // E_ActiveFilterString fires only when E_TriggerFilter has subscribers. Both receive
