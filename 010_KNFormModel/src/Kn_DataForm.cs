@@ -1662,9 +1662,15 @@ namespace KN_FormModel
                 _RequestIDToBusiness.Add(requestID, Kn_CombCmd.GetBusinessNumberNotSplit(_DataDefine.Source));
             }
 
-            // Loads the icon from oem\config.ico under the startup folder. A missing file makes
-            // this throw.
-            this.Icon = new Icon(Application.StartupPath + "\\oem\\config.ico");
+            // Loads the icon from oem\config.ico under the startup folder. A missing or unreadable
+            // file is ignored, and the form keeps its own icon.
+            try
+            {
+                this.Icon = new Icon(Application.StartupPath + "\\oem\\config.ico");
+            }
+            catch
+            {
+            }
         }
         /// <summary>
         /// 过滤弹出框设置

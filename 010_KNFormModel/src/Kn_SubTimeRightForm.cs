@@ -1128,7 +1128,13 @@ namespace KN_FormModel
             Dictionary<string, string> paramscheck = new Dictionary<string, string> { { "TimeRightID", _Row["TimeRightID"].ToString() } };
             Kn_QueueCore.EnqueueSingle("Kn_SubTimeRight.SelectDetail", fldscheck, paramscheck, this as Kn_IDataSync, SqlExModule.SELECT, 4);
             #endregion
-            Icon = new Icon(Application.StartupPath + @"\oem\config.ico");
+            try
+            {
+                Icon = new Icon(Application.StartupPath + @"\oem\config.ico");
+            }
+            catch
+            {
+            }
         }
         /// <summary>
         /// Only columns known to _FieldNameMap get a caption, a fixed width and read-only editing.

@@ -593,7 +593,13 @@ namespace KN_FormModel
             SetComBoxDataSource();
             SetGridViewDataSource();
             IsCheck.Checked = true;
-            this.Icon = new Icon(System.Windows.Forms.Application.StartupPath + "\\oem\\config.ico");
+            try
+            {
+                this.Icon = new Icon(System.Windows.Forms.Application.StartupPath + "\\oem\\config.ico");
+            }
+            catch
+            {
+            }
         }
 
         /// <summary>

@@ -123,14 +123,13 @@ namespace Tests.KNForms
         }
 
         /// <summary>
-        /// Load ends by reading oem\config.ico beside the test host, which is not there: the handler runs up to
-        /// that line, on the form's handle. Then the condition and fund account lists are bound.
+        /// Runs Load on the form's handle; oem\config.ico is not beside the test host, and the form keeps its own
+        /// icon. Then the condition and fund account lists are bound.
         /// </summary>
         private static void LoadBatchForm(Kn_SubTimeRightFormSome form)
         {
             IntPtr handle = form.Handle;
-            Assert.IsAssignableFrom<System.IO.IOException>(Assert.Throws<TargetInvocationException>(() => typeof(Kn_SubTimeRightFormSome)
-                .GetMethod("Kn_SubTimeRightFormSome_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty })).InnerException);
+            typeof(Kn_SubTimeRightFormSome).GetMethod("Kn_SubTimeRightFormSome_Load", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
             WaitForConditions(form);
             WaitFor(() => Ui.Find<ComboBox>(form, "cb_FundAccount").Items.Count > 1);
         }
