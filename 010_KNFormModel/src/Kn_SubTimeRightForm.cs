@@ -834,7 +834,7 @@ namespace KN_FormModel
                         }
                         else if (requestID == 2)
                         {
-                            for (int i = 0; i <= dt.Columns.Count - 1; i++)
+                            for (int i = dt.Columns.Count - 1; i >= 0; i--)
                             {
                                 DataColumn dc = dt.Columns[i];
                                 if (dc.ColumnName != "ExchangeID" && dc.ColumnName != "ExchangeName")
