@@ -216,6 +216,49 @@ namespace Tests.Positions
         }
 
         [Fact]
+        public void AnotherPositionsChangeLeavesTheOpenStopDialogsConditionsAsTheyWere()
+        {
+            File.Delete(PlateConfig);
+            using (Terminal t = new Terminal())
+            {
+                t.Server.OrderInsert("8001", "rb2705", '0', "0", 3, 0, "1", '1');
+                t.Server.OrderInsert("8002", "m2705", '0', "0", 3, 0, "1", '1');
+                t.Row("8001", "rb2705", r => Convert.ToInt32(r["TotalVolume"]) == 3);
+                DataRow other = t.Row("8002", "m2705", r => Convert.ToInt32(r["TotalVolume"]) == 3);
+                t.Load(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 3, LossPrice = 3500, ValidFlag = "今日有效" });
+
+                // 止损止盈 on 8001's rb2705; while it is open 8002 closes its m2705 position; then 保存.
+                t.Focus("8001", "rb2705");
+                int ticksSinceClosed = -1, shownRows = -1;
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form set = Application.OpenForms.OfType<SetProfitLoss>().FirstOrDefault(f => f.Visible);
+                        if (set == null) return;
+                        if (ticksSinceClosed < 0)
+                        {
+                            ticksSinceClosed = 0;
+                            t.Server.OrderInsert("8002", "m2705", '1', "1", 3, 0, "1", '1');
+                        }
+                        // The flat position's row leaves the grid; the dialog has heard of it some ticks later.
+                        else if (other.RowState == DataRowState.Detached && ++ticksSinceClosed == 10)
+                        {
+                            timer.Stop();
+                            shownRows = ((GridView)typeof(SetProfitLoss).GetField("gridView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(set)).RowCount;
+                            ((Button)set.Controls.Find("btn_Confirm", true).Single()).PerformClick();
+                            if (set.DialogResult == DialogResult.None) set.DialogResult = DialogResult.Cancel;
+                        }
+                    };
+                    timer.Start();
+                    t.Invoke("miLossProfit_Click");
+                }
+                Assert.Equal(1, shownRows);
+                Assert.Equal(new[] { "8001 rb2705 3 3500" }, t.Held().Select(c => string.Join(" ", c.UserID, c.InstrumentID, c.Volume, c.LossPrice)));
+            }
+        }
+
+        [Fact]
         public void AWorkingCloseOrderHoldsItsLotsBackFromTheClosableVolume()
         {
             File.Delete(PlateConfig);
