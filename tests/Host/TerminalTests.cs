@@ -77,7 +77,8 @@ namespace Tests.Host
             const string file = "Config/ProfitLoss.xml";
             string shipped = File.ReadAllText(file);
             ProfitConditions saved = new ProfitConditions();
-            saved.IGs.Add(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3500, ValidFlag = "永久有效" });
+            // The tick count toward the stop is the closed session's own and starts again at 0.
+            saved.IGs.Add(new ProfitCondition { UserID = "8001", InstrumentID = "rb2705", Direction = "Buy", HedgeFlag = "1", Volume = 1, LossPrice = 3500, ValidFlag = "永久有效", ContinuousLossCount = 2 });
             XmlHelper.XmlSerializeToFile(saved, file);
             TradeServer.TradeServer server = new TradeServer.TradeServer("TradeServer");
             Assert.Equal(0, server.Login("8001", "111111"));
@@ -91,7 +92,8 @@ namespace Tests.Host
                     main.Show();
                     main.Close();
                 }
-                Assert.Equal(3500, XmlHelper.XmlDeserializeFromFile<ProfitConditions>(file).IGs.Single(c => c.UserID == "8001").LossPrice);
+                ProfitCondition kept = XmlHelper.XmlDeserializeFromFile<ProfitConditions>(file).IGs.Single(c => c.UserID == "8001");
+                Assert.Equal(new[] { 3500.0, 0 }, new[] { kept.LossPrice, kept.ContinuousLossCount });
             }
             finally
             {
