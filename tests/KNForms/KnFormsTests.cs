@@ -113,6 +113,38 @@ namespace Tests.KNForms
             Kn_HeadStyle saved = Kn_DataConstant._OperStyle.GetStyle("styletest", "BRALEZAADMIN").HeadStyle;
             Assert.Equal(new[] { -986896, -8000 }, new[] { saved.OddColor.ToArgb(), saved.EvenColor.ToArgb() });
             Assert.False(saved.ShowGrid);
+
+            // Opened again, the form edits the stored style: saving it untouched keeps it.
+            using (Kn_ColumnStyle form = new Kn_ColumnStyle())
+            {
+                form.ShowForm("", "");
+                Assert.Equal(new[] { "保存成功!" }, Ui.Messages(() => Ui.Find<Button>(form, "btnSave").PerformClick()));
+                Drain();
+            }
+            saved = Kn_DataConstant._OperStyle.GetStyle("styletest", "BRALEZAADMIN").HeadStyle;
+            Assert.Equal(new[] { -986896, -8000 }, new[] { saved.OddColor.ToArgb(), saved.EvenColor.ToArgb() });
+        }
+
+        [Fact]
+        public void EditingARuleWhoseProductIsNoLongerListedKeepsItsConditions()
+        {
+            // S001's rule from 09:30 to 09:45 on cu and zz (a product the server no longer lists), with one condition.
+            Execute("Kn_SubTimeRight.InsertRight", new Dictionary<string, string> { { "SubAccount", "S001" }, { "ArrivalTime", "0930" }, { "ProductIDs", "cu;zz" }, { "ForbidOpen", "1" }, { "ForbidEndTime", "0945" } });
+            Execute("Kn_SubTimeRight.InsertRightDetail", new Dictionary<string, string> { { "PreFundRiskParamID", "1" }, { "BeginValue", "50" }, { "EndValue", "80" }, { "AdjustPosition", "1" }, { "ResultParam", "0" }, { "ParamValue", "0" } });
+            DataTable rights = Query("Kn_SubTimeRight.Select", null);
+            DataRow rule = rights.Rows.Cast<DataRow>().Single(r => r["SubAccount"].ToString() == "S001" && r["ArrivalTime"].ToString() == "0930");
+            using (Kn_SubTimeRightForm form = new Kn_SubTimeRightForm("Kn_SubTimeRight", "update", "Kn_SubTimeRight.InsertRight", rights, rule, new List<string>()))
+            {
+                Open(form);
+                RichTextBox shown = Ui.Find<RichTextBox>(form, "txt_Show");
+                WaitFor(() => shown.Text != "");
+                Ui.Find<Button>(form, "btn_OK").PerformClick();
+                // The form is done once the old rule is deleted and the new one and its condition are stored.
+                WaitFor(() => form.DialogResult == DialogResult.OK);
+                DataTable details = WaitForDetails("S001", "0930", "0945", 1);
+                Assert.Equal("1 50 80 1", string.Join(" ", details.Rows[0]["PreFundRiskParamID"], details.Rows[0]["BeginValue"], details.Rows[0]["EndValue"], details.Rows[0]["AdjustPosition"]));
+                Drain();
+            }
         }
 
         private static void Open(Form form)
@@ -172,6 +204,13 @@ namespace Tests.KNForms
         private static void Press(Form form, string button)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Find<Button>(form, button), new object[] { EventArgs.Empty });
+        }
+
+        private static void Execute(string business, Dictionary<string, string> values)
+        {
+            string errorMsg = string.Empty;
+            Kn_DataExApi.PostHttpMessage(business, values, 1, ref errorMsg);
+            Assert.Equal("", errorMsg);
         }
 
         private static DataTable Query(string business, Dictionary<string, string> values)
