@@ -167,9 +167,8 @@ namespace BrariRia
                         pop.A_Mark = PlugInName + account + "clearHM" + DateTime.Now.ToString();
                         pop.A_Time = DateTime.Now.ToString();
                         pop.A_Content = "发送[平选中]指令，账户：" + account + " 合约：" + InstrumentID + " 方向：" + FuncHelper.get_BuyOrSell(buyOrsell) + " 手数：" + volume;
-                        AlarmInfo info = pop;
                         CallBack.KNLogsWrite(LogEnum.DebugLog, CallBack.GetExchangeTime(), CallBack.GetMainAccountInfos().MainAccount, "平选中仓位 账户：" + account + " 合约：" + InstrumentID + " 方向：" + FuncHelper.get_BuyOrSell(buyOrsell) + " 手数：" + volume);
-                        CallBack.set_AddAlarmMsg(info.A_Mark, info);
+                        CallBack.set_AddAlarmMsg(pop.A_Mark, pop);
                     }
 
                 }
@@ -257,9 +256,8 @@ namespace BrariRia
                         pop.A_Mark = PlugInName + account + "clearHM" + DateTime.Now.ToString();
                         pop.A_Time = DateTime.Now.ToString();
                         pop.A_Content = "发送[清账户[" + account + "-" + accountName + "]所有仓位]指令";
-                        AlarmInfo info = pop;
                         CallBack.KNLogsWrite(LogEnum.DebugLog, CallBack.GetExchangeTime(), CallBack.GetMainAccountInfos().MainAccount, "清账户[" + account + "-" + accountName + "]所有仓位.");
-                        CallBack.set_AddAlarmMsg(info.A_Mark, info);
+                        CallBack.set_AddAlarmMsg(pop.A_Mark, pop);
                     }
                 }
             }

@@ -299,7 +299,7 @@ namespace BrariRia
                                         System.Drawing.Font ButtonsFont = FuncHelper.getFont("微软雅黑", "9", "9", "False", "False", "False", "True");
                                         //全市场清仓
                                         chb_CloseOut_All.Caption = "清仓 [全部]";
-                                        chb_CloseOut_All.Appearance.Font = (Font)ButtonsFont;
+                                        chb_CloseOut_All.Appearance.Font = ButtonsFont;
                                         chb_CloseOut_All.Appearance.ForeColor = Color.Blue;
                                         chb_CloseOut_All.Tag = "CloseAll";
                                         // An explicit entry in the monitor-right map decides
@@ -321,13 +321,13 @@ namespace BrariRia
                                         {
                                             Chb_CloseOut_Account.Caption = "清仓 [无]";
                                         }
-                                        Chb_CloseOut_Account.Appearance.Font = (Font)ButtonsFont;
+                                        Chb_CloseOut_Account.Appearance.Font = ButtonsFont;
                                         Chb_CloseOut_Account.Appearance.ForeColor = Color.Blue;
                                         Chb_CloseOut_Account.Tag = "CloseUser";
                                         Chb_CloseOut_Account.Visible = CallBack.RequestMonitorRight().ContainsKey((int)RightTypeCode.TRADE_STATION_CLOSE_POSITION) ? CallBack.RequestMonitorRight()[(int)RightTypeCode.TRADE_STATION_CLOSE_POSITION] : CallBack.RequestClose();
                                         if (!dockPanel.CustomHeaderButtons.Contains(Chb_CloseOut_Account)) dockPanel.CustomHeaderButtons.Add(Chb_CloseOut_Account);
                                         chb_CloseOut_Selected.Caption = "平选中";
-                                        chb_CloseOut_Selected.Appearance.Font = (Font)ButtonsFont;
+                                        chb_CloseOut_Selected.Appearance.Font = ButtonsFont;
                                         chb_CloseOut_Selected.Appearance.ForeColor = Color.Blue;
                                         chb_CloseOut_Selected.Tag = "CloseSelected";
                                         chb_CloseOut_Selected.Visible = CallBack.RequestMonitorRight().ContainsKey((int)RightTypeCode.TRADE_STATION_CLOSE_POSITION) ? CallBack.RequestMonitorRight()[(int)RightTypeCode.TRADE_STATION_CLOSE_POSITION] : CallBack.RequestClose();
