@@ -95,7 +95,7 @@ namespace LorsaTra
 
         public static System.Windows.Forms.Timer GetTimerLockByForm(System.Windows.Forms.Form frm)
         {
-            System.Windows.Forms.Timer _NotifyIcon = null;
+            System.Windows.Forms.Timer _Timer = null;
 
             try
             {
@@ -108,7 +108,7 @@ namespace LorsaTra
                         // Same rule as for the icon: the Tag text must equal the form's Name.
                         if (ctl != null && ctl.Tag != null && ctl.Tag.ToString() == frm.Name)
                         {
-                            _NotifyIcon = ctl;
+                            _Timer = ctl;
                         }
 
                     }
@@ -121,7 +121,7 @@ namespace LorsaTra
             }
 
 
-            return _NotifyIcon;
+            return _Timer;
 
         }
 
