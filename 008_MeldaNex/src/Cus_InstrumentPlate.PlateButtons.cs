@@ -953,7 +953,7 @@ namespace MeldaNex
             // Mouse capture is released before the system command is sent to the popup form's
             // handle.
             ReleaseCapture();
-            SendMessage(popupFomr.Handle, WM_SYSCOMMAND, 61458, 0);
+            SendMessage(popupFomr.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
         }
 
         /// <summary>
