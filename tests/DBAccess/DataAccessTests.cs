@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
@@ -65,31 +66,31 @@ namespace Tests.DBAccess
         }
 
         [Fact]
-        public void DBRunPollsHandsRowsToDelegateAndLogs()
+        public void DBRunPollsHandsRowsToDelegate()
         {
             string conn = Connection("sqlite");
             CreateQuotes(new DataAccess(conn, "sqlite").IDBHelper);
 
-            DataTable polled = null;
-            ManualResetEventSlim done = new ManualResetEventSlim();
-            using (DBRun run = new DBRun(50, conn, "sqlite"))
+            // Built with the connection and period, or without arguments and given them afterwards.
+            foreach (Func<DBRun> create in new Func<DBRun>[] {
+                () => new DBRun(50, conn, "sqlite"),
+                () => new DBRun { ConnectionDescription = new KeyValuePair<string, string>(conn, "sqlite"), Interval = 50 } })
             {
-                run.commandType = CommandType.Text;
-                run.SqlText = "SELECT code FROM quote_test WHERE price > @min";
-                run.DBParameters.Add("@min", 10000.0);
-                run.IsOutput = true;
-                run.FuncDelegate = new Func<DataTable, object>(dt => { polled = dt; done.Set(); return dt.Rows.Count; });
-                run.IsRun = true;
-                Assert.True(done.Wait(10000));
-                run.IsRun = false;
+                DataTable polled = null;
+                ManualResetEventSlim done = new ManualResetEventSlim();
+                using (DBRun run = create())
+                {
+                    run.commandType = CommandType.Text;
+                    run.SqlText = "SELECT code FROM quote_test WHERE price > @min";
+                    run.DBParameters.Add("@min", 10000.0);
+                    run.IsOutput = true;
+                    run.FuncDelegate = new Func<DataTable, object>(dt => { polled = dt; done.Set(); return dt.Rows.Count; });
+                    run.IsRun = true;
+                    Assert.True(done.Wait(10000));
+                    run.IsRun = false;
+                }
+                Assert.Equal("cu2506", polled.Rows[0]["code"]);
             }
-            Assert.Equal("cu2506", polled.Rows[0]["code"]);
-
-            // Without a connection the polling cannot start: the error goes to Log.txt in the working folder.
-            string log = Path.Combine(Environment.CurrentDirectory, "Log.txt");
-            File.Delete(log);
-            new DBRun();
-            Assert.Contains("[initialise Exception]", File.ReadAllText(log));
         }
     }
 }

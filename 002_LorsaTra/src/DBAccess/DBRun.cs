@@ -24,12 +24,25 @@ namespace LorsaTra.DBAccess
         /// <summary>
         /// 数据库连接信息
         /// </summary>
-        public KeyValuePair<string, string> ConnectionDescription { get; set; }
+        public KeyValuePair<string, string> ConnectionDescription
+        {
+            get { return _ConnectionDescription; }
+            // Key is passed as the connection string and Value as the provider name, matching the
+            // order DataAccess expects.
+            set { _ConnectionDescription = value; _DbCore = new DataAccess(value.Key, value.Value).Factory(); }
+        }
+        private KeyValuePair<string, string> _ConnectionDescription;
 
         /// <summary>
         /// 读取间隔时间
         /// </summary>
-        public int Interval { get; set; }
+        public int Interval
+        {
+            get { return _Interval; }
+            // A due time of 0 fires the first tick at once; ticks only do work while IsRun is true.
+            set { _Interval = value; _timer.Change(0, value); }
+        }
+        private int _Interval;
 
         /// <summary>
         /// 上层回调函数
@@ -74,13 +87,9 @@ namespace LorsaTra.DBAccess
 
                 DBParameters = new Hashtable();//参数集合
 
-                // ConnectionDescription.Key is passed as the connection string and Value as the
-                // provider name, matching the order DataAccess expects.
-                _DbCore = new DataAccess(ConnectionDescription.Key, ConnectionDescription.Value).Factory();
-
-                // A due time of 0 fires the first tick at once; ticks only do work while IsRun is
-                // true.
-                _timer = new Timer(_timer_Elapsed, null, 0, Interval);
+                // The caller sets ConnectionDescription and Interval afterwards: the first opens
+                // the provider and the second starts the timer.
+                _timer = new Timer(_timer_Elapsed, null, Timeout.Infinite, Timeout.Infinite);
 
                 _LogErrorDateTime = new List<DateTime>();
             }
