@@ -34,6 +34,13 @@ namespace Tests.LorsaTra
             Assert.Equal("持仓", loaded.SubGridView.DisplayName);
             Assert.Equal("手续费", loaded.SubGridView["Fee"].DisplayName);
             Assert.StartsWith("<Config", File.ReadAllText(Path.Combine(dir, "Config", "grid.xml")).Split('\n')[1]);
+
+            // A default volume is looked up by its batch group and product.
+            var volumes = new BatchOperationDefaultVolums();
+            volumes.LpList.Add(new BatchOperationDefaultVolum { BatchNumber = "1", ProductID = "cu", Volum = "2" });
+            volumes.LpList.Add(new BatchOperationDefaultVolum { BatchNumber = "1", ProductID = "rb", Volum = "5" });
+            XmlHelper.XmlSerializeToFile(volumes, Path.Combine(dir, "Config", "volumes.xml"));
+            Assert.Equal("5", XmlHelper.XmlDeserializeFromFile<BatchOperationDefaultVolums>(Path.Combine(dir, "Config", "volumes.xml"))[1, "rb"].Volum);
         }
 
         [Fact]

@@ -44,6 +44,9 @@ namespace LorsaTra.Module.Config
             }
         }
 
+        /// <summary>
+        /// First item of the batch group (BatchNumber, compared as text) for the product, or null.
+        /// </summary>
         public BatchOperationDefaultVolum this[int groupID, string name]
         {
             get
@@ -52,7 +55,7 @@ namespace LorsaTra.Module.Config
                 bool exists = false;
                 for (int iLoop = 0; iLoop < LpList.Count; iLoop++)
                 {
-                    if (LpList[iLoop].BatchNumber == name.ToString())
+                    if (LpList[iLoop].BatchNumber == groupID.ToString() && LpList[iLoop].ProductID == name)
                     {
                         exists = true;
                         position = iLoop;
