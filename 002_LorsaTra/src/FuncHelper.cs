@@ -436,6 +436,8 @@ namespace LorsaTra
                     for (i = 0; i <= dt.Columns.Count - 1; i++)
                     {
                         string text = row[i].ToString();
+                        // A value holding a comma is quoted, its quotes doubled, so it stays one column.
+                        if (text.Contains(",")) text = "\"" + text.Replace("\"", "\"\"") + "\"";
                         strTemp.Append(text);
                         strTemp.Append(",");
                     }
@@ -490,6 +492,8 @@ namespace LorsaTra
                     for (i = 0; i <= dt.Columns.Count - 1; i++)
                     {
                         string text = row[i].ToString();
+                        // A value holding a comma is quoted, its quotes doubled, so it stays one column.
+                        if (text.Contains(",")) text = "\"" + text.Replace("\"", "\"\"") + "\"";
                         strTemp.Append(text);
                         strTemp.Append(",");
                     }

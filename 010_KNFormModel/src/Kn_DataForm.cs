@@ -1827,6 +1827,8 @@ namespace KN_FormModel
                         for (colCount = 0; colCount <= dt.Columns.Count - 1; colCount++)
                         {
                             string item = dr[colCount].ToString();
+                            // A value holding a comma is quoted, its quotes doubled, so it stays one column.
+                            if (item.Contains(",")) item = "\"" + item.Replace("\"", "\"\"") + "\"";
                             strRow.Append(item);
                             strRow.Append(",");
                         }

@@ -62,11 +62,12 @@ namespace Tests.LorsaTra
             dt.Columns.Add("盈亏");
             dt.Rows.Add("1001", "12.5");
             dt.Rows.Add("1002", "-3");
+            dt.Rows.Add("1003", "1,200");
             File.WriteAllText(Path.Combine(dir, "pos.csv"), "old");
 
             FuncHelper.ExportToSvc(dt, dir, "pos");
 
-            Assert.Equal(new[] { "账户,盈亏", "1001,12.5", "1002,-3" }, File.ReadAllLines(Path.Combine(dir, "pos.csv"), Encoding.GetEncoding("GB2312")));
+            Assert.Equal(new[] { "账户,盈亏", "1001,12.5", "1002,-3", "1003,\"1,200\"" }, File.ReadAllLines(Path.Combine(dir, "pos.csv"), Encoding.GetEncoding("GB2312")));
         }
 
         [Fact]
