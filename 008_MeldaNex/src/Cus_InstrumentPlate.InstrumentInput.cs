@@ -42,7 +42,7 @@ namespace MeldaNex
                 }
 
                 //******以下为创建合约订阅时主动的执行主动的行情推送****//
-                System.IntPtr idata = CallBack.getOneMarketData(curPlateType == 0 ? txtInstrument.Text : txtGInstrument.Text);
+                System.IntPtr idata = CallBack.getOneMarketData(txtInstrument.Text);
                 sMarketField marketField = new sMarketField();
                 // A zero pointer yields null here. The snapshot then becomes an otherwise empty
                 // record carrying only the instrument ID, so the push below still names the
@@ -117,7 +117,7 @@ namespace MeldaNex
                 }
 
                 //******以下为创建合约订阅时主动的执行主动的行情推送****//
-                System.IntPtr idata = CallBack.getOneMarketData(curPlateType == 0 ? txtInstrument.Text : txtGInstrument.Text);
+                System.IntPtr idata = CallBack.getOneMarketData(txtGInstrument.Text);
                 sMarketField marketField = new sMarketField();
                 object obj = Marshal.PtrToStructure(idata, typeof(sMarketField));
                 if (obj == null)

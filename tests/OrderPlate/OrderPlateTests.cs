@@ -191,6 +191,7 @@ namespace Tests.OrderPlate
             Assert.Equal("cu2702", Find<TextBox>("txtInstrument").Text);
             Assert.Equal("cu2702", Find<TextBox>("txtGInstrument").Text);
             Assert.Equal((decimal)ask, Find<NumericUpDown>("nudGPrice").Value);
+            string upperLimit = Find<Label>("lblUpperLimitPrice").Text;
 
             callBack.ReqMarketOrderInsert("8001", "rb2705", '0', "0", 3, "1");
             callBack.SetOrderPlate("rb2705", "1", '1', '1', 0, '1');
@@ -198,6 +199,11 @@ namespace Tests.OrderPlate
             Assert.Equal(3, Find<NumericUpDown>("nudGVolum").Value);
             callBack.SetOrderPlateFocus("4");
             Assert.True(Find<NumericUpDown>("nudVolum").ContainsFocus);
+
+            // With the G40 layout showing, the six-price plate still takes the clicked instrument's quote.
+            Ui.Click(Find<Label>("lblG"));
+            callBack.SetOrderPlate("cu2702", '0', '0', '1', '0');
+            Assert.Equal(upperLimit, Find<Label>("lblUpperLimitPrice").Text);
         }
 
         /// <summary>
