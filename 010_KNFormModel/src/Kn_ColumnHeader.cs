@@ -115,13 +115,6 @@ namespace KN_FormModel
             //初始化combox
             InitCobmbox();
 
-            // With no columns there is nothing to list, so the grid is never bound and _ThisData
-            // stays null.
-            if (_Data.Columns.Count == 0)
-            {
-                return;
-            }
-
             //初始化数据
             //声明列
             _ThisData = new DataTable();
@@ -129,6 +122,13 @@ namespace KN_FormModel
             _ThisData.Columns.Add("ColName", typeof(string));
             _ThisData.Columns.Add("ColShow", typeof(bool));
             _ThisData.Columns.Add("ColAlignment", typeof(string));
+
+            // With no columns there is nothing to list, so the grid is never bound and _ThisData
+            // stays empty.
+            if (_Data.Columns.Count == 0)
+            {
+                return;
+            }
 
             Kn_ListStyles copyStyle = _Style.Copy();
 

@@ -126,6 +126,19 @@ namespace Tests.KNForms
         }
 
         [Fact]
+        public void ColumnHeaderDialogOnATableWithoutColumnsMovesAndConfirms()
+        {
+            using (Kn_ColumnHeader form = new Kn_ColumnHeader(new DataTable(), new Kn_ListStyles(), new Kn_DataFormDefine()))
+            {
+                form.Show();
+                Ui.Find<Button>(form, "btMoveUp").PerformClick();
+                Ui.Find<Button>(form, "btShowAll").PerformClick();
+                Ui.Find<Button>(form, "btOk").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
         public void EditingARuleWhoseProductIsNoLongerListedKeepsItsConditions()
         {
             // S001's rule from 09:30 to 09:45 on cu and zz (a product the server no longer lists), with one condition.
